@@ -1,0 +1,31 @@
+using TalleMex.Engine.Exceptions;
+using TalleMex.Engine.DeviceProfiles;
+using TalleMex.Synchronization;
+
+namespace TalleMex.Engine.EngineParts.Commands
+{
+    /// <summary>
+    /// Persists the given profile; the completion notice receives the same profile object that was
+    /// passed in.
+    /// </summary>
+    public class CommandSaveProfile : CommandGeneric
+    {
+        DeviceProfile m_profile;
+
+        public CommandSaveProfile( DeviceProfile profile )
+        {
+            this.m_profile = profile;
+        }
+
+        public override bool doAction(AppEngine engine)
+        {
+            // The error is filled by reference before the notice reads it.
+            result = engine.profileMembers._saveProfile( m_profile, ref m_error, this.sendNotification );
+            if ( sendNotification )
+            {
+                engine._onSaveProfileComplete( error, m_profile );
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+
+using TalleMex.Media.Formats.Codecs;
+using TalleMex.Media.MediaProps;
+using TalleMex.Capabilities;
+using TalleMex.Media.Pathes;
+using TalleMex.Logs;
+using TalleMex.Media;
+
+namespace TalleMex.Media.Formats.MediaFormats
+{
+    public class FormatContact_WindowsContact : FormatContact
+    {
+        /// <summary>
+        /// Contacts are stored as Windows contact items.
+        /// </summary>
+        public override Type GetPathType()
+        {
+            return typeof(PathWindowsContactItem);
+        }
+    }
+}
