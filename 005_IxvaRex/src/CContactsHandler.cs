@@ -11,7 +11,7 @@ namespace IxvaRex
 	/// <summary>
 	/// Summary description for CContactsHandler.
 	/// </summary>
-	internal class CContactsHandler
+	internal partial class CContactsHandler
 	{
 		private static string m_CmdFileName;
 		private static string m_AnsFileName;
@@ -91,7 +91,7 @@ namespace IxvaRex
 			CParameter *pParam;
 			ushort *fieldValue;
 			bool isAdded = false;
-			ArrayList p = aContact.getField((int)Tags.KUidContactFieldEMail) as ArrayList;
+			ArrayList p = aContact.getField((int)ContactItemPELRINOR.FieldTypes.Email) as ArrayList;
 			if (p != null)
 			{
 				for (int j = 0; j < p.Count; j++)
@@ -119,7 +119,7 @@ namespace IxvaRex
 						}
 					}
 
-					pParam->i_nameId = (int)Tags.KUidContactFieldEMail;
+					pParam->i_nameId = (int)ContactItemPELRINOR.FieldTypes.Email;
 					// Entries that are not EmailAddress objects still get a parameter allocated,
 					// but it is never added to the command.
 					EmailAddress EmailAddr = p[j] as EmailAddress;
@@ -146,7 +146,7 @@ namespace IxvaRex
 		{
 			bool isAdded = false;
 			int fieldCount;
-			ArrayList p = aContact.getField((int)Tags.KUidContactFieldAdr) as ArrayList;
+			ArrayList p = aContact.getField((int)ContactItemPELRINOR.FieldTypes.PostalAddress) as ArrayList;
 			if (p != null)
 			{
 				isAdded = true;
@@ -160,9 +160,9 @@ namespace IxvaRex
 						PostalAddress Addr = p[fieldCount] as PostalAddress;
 						PostalAddress.PostalAddressType addrType = Addr.AddressType;
 
-						if (addrType != PostalAddress.PostalAddressType.BUSINESS)
+						if (addrType != PostalAddress.PostalAddressType.BusinessAddress)
 						{
-							if (addrType == PostalAddress.PostalAddressType.HOME)
+							if (addrType == PostalAddress.PostalAddressType.HomeAddress)
 							{
 								UnmanagedFunction.AddStringParameter(cmd, (int)Tags.KUidContactFieldAdrLocality, Addr.City);
 								UnmanagedFunction.AddStringParameter(cmd, (int)Tags.KUidContactFieldAdrCountry, Addr.Country);

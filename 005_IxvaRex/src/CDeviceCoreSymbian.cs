@@ -36,9 +36,8 @@ public partial class CDeviceCoreSymbian : CDeviceCoreGeneric
     {
         if (pDevice != null)
         {
-            // The display-name pointer is read from offset 4, which assumes 4-byte pointers in the
-            // native record layout.
-            return new string(*(sbyte**) ((byte*) pDevice + 4));
+            // The display-name pointer follows the serial-number pointer in the native record.
+            return new string(*(sbyte**) ((byte*) pDevice + sizeof(sbyte*)));
         }
         return (null);
     }
@@ -58,10 +57,10 @@ public partial class CDeviceCoreSymbian : CDeviceCoreGeneric
         switch (getDeviceType())
         {
             case DeviceType.SERIES40_DEVICE:
-                return (TalleMex.Devices.Tags.SR_SERIES40);
+                return (TalleMex.Devices.Tags.S40);
             case DeviceType.SERIES60_2ED_DEVICE:
             case DeviceType.SERIES60_3ED_DEVICE:
-                return (TalleMex.Devices.Tags.SR_SERIES60);
+                return (TalleMex.Devices.Tags.SymbianS60);
         }
         return (null);
     }
@@ -114,12 +113,12 @@ public partial class CDeviceCoreSymbian : CDeviceCoreGeneric
         // twice.
         if (m_hDMHandle != null)
         {
-            Module.CONACloseDM(m_hDMHandle);
+            UnmanagedFunction.CONACloseDM(m_hDMHandle);
             m_hDMHandle = null;
         }
         if (m_hContacts != null)
         {
-            Module.DACloseCA(m_hContacts);
+            UnmanagedFunction.DACloseCA(m_hContacts);
             m_hContacts = null;
         }
     }
@@ -127,13 +126,13 @@ public partial class CDeviceCoreSymbian : CDeviceCoreGeneric
     {
         switch (postalAddressType)
         {
-            case TalleMex.Media.ContactItems.PostalAddress.PostalAddressType.HOME_ADDRESS:
+            case TalleMex.Media.ContactItems.PostalAddress.PostalAddressType.HomeAddress:
                 // Home, work and other map to 256, 257 and 258; any unlisted type falls back to
                 // 258 like other.
                 return (256u);
-            case TalleMex.Media.ContactItems.PostalAddress.PostalAddressType.WORK_ADDRESS:
+            case TalleMex.Media.ContactItems.PostalAddress.PostalAddressType.BusinessAddress:
                 return (257u);
-            case TalleMex.Media.ContactItems.PostalAddress.PostalAddressType.OTHER_ADDRESS:
+            case TalleMex.Media.ContactItems.PostalAddress.PostalAddressType.Address:
                 return (258u);
         }
         return (258u);
@@ -143,11 +142,11 @@ public partial class CDeviceCoreSymbian : CDeviceCoreGeneric
         switch (SymbianFieldType)
         {
             case 256u:
-                return (TalleMex.Media.ContactItems.PostalAddress.PostalAddressType.HOME_ADDRESS);
+                return (TalleMex.Media.ContactItems.PostalAddress.PostalAddressType.HomeAddress);
             case 257u:
-                return (TalleMex.Media.ContactItems.PostalAddress.PostalAddressType.WORK_ADDRESS);
+                return (TalleMex.Media.ContactItems.PostalAddress.PostalAddressType.BusinessAddress);
         }
-        return (TalleMex.Media.ContactItems.PostalAddress.PostalAddressType.OTHER_ADDRESS);
+        return (TalleMex.Media.ContactItems.PostalAddress.PostalAddressType.Address);
     }
     private unsafe bool PrepareContactS40(CA_DATA_CONTACT* DestContact, TalleMex.Media.ContactItems.ContactItemS60 aContact)
     {

@@ -1,6 +1,5 @@
 using TalleMex.Devices;
 using TalleMex.Util;
-using TalleMex.Media.Objects;
 
 
 namespace IxvaRex
@@ -21,7 +20,7 @@ namespace IxvaRex
 	/// <summary>
 	/// Summary description for CDeviceCoreWinMobile.
 	/// </summary>
-	public class CDeviceCoreWinMobile : CDeviceCoreGeneric
+	public partial class CDeviceCoreWinMobile : CDeviceCoreGeneric
 	{
 		private unsafe void* m_hFind;
 		private unsafe void* pIRapiSession;

@@ -8,7 +8,7 @@ namespace IxvaRex
 	/// <summary>
 	/// Summary description for DeviceNotificationBREW.
 	/// </summary>
-	public class DeviceNotificationBREW : DeviceNotification
+	public partial class DeviceNotificationBREW : DeviceNotification
 	{
 
 		public static DeviceEvents devEvents;
@@ -46,7 +46,7 @@ namespace IxvaRex
 						if (m_BREWPorts.IndexOf(p) == -1)
 						{
 							m_BREWPorts.Add(p);
-							devEvents.BREWNotify(DeviceEventType.ARRIVAL, p);
+							devEvents.BREWNotify(DeviceEventType.DeviceActive, p);
 						}
 						j++;
 					}

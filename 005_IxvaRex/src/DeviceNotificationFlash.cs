@@ -8,7 +8,7 @@ namespace IxvaRex
 	/// <summary>
 	/// Summary description for DeviceNotificationFlash.
 	/// </summary>
-	public class DeviceNotificationFlash : DeviceNotification
+	public partial class DeviceNotificationFlash : DeviceNotification
 	{
 		#region PublicVariables
 		public static DeviceEvents devEvents = null;
@@ -38,11 +38,11 @@ namespace IxvaRex
 		{
 			if(0x8000 == wParam) 
 			{
-				devEvents.FlashNotify(DeviceEventType.ARRIVAL, devName);
+				devEvents.FlashNotify(DeviceEventType.DeviceActive, devName);
 			}
 			else
 			{
-				devEvents.FlashNotify(DeviceEventType.REMOVAL, devName);
+				devEvents.FlashNotify(DeviceEventType.DeviceInactive, devName);
 			}
 		}
 		#endregion

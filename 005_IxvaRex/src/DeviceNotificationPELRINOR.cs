@@ -8,7 +8,7 @@ namespace IxvaRex
 	/// <summary>
 	/// Summary description for DeviceNotificationPELRINOR.
 	/// </summary>
-	public class DeviceNotificationPELRINOR : DeviceNotification
+	public partial class DeviceNotificationPELRINOR : DeviceNotification
 	{
 
 		/// <summary>

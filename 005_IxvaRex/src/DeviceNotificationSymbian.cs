@@ -6,7 +6,7 @@ namespace IxvaRex
 	/// <summary>
 	/// Summary description for DeviceNotificationSymbian.
 	/// </summary>
-	public class DeviceNotificationSymbian : DeviceNotification
+	public partial class DeviceNotificationSymbian : DeviceNotification
 	{
 		/// <summary>
 		/// Shared static state: the event sink and delegate apply to every instance of this class.

@@ -16,7 +16,20 @@ namespace TalleMex.Devices
         SymbianS60 = 6,
         WindowsMobile = 7,
         BREW = 8,
-        BlackBerry = 9
+        BlackBerry = 9,
+        // Ids of the address parts in the PELRINOR client's contact commands, in this order.
+        KUidContactFieldAdrLocality = 101,
+        KUidContactFieldAdrCountry = 102,
+        KUidContactFieldAdrStreet = 103,
+        KUidContactFieldAdrPobox = 104,
+        KUidContactFieldAdrZipCode = 105,
+        KUidContactFieldAdrRegion = 106,
+        KUidContactFieldWorkAdrLocality = 111,
+        KUidContactFieldWorkAdrCountry = 112,
+        KUidContactFieldWorkAdrStreet = 113,
+        KUidContactFieldWorkAdrPobox = 114,
+        KUidContactFieldWorkAdrZipCode = 115,
+        KUidContactFieldWorkAdrRegion = 116
     }
 
 

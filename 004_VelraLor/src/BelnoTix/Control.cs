@@ -13,6 +13,12 @@ namespace BelnoTix
         private ControlType type;
         protected Graphics graphics;
 
+        public Control(ControlType type, Graphics graphics)
+        {
+            this.type = type;
+            this.graphics = graphics;
+        }
+
         public virtual void Draw(ControlEvents events)
         {
         }

@@ -22,7 +22,7 @@ namespace ButtonsEx
         private Image imageUncheckedDisabled = null;
         private Image imageCheckedDisabled = null;
 
-        private Container components = null;
+        private System.ComponentModel.Container components = null;
         private bool mouseEnter = false;
 
         #endregion Fields

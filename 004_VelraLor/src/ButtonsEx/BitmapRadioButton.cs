@@ -48,7 +48,7 @@ namespace ButtonsEx
         #endregion Text Alignment
 
         #region Variables
-        private Container components = null;
+        private System.ComponentModel.Container components = null;
         private bool mouseEnter = false;
         #endregion Variables
 

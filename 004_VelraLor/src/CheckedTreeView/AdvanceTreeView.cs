@@ -97,7 +97,7 @@ namespace CheckedTreeView
 
 			// rgstate[0] describes the scroll bar as a whole; the invisible flag there means the
 			// bar is not shown.
-			if(scrollBarInfo.rgstate[0] == Grid.scrollBarConsts.STATE_SYSTEM_INVISIBLE)
+			if(scrollBarInfo.rgstate[0] == Grid.APILoader.STATE_SYSTEM_INVISIBLE)
 			{
 				return false;
 			}
@@ -207,13 +207,13 @@ namespace CheckedTreeView
 			if(_vScrollBar.Value == _vScrollBar.Maximum - _vScrollBar.LargeChange)
 			{
                 _treeView.RadicalScroll(Grid.scrollBarsType.SB_VERT,
-                    Grid.scrollBarConsts.SB_BOTTOM);
+                    Grid.APILoader.SB_BOTTOM);
 				return;
 			}
 			if(_vScrollBar.Value == _vScrollBar.Minimum)
 			{                
                 _treeView.RadicalScroll(Grid.scrollBarsType.SB_VERT,
-                    Grid.scrollBarConsts.SB_TOP);
+                    Grid.APILoader.SB_TOP);
                 return;
 			}
 				
@@ -225,13 +225,13 @@ namespace CheckedTreeView
 			if(_hScrollBar.Value == _hScrollBar.Maximum - _hScrollBar.LargeChange)
 			{                			
                 _treeView.RadicalScroll(Grid.scrollBarsType.SB_HORZ, 
-                    Grid.scrollBarConsts.SB_BOTTOM);
+                    Grid.APILoader.SB_BOTTOM);
 				return;
 			}
 			if(_hScrollBar.Value == _hScrollBar.Minimum)
 			{
                 _treeView.RadicalScroll(Grid.scrollBarsType.SB_HORZ,
-                    Grid.scrollBarConsts.SB_TOP);
+                    Grid.APILoader.SB_TOP);
                 return;
 			}
 				

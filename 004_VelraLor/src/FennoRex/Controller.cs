@@ -8,6 +8,10 @@ namespace FennoRex
         private Point location;
         private Size size;
         private ControlType type;
+        public Control(ControlType type)
+        {
+            this.type = type;
+        }
         public virtual void Draw(Graphics graphics, ControlEvents events) { }
         public ControlType Type
         {

@@ -147,7 +147,7 @@ namespace Grid
 			{
 				APILoader.SendMessage(
 					Handle, 
-					(uint)WindowsMessages.WM_VSCROLL,
+					(uint)APILoader.WM_VSCROLL,
 					direction,
 					0);
 			}
@@ -155,7 +155,7 @@ namespace Grid
 			{
 				APILoader.SendMessage(
 					Handle,
-					(uint)WindowsMessages.WM_HSCROLL,
+					(uint)APILoader.WM_HSCROLL,
 					direction,
 					0);
 			}
@@ -178,7 +178,7 @@ namespace Grid
 		{
 
 			APILoader.scrollInfo scrollInfo = new APILoader.scrollInfo();
-			scrollInfo.fMask = (uint)ScrollInfoMask.SIF_ALL;
+			scrollInfo.fMask = (uint)APILoader.ScrollInfoMask.SIF_ALL;
 			scrollInfo.cbSize = (uint)Marshal.SizeOf(scrollInfo);
 			APILoader.GetScrollInfo((int)Handle,(int)sType,ref scrollInfo); // получили данные о скроллинге
 
@@ -196,11 +196,11 @@ namespace Grid
 			uint command;
 			if (sType == scrollBarsType.SB_VERT)
 			{
-				command = (uint)WindowsMessages.WM_VSCROLL;
+				command = (uint)APILoader.WM_VSCROLL;
 			}
             else
             {
-				command = (uint)WindowsMessages.WM_HSCROLL;
+				command = (uint)APILoader.WM_HSCROLL;
             }
 
 			if(positionDelta < 0) 
@@ -212,7 +212,7 @@ namespace Grid
 				APILoader.SendMessage(
 					Handle, 
 					command,
-					(uint)scrollDirection.CURSOR_DOWN,
+					(uint)APILoader.SB_PAGEDOWN,
 					0);
 			}
 			else
@@ -222,7 +222,7 @@ namespace Grid
 				APILoader.SendMessage(
 					Handle,
 					command,
-					(uint)scrollDirection.CURSOR_UP,
+					(uint)APILoader.SB_PAGEUP,
 					0);
 			}
 			// Reads the state again after scrolling, so restoring the page size keeps the new
@@ -237,7 +237,7 @@ namespace Grid
 		protected override void WndProc(ref Message m)
 		{
 
-			if (m.Msg == (int)WindowsMessages.WM_MOUSEWHEEL)
+			if (m.Msg == (int)APILoader.WM_MOUSEWHEEL)
 			{
 				Point  pos = Cursor.Position;
 				Point	cpos = Parent.PointToClient(pos);
@@ -265,7 +265,7 @@ namespace Grid
 
 			// After each repaint, the vertical and then the horizontal ranges are pushed to the
 			// parent, which must be a TalvetraGridEx.
-			if(m.Msg == (int)WindowsMessages.WM_PAINT)
+			if(m.Msg == (int)APILoader.WM_PAINT)
 			{
 				// После перерисовки окна, необходимо перерисовать полоски прокрутки
 				// получим новые параметры скроллинга
@@ -274,7 +274,7 @@ namespace Grid
 				// запоним размер структуры
 				scrollInfo.cbSize = (uint)Marshal.SizeOf(scrollInfo);
 				// запросим только основные параметры
-				scrollInfo.fMask = (uint)ScrollInfoMask.SIF_ALL;
+				scrollInfo.fMask = (uint)APILoader.ScrollInfoMask.SIF_ALL;
 
 				APILoader.GetScrollInfo((int)Handle,(int)scrollBarsType.SB_VERT,ref scrollInfo);
 					
@@ -290,7 +290,7 @@ namespace Grid
 				// запоним размер структуры
 				scrollInfoHorz.cbSize = (uint)Marshal.SizeOf(scrollInfoHorz);
 				// запросим только основные параметры
-				scrollInfoHorz.fMask = (uint)ScrollInfoMask.SIF_ALL;
+				scrollInfoHorz.fMask = (uint)APILoader.ScrollInfoMask.SIF_ALL;
 
 				APILoader.GetScrollInfo((int)Handle,(int)scrollBarsType.SB_HORZ,ref scrollInfoHorz);
 					

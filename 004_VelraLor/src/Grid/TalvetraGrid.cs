@@ -1,17 +1,15 @@
 using System;
-using ListViewColumn;
 using System.Windows.Forms;
 using System.ComponentModel;
 using FennoRex;
 using System.Drawing;
-using CustomControlMethod;
 using System.Resources;
 
 namespace Grid
 {
 	public class TalvetraGrid : Panel,ISizeChange
 	{
-		private MyListView myListView1;
+		private ListViewEx myListView1;
 		private FennoRex.FennoRex _verticalScrollBar;
 		private BelnoTix.HorizontalScrollBar _horizontalScrollBar;
 		private Panel panel1;
@@ -34,7 +32,7 @@ namespace Grid
 			}
 		}
 
-		private System.ComponentModel.IContainer components = new Container();
+		private System.ComponentModel.IContainer components = new System.ComponentModel.Container();
 		
 		public TalvetraGrid()
 		{
@@ -77,7 +75,7 @@ namespace Grid
 			_header = new Header();
 			_header.Setter = setter;
 			this.Controls.Add(_header);
-			myListView1 = new MyListView(components);
+			myListView1 = new ListViewEx(components);
 			this.Controls.Add(myListView1);
 			gridGraphics = myListView1.CreateGraphics();
 			myListView1.SelectedIndexChanged += new EventHandler(_selectedIndexChanged);

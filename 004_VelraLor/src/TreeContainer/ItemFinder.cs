@@ -59,7 +59,7 @@ namespace TreeContainer
 		///<para lang ="ko">찾기</para>
 		///<para lang ="en">Find</para>
 		///</comments>
-		private void _find(Items.IItems childItems, int nesetingLevel)
+		private void _find(IItems childItems, int nesetingLevel)
 		{
 			for (int i = 0; i < childItems.Count; i++)
 			{

@@ -1,7 +1,5 @@
 using System;
 
-using TreeContainer.Items;
-
 namespace TreeContainer {
     ///<comments>
     ///<para lang ="ko">첫번째 아이템</para>

@@ -1,7 +1,5 @@
 using System.Collections;
 
-using TreeContainer.Items;
-
 namespace TreeContainer
 {
 	/// <summary>

@@ -2,8 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Buttons;
-using CommonTypes;
+using SlingShotMusicPlugIn.CheckBoxList;
 
 namespace TreeContainer
 {

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using FennoRex;
-using BelnoTix;
 
 namespace TreeContainer {
     /// <summary>
@@ -277,7 +275,7 @@ namespace TreeContainer {
         /// 삭제한다.
         /// </summary>
         /// <param name="item">삭제할 아이템</param>
-        public void Remove(Items.IItem item) {
+        public void Remove(IItem item) {
             lock (this) {
                 this.SuspendLayout();
                 _childItems.Remove(item);
@@ -457,7 +455,7 @@ namespace TreeContainer {
         /// 추가한다.
         /// </summary>
         /// <param name="item">추가할 아이템</param>
-        public void Add(Items.IItem item) {
+        public void Add(IItem item) {
             Item newItem;
 
             lock (this) {
@@ -476,7 +474,7 @@ namespace TreeContainer {
         /// 추가한다.
         /// </summary>
         /// <param name="item">추가할 아이템</param>
-        public void Add(Items.IItem[] items) {
+        public void Add(IItem[] items) {
             Item[] newItems;
 
             lock (this) {
@@ -581,7 +579,7 @@ namespace TreeContainer {
         /// <summary>
         /// 모든 아이템
         /// </summary>
-        public Items.IItems Items {
+        public IItems Items {
             get {
                 lock (this) {
                     return _childItems;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using TalleMex.Util.Localization;
-using VelraLor.ToolTips;
 using System.Resources;
 
 namespace Gui

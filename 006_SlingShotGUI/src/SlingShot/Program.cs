@@ -12,7 +12,6 @@ using System.Threading;
 using System.Reflection;
 using SlingShotMusicPlugIn;
 using System.IO;
-using SlingShotGUI.SelectCover;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Text;

@@ -9,7 +9,6 @@ using TalleMex.Engine;
 using TalleMex.Media;
 using TalleMex.Media.MediaDBs;
 using SlingShotGUI.SlingShotGUIWizardPages;
-using SlingShot.Properties;
 using SlingShotGUI.Tools.MediaGroupsCheckedListBox;
 using TalleMex.Util;
 

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.ComponentModel;
 using TalleMex;
-using Brandable.Controls;
 using System.Windows.Forms;
 using System.Resources;
 using TalleMex.Util.Localization;

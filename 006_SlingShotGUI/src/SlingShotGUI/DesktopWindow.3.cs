@@ -5,29 +5,20 @@ using System.Windows.Forms;
 using System.IO;
 using VelraLor.Buttons;
 using VelraLor.LabelsEx;
-using ListViewElementGenerator;
 using TalleMex.Engine;
 using FileBrowser;
 using TalleMex.Engine.DeviceProfiles;
 using TalleMex.Engine.DeviceProfiles.Preferences;
-using TalleMex.Engine.DeviceProfiles.Explorer;
 using TalleMex.Media;
-using TalleMex.Media.FileSystemBrowser;
 using Container;
 using ExplorerPanel;
 using Grid;
 using TreeContainer;
 using TalleMex.Media.MediaDBs;
-using TalvetraProgressBar;
-using VelraLor.Panels;
 using TalleMex;
 using TalleMex.Util;
-using VelraLor.PictureBoxes;
-using ImageListQueue;
-using TalleMex.Media.FileSystemBrowser.SlingShotFileSystemBrowser;
 using FileManager;
 using SlingShot;
-using VelraLor.TalvetraTabs;
 
 namespace SlingShotGUI
 {

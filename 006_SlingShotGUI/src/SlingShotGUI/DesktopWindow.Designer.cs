@@ -1,30 +1,21 @@
 using Container;
 using ButtonsEx;
-using ButtonCheck;
 using Grid;
 using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SlingShotNetworking.NetworkingDataTypes;
 using TalleMex.DeviceManager;
-using TalleMex.Media.BuilderObjects;
 using TalleMex.Media.MediaDBs;
-using TalleMex.Media.ProfileManager;
 using TalleMex;
-using SlingShotNetworking.UDP;
 using System.Diagnostics;
 using Microsoft.Win32;
 using BrandingConfig;
-using TalleMex.GeneralObjects;
-using CommonTypes.Media;
 using Color = System.Drawing.Color;
 using Debug = System.Diagnostics.Debug;
 using ExplorerPanel;
-using FileViewer;
 using System.Runtime.InteropServices.ComTypes;
 using System.Security.Permissions;
-using Thumbnail;
 using System.Windows.Forms.Design;
 
 namespace SlingShotGUI

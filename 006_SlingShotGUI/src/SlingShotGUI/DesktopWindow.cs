@@ -7,43 +7,26 @@ using System.Security.Cryptography;
 
 using TalleMex.Engine;
 using TalleMex.Engine.EngineParts;
-using TalleMex.Util.SimpleCrypto;
-using TalleMex.Util.Scale;
-using TalleMex.Util.GenerateID;
 using TalleMex.Media;
-using TalleMex.Util.Debug;
 using TalleMex.Util.Localization;
 using TalleMex.DeviceManager;
 using TalleMex.Engine.DeviceProfiles;
 using TalleMex.Engine.DeviceProfiles.Preferences;
-using TalleMex.Exception;
 using TalleMex.Media.MediaDBs;
-using TalleMex.MediaOptions;
-using TalleMex.MediaOptions.MainOptions.MusicOptions;
-using TalleMex.TalvetraCollection;
 
-using LorreRen;
 using BrandingConfig;
-using BrandingUtil.SupportedDevices;
-using BrandingUtil.DeviceWalkMessages;
-using IxvaRex.TalvetraDisclaimer;
 
 using SlingShotGUI.Disable;
 using ButtonsEx;
 using TreeContainer;
-using VelraLor.TreeList;
 using FileBrowser;
 using FileManager;
 using FennoRex;
 using Container;
-using LanguageUtil;
 using Grid;
 using System.Text;
 using VelraLor;
 using ExplorerPanel;
-using TalleMex.Engine.DeviceProfiles.Preferences.Music;
-using TalleMex.Engine.DeviceProfiles.Preferences.Video;
-using TalleMex.Engine.DeviceProfiles.Preferences.Photo;
 
 namespace SlingShotGUI
 {

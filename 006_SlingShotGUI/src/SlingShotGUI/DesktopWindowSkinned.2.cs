@@ -17,14 +17,10 @@ using VelraLor;
 using TalleMex.Util;
 using TalleMex.Util.Localization;
 using TalleMex.DeviceManager;
-using HistoryTextBox;
 using FennoRex;
 using BelnoTix;
-using ToolTips;
-using TalleMex.Enum;
 using VelraLor.DeviceInfo;
 using VelraLor.DeviceOptions;
-using VelraLor.Tools;
 
 namespace SlingShotGUI
 {

@@ -6,35 +6,17 @@ using System.Threading;
 using System.Windows.Forms;
 using SlingShot;
 using SlingShotGUI.Tools;
-using SlingShotGUI.Tools.DrawTools;
 using SlingShotGUI.Tools.Scale9;
 using SlingShotGUI.Disable;
-using SlingShotGUI.TranslatedForms;
-using SlingShotGUI.Controls;
-using SlingShotGUI.Controls.MessageBox;
-using SlingShotGUI.Controls.Navigation;
-using SlingShotGUI.Controls.Navigation.TreeContainer;
-using SlingShotGUI.Controls.Navigation.Grid;
-using SlingShotGUI.Controls.FileBrowser;
-using SlingShotGUI.Controls.FileManager;
-using SlingShotGUI.Controls.Container;
-using SlingShotGUI.Controls.ExplorerPanel;
 using TalleMex.Engine;
 using TalleMex.Util;
-using TalleMex.Util.Logging;
 using TalleMex.Util.CustomData;
 using TalleMex.Util.Licensing;
-using TalleMex.Util.Licensing.LicenseKeys;
-using TalleMex.Util.Licensing.Exceptions;
-using TalleMex.Util.Exceptions;
 using TalleMex.DeviceManager;
 using TalleMex.Engine.DeviceProfiles;
 using TalleMex.Engine.DeviceProfiles.Preferences;
 using TalleMex.Media;
 using TalleMex.Media.MediaDBs;
-using TalleMex.Media.UpdateMessages;
-using TalleMex.Engine.DBMessages;
-using TalleMex.Media.Messages.Data;
 
 namespace SlingShotGUI
 {

@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
-using TalleMex.Licensing;
 using TalleMex.Media;
 using TalleMex.Media.MediaDBs;
 using TalleMex.Media.Pathes;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
-using SlingShotGUI2;
 using TalleMex;
 using TalleMex.DeviceManager;
 using TalleMex.Engine;
@@ -10,23 +9,13 @@ using TalleMex.Engine.EngineParts;
 using TalleMex.Engine.DeviceProfiles;
 using TalleMex.Engine.DeviceProfiles.Preferences;
 using TalleMex.Engine.EngineParts.Commands;
-using TalleMex.Engine.EngineParts.Tasks;
 using TalleMex.Engine.MediaItems;
-using TalleMex.Ipod;
 using TalleMex.Media;
 using TalleMex.Media.MediaDBs;
-using TalleMex.Media.MediaDBs.FileSystem;
-using TalleMex.Media.MediaDBs.Zune;
-using TalleMex.Media.Other;
-using TalleMex.Media.Playlists;
 using TalleMex.Util;
 using TalleMex.Util.Localization;
-using TalleMex.Engine.EngineParts.Promoter;
-using TalleMex.Media.MediaDBs.Albums;
 
-using VelraLor.Skin;
 
-using SlingShotGUI.TreeContainer;
 using SlingShotGUI.Tools.Scale9;
 
 namespace SlingShotGUI

@@ -15,31 +15,16 @@ using TalleMex.Engine;
 using TalleMex.Engine.EngineParts;
 using TalleMex.Engine.DeviceProfiles;
 using TalleMex.Util;
-using TalleMex.Util.Logging;
 using TalleMex.Util.Licensing;
 using TalleMex.Util.Localization;
 using TalleMex.Util.CustomData;
-using TalleMex.Util.Networking;
-using TalleMex.Util.UI;
-using TalleMex.Util.UI.Bitmaps;
-using TalleMex.Util.UI.Colors;
-using TalleMex.Util.UI.Fonts;
-using TalleMex.Util.UI.FontsForControls;
-using TalleMex.Util.Highlighter;
 using TalleMex.DeviceManager;
-using TalleMex.DeviceManager.DevicesInfo;
-using TalleMex.Engine.TransferFileList;
 using TalleMex.Media;
 using TalleMex.Media.MediaDBs;
-using TalleMex.Media.Parsers;
 
-using SlingShotGUI.CustomControls.DialogControl;
-using SlingShotGUI.CustomControls.ModalCtrl;
 using SlingShotGUI.DeviceSetupWizard;
-using SlingShotGUI.Properties;
 using SlingShotGUI.Tools.Scale9;
 
-using VelraLor.Sliders;
 
 using FileBrowser;
 

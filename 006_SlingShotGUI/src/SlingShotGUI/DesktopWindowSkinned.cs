@@ -8,10 +8,7 @@ using System.Xml;
 using Container;
 using TreeContainer;
 using Grid;
-using SlingShotGUI.workareas;
 using SlingShotGUI.Tools.Scale9;
-using CommonTypes;
-using SlingShotGUI.ourcontrols;
 
 namespace SlingShotGUI
 {

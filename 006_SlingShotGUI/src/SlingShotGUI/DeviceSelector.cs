@@ -1,8 +1,5 @@
 using SlingShotGUI.Tools.Scale9;
-using TalleMex.Device;
 using VelraLor.Buttons;
-using TalleMex.Storage;
-using TalleMex.Network;
 using TalleMex.Util;
 
 namespace SlingShotGUI

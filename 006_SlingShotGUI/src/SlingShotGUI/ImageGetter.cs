@@ -7,7 +7,6 @@ using TalleMex.Media;
 using TalleMex.Engine.MediaItems;
 using TalleMex.Util.ArtWork;
 using System.Windows.Forms;
-using TalleMex.Util.BrandConfiguration;
 
 namespace SlingShotGUI
 {

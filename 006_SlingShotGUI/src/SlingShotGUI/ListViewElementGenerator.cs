@@ -7,7 +7,6 @@ using TalleMex.Media;
 using TalleMex.Media.MediaProps;
 using TalleMex.Media.Pathes;
 using TalleMex.Util.Localization;
-using CommonTypes.URLs;
 
 namespace SlingShotGUI
 {

@@ -14,7 +14,7 @@ namespace SlingShotGUI
 		{
 			get
 			{
-				return TalleMex.Util.Localization.Localizer.GetString("NotSupportedMediaFormat");
+				return TalleMex.Util.Localization.Localizer.GetString("ProtectedMediaFormat");
 			}
 		}
 		

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using VelraLor.BackPanels;
 using VelraLor.LabelsEx;
 using TalleMex.Util;
 using TalleMex.Util.Localization;

@@ -293,6 +293,20 @@ namespace SlingShotMusicPlugIn
       appEngine.onStartSynchronization += new EventsAndDelegates.onStartSynchronizationDelegate(appEngine_onStartSynchronization);
     }
 
+    public MusicPlugInWizardEx()
+    {
+      InitializeComponent();
+      appEngine = AppEngine.instance;
+      SetEventHandlersForAppEngine();
+
+      // The welcome screen's "show next time" choice, as the exit paths saved it.
+      System.Xml.XmlNode showAgain = XmlConfig.getSettingsBranch(ShowAgainWelcomeScreenBranchId);
+      if (showAgain != null)
+      {
+        welcomeScreen.ShowAgain = Convert.ToBoolean(showAgain.InnerText);
+      }
+    }
+
     /// <summary>
     /// The style is replaced outright rather than combined with the base style, so the window has
     /// no caption or border. The minimize box stays so the bitmap Minimize button works, and

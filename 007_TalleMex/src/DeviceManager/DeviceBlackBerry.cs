@@ -6,8 +6,6 @@ using TalleMex.FileManagers;
 using TalleMex.Devices;
 using TalleMex.Engine.DeviceProfiles;
 using IxvaRex;
-using TalleMex.Media.MediaProps.MediaPropsPicture;
-using TalleMex.Media.MediaTypes;
 using TalleMex.Media;
 using System.Xml;
 

@@ -10,25 +10,12 @@ using TalleMex.Media.Formats.MediaFormats;
 using TalleMex.Capabilities;
 using TalleMex.Util;
 using TalleMex.FileManagers;
-using TalleMex.Media.Devices;
 using TalleMex.Media.MediaLocations;
-using TalleMex.Media.MediaTypes;
 using TalleMex.Media.Pathes;
 using TalleMex.Media.IDS;
-using TalleMex.Media.Files;
 using TalleMex.Media.MediaProps;
-using TalleMex.Media.MediaProps.MediaPropsSport;
-using TalleMex.Media.MediaProps.MediaPropsPodcast;
-using TalleMex.Media.MediaProps.MediaPropsVoice;
-using TalleMex.Media.MediaProps.MediaPropsMusicVideo;
-using TalleMex.Media.MediaProps.MediaPropsDocumentary;
-using TalleMex.Media.MediaProps.MediaPropsImage;
-using TalleMex.Media.MediaProps.MediaPropsSong;
-using TalleMex.Media.MediaProps.MediaPropsOtherMedia;
-using TalleMex.Media.MediaProps.MediaPropsFeedInfo;
 using TalleMex.Media.Exceptions;
 using TalleMex.Media.MediaDBs;
-using TalleMex.Media.MediaQueryFilters;
 using System.IO;
 
 namespace TalleMex.DeviceManager
@@ -55,11 +42,22 @@ namespace TalleMex.DeviceManager
         public abstract bool             checkDeviceClient();
         public abstract string           correctDevicePath(String devPath);
 
+        protected DeviceGeneric()
+        {
+            MinimalVideoDimensions = new PictureDimensions(0, 0);
+            Init();
+        }
+
+        protected DeviceGeneric(DeviceIdGeneric id) : this()
+        {
+            m_id = id;
+        }
+
         // functions
         private void Init()
         {
-            // Neither collection is created in the constructors shown, and members below use both
-            // without null checks.
+            // Both constructors create the collections here; members below use both without null
+            // checks.
             mediaDBs = new MediaDBCollection();
             fileManagers = new FileManagerCollection();
         }

@@ -13,10 +13,7 @@ using TalleMex.Media.Exceptions;
 using TalleMex.Media.Pathes;
 using TalleMex.Capabilities;
 using TalleMex.Util;
-using TalleMex.Util.XSL;
-using TalleMex.Util.Advanced;
 using TalleMex.Util.Licensing;
-using TalleMex.Util.TemporaryFiles;
 
 namespace TalleMex.DeviceManager
 {

@@ -14,11 +14,7 @@ using TalleMex.Media.Pathes;
 using TalleMex.Size;
 using TalleMex.Capabilities;
 using TalleMex.Util;
-using TalleMex.Util.Advanced;
-using TalleMex.Util.XSL;
 using TalleMex.Util.Licensing;
-using TalleMex.Util.PluginManager;
-using TalleMex.Util.TemporaryFiles;
 
 
 

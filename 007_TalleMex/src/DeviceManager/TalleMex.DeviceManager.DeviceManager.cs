@@ -355,13 +355,13 @@ namespace TalleMex.DeviceManager
 										// Only S40, S60 and S70 phones are wrapped. Any other type
 										// leaves activeDevice null, so that device is skipped and
 										// probed again on every listing.
-										case CDeviceCoreSymbian.DeviceType.S40_DEVICE:
+										case CDeviceCoreSymbian.DeviceType.SERIES40_DEVICE:
 											activeDevice = new DeviceSymbianS40(device);
 											break;
-										case CDeviceCoreSymbian.DeviceType.S60_DEVICE:
+										case CDeviceCoreSymbian.DeviceType.SERIES60_2ED_DEVICE:
 											activeDevice = new DeviceSymbianS60(device);
 											break;
-										case CDeviceCoreSymbian.DeviceType.S70_DEVICE:
+										case CDeviceCoreSymbian.DeviceType.SERIES60_3ED_DEVICE:
 											activeDevice = new DeviceSymbianS60(device); // S70 and S60 are the same to us
 											break;
 										default:

@@ -1,5 +1,4 @@
 using System;
-using CommonTypes;
 
 namespace TalleMex.DeviceManager
 {

@@ -2,14 +2,10 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using TalleMex.Util;
-using TalleMex.Device;
 using TalleMex.Media;
 using TalleMex.Engine.DeviceProfiles;
 using TalleMex.Engine.DeviceProfiles.Preferences;
-using TalleMex.UserHost.Windows.Forms;
-using TalleMex.NormalUserUI;
 using TalleMex.Media.IDS;
-using TalleMex.UserHost;
 
 namespace TalleMex.DeviceManager
 {

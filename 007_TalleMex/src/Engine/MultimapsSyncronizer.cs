@@ -1,6 +1,5 @@
 using TalleMex.Media;
 using TalleMex.Util;
-using TalleMex.Transport;
 using TalleMex.FileManagers;
 using TalleMex.Media.IDS;
 using TalleMex.Engine.MegaMultiMaps;
@@ -11,7 +10,6 @@ using TalleMex.Media.MediaDBs;
 
 using TalleMex.Engine;
 using TalleMex.DeviceManager;
-using TalleMex.Engine.Notifications.Progress;
 using TalleMex.Media.Pathes;
 
 

@@ -1,7 +1,6 @@
 using System;
 using TalleMex.Media;
 using TalleMex.Util;
-using TalleMex.Transport;
 using TalleMex.FileManagers;
 using TalleMex.Media.IDS;
 using TalleMex.Engine.MegaMultiMaps;
@@ -13,7 +12,6 @@ using TalleMex.Media.MediaDBs;
 
 using TalleMex.Engine;
 using TalleMex.DeviceManager;
-using TalleMex.Engine.Notifications.Progress;
 using TalleMex.Media.Pathes;
 
 namespace TalleMex.Engine

@@ -3,10 +3,7 @@
 using System;
 using System.Collections;
 
-using TalleMex.Media.Music;
 using TalleMex.Media.Pathes;
-using TalleMex.Media.Pictures;
-using TalleMex.Media.Videos;
 
 #endregion
 

@@ -110,7 +110,7 @@ namespace TalleMex.FileManagers
                 {
                     // The length is logged because a path that looks right may still hold trailing
                     // or invisible characters.
-                    Logger.VerboseWrite("Path {0} does not exists\n(length = {1}).", Logger.LogStyle.Normal, atPath.devicePath, atPath.devicePath.Length);
+                    Logger.VerboseWrite("Path {0} does not exists\n(length = {1}).", Logger.LogStyle.none, atPath.devicePath, atPath.devicePath.Length);
                 }
                 #endregion
             }
@@ -240,7 +240,7 @@ namespace TalleMex.FileManagers
             {
                 // Free space is looked up by the first character of the path, taken as the drive
                 // letter; an empty device path would throw here.
-                ulong lAvailableVolume = VolumeManagement.VolumeInfo.GetVolumeFreeSpaceSize(atPath.devicePath[0]);
+                ulong lAvailableVolume = Util.VolumeManagement.VolumeInfo.GetVolumeFreeSpaceSize(atPath.devicePath[0]);
                 return lAvailableVolume;
             }
             return 0;
@@ -263,11 +263,11 @@ namespace TalleMex.FileManagers
                 catch (System.Exception e)
                 {
                     Logger.Write("Exception occurs in FileManagerComputer.getItemSize(...). \"{0}\"\n" +
-                        "{1}", Logger.LogStyle.Normal, e, e.StackTrace);
+                        "{1}", Logger.LogStyle.none, e, e.StackTrace);
                 }
                 catch ///catch anything, even if it doesn't implement the System.Exception interface
                 {
-                    Logger.Write("Unknown exception occurs in FileManagerComputer.getItemSize(...)", Logger.LogStyle.Normal);
+                    Logger.Write("Unknown exception occurs in FileManagerComputer.getItemSize(...)", Logger.LogStyle.none);
                 }
             }
             return 0;

@@ -6,12 +6,10 @@ using TalleMex.DeviceManager;
 using TalleMex.Media;
 using TalleMex.Media.ContactItems;
 using TalleMex.Media.Pathes;
-using TalleMex.Media.Filters;
 using TalleMex.Media.Exceptions;
 using TalleMex;
 
 using IxvaRex;
-using IxvaRex.PublicOperationsPELRINOR;
 
 namespace TalleMex.FileManagers
 {

@@ -3,13 +3,11 @@ using TalleMex.FileManagers;
 using TalleMex.DeviceManager;
 using TalleMex.Media;
 using TalleMex.Media.Pathes;
-using TalleMex.Media.Filters;
 using TalleMex.Media.Exceptions;
 using TalleMex;
 using TalleMex.Media.ContactItems;
 
 using IxvaRex;
-using IxvaRex.PublicOperationsSymbian;
 
 /*
 A base class for symbian contact based file managers

@@ -1,10 +1,7 @@
 using System;
 using TalleMex.DeviceManager;
-using TalleMex.DeviceInfo;
 using TalleMex.Media;
 using TalleMex.Media.Pathes;
-using TalleMex.Interfaces;
-using TalleMex.Status;
 using TalleMex.Media.Exceptions;
 using TalleMex.Util;
 using System.IO;
@@ -405,7 +402,7 @@ namespace TalleMex.FileManagers
             {
                 // Any failure, including an unresolvable path, returns null instead of a partial
                 // path.
-                Logger.Write("Exception occurs in FileManagerFlashDrive.createUniqueFileName(...). \"{0}\"\n{1}", Logger.LogStyle.Normal, e, e.StackTrace);
+                Logger.Write("Exception occurs in FileManagerFlashDrive.createUniqueFileName(...). \"{0}\"\n{1}", Logger.LogStyle.none, e, e.StackTrace);
                 fullFileName = null;
             }
             return fullFileName;
@@ -436,11 +433,11 @@ namespace TalleMex.FileManagers
 				}
 				catch(Exception e)
 				{
-					Logger.Write("Exception occurs in FileManagerFlashDrive.getItemSize(...). \"{0}\"\n{1}", Logger.LogStyle.Normal, e, e.StackTrace);
+					Logger.Write("Exception occurs in FileManagerFlashDrive.getItemSize(...). \"{0}\"\n{1}", Logger.LogStyle.none, e, e.StackTrace);
 				}
 				catch
 				{
-					Logger.Write("Unknown exception occurs in FileManagerFlashDrive.getItemSize(...)", Logger.LogStyle.Normal);
+					Logger.Write("Unknown exception occurs in FileManagerFlashDrive.getItemSize(...)", Logger.LogStyle.none);
 				}
             }
             return 0;

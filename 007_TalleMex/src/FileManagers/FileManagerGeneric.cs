@@ -46,7 +46,7 @@ namespace TalleMex.FileManagers
 		{
 			// The parameterless constructor leaves m_DeviceId null, so deviceID stays null unless
 			// a subclass sets it.
-			Logger.Write( "Ctor \"{0}()\"", Logger.LogStyle.Debug, GetType() );
+			Logger.Write( "Ctor \"{0}()\"", Logger.LogStyle.none, GetType() );
 		}
 
 		/// <summary>
@@ -55,7 +55,7 @@ namespace TalleMex.FileManagers
 		/// <param name="_DeviceId"></param>
 		public FileManagerGeneric( DeviceIdGeneric _DeviceId )
 		{
-			Logger.Write( "Ctor \"{0}({1})\"", Logger.LogStyle.Debug, GetType(), _DeviceId );
+			Logger.Write( "Ctor \"{0}({1})\"", Logger.LogStyle.none, GetType(), _DeviceId );
 			m_DeviceId = _DeviceId;
 		}
 		#endregion
@@ -184,7 +184,7 @@ namespace TalleMex.FileManagers
 			}
 			catch( Exception ex )
 			{
-				Logger.Write( "Exception occurs in FileManagerGeneric._doCopy(...). \"{0}\"\n{1}", Logger.LogStyle.Normal, ex, ex.StackTrace );
+				Logger.Write( "Exception occurs in FileManagerGeneric._doCopy(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace );
 				errorList = ExceptionList.Merge( errorList, ex );
 			}
 
@@ -213,7 +213,7 @@ namespace TalleMex.FileManagers
 			}
 			catch( Exception ex )
 			{
-				Logger.Write( "Exception occurs in FileManagerGeneric._doMove(...). \"{0}\"\n{1}", Logger.LogStyle.Normal, ex, ex.StackTrace );
+				Logger.Write( "Exception occurs in FileManagerGeneric._doMove(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace );
 				errorList = ExceptionList.Merge( errorList, ex );
 			}
 
@@ -256,7 +256,7 @@ namespace TalleMex.FileManagers
 			}
 			catch( Exception ex )
 			{
-				Logger.Write( "Exception occurs in FileManagerGeneric._doDelete(...). \"{0}\"\n{1}", Logger.LogStyle.Normal, ex, ex.StackTrace );
+				Logger.Write( "Exception occurs in FileManagerGeneric._doDelete(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace );
 				errorList = ExceptionList.Merge( errorList, ex );
 			}
 
@@ -283,7 +283,7 @@ namespace TalleMex.FileManagers
 			}
 			catch( Exception ex )
 			{
-				Logger.Write( "Exception occurs in FileManagerGeneric._touch(...). \"{0}\"\n{1}", Logger.LogStyle.Normal, ex, ex.StackTrace );
+				Logger.Write( "Exception occurs in FileManagerGeneric._touch(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace );
 				errorList = ExceptionList.Merge( errorList, ex );
 			}
 

@@ -1,10 +1,7 @@
 using System.Collections;
 using TalleMex.DeviceManager;
-using TalleMex.DeviceInfo;
 using TalleMex.Media;
 using TalleMex.Media.Pathes;
-using TalleMex.Interfaces;
-using TalleMex.Status;
 using TalleMex.Media.Exceptions;
 using TalleMex.Util;
 using TalleMex.Media.ApiManagers;

@@ -7,7 +7,6 @@ using TalleMex.Media.ContactItems;
 using TalleMex.Media.Exceptions;
 using TalleMex.DeviceManager;
 using TalleMex.FileManagers;
-using TalvetraCoreWrapper;
 
 namespace TalleMex.FileManagers
 {
@@ -97,7 +96,7 @@ namespace TalleMex.FileManagers
             {
                 // The new empty contact is stored under the given path's id, but the returned path
                 // is newly built for the same device and does not reuse that id.
-                ContactItemMBOX contact = new UniversalContactItem();
+                ContactItemMBOX contact = new ContactItemMBOX();
                 VirtualSpace.SetAt(path.FileID, contact);
                 return new PathUniversalContact(path.deviceID);
             }
@@ -111,7 +110,7 @@ namespace TalleMex.FileManagers
             // must return 0 for a match.
             if (path == null || nativePath.deviceID.CompareTo(deviceID) != 0) return false;
 
-            ContactItemMBOX item = new UniversalContactItem();
+            ContactItemMBOX item = new ContactItemMBOX();
             VirtualSpace.SetAt(path.FileID, item);
             return path.FileID != null;
         }

@@ -101,17 +101,17 @@ namespace TalleMex.FileManagers
             }
             catch (SEHException e)
             {
-                Logger.Write("Exception while loading a contact {0} from WindowsContacts", Logger.LogStyle.Error, from.ItemName);
+                Logger.Write("Exception while loading a contact {0} from WindowsContacts", Logger.LogStyle.Red, from.ItemName);
                 Logger.Write(e);
             }
             catch (System.Exception e)
             {
-                Logger.Write("Exception while loading a contact {0} from WindowsContacts", Logger.LogStyle.Error, from.ItemName);
+                Logger.Write("Exception while loading a contact {0} from WindowsContacts", Logger.LogStyle.Red, from.ItemName);
                 Logger.Write(e);
             }
             catch
             {
-                Logger.Write("Unknown exception while loading a contact {0} from WindowsContacts", Logger.LogStyle.Error, from.ItemName);
+                Logger.Write("Unknown exception while loading a contact {0} from WindowsContacts", Logger.LogStyle.Red, from.ItemName);
             }
             VirtualSpace.SetAt(to.FileID, xps);
             return to.FileID != null;
@@ -130,17 +130,17 @@ namespace TalleMex.FileManagers
             }
             catch (SEHException e)
             {
-                Logger.Write("Exception while saving a contact {0} to WindowsContacts",Logger.LogStyle.Error, to.ItemName);
+                Logger.Write("Exception while saving a contact {0} to WindowsContacts",Logger.LogStyle.Red, to.ItemName);
                 Logger.Write(e);
             }
             catch (System.Exception e)
             {
-                Logger.Write("Exception while loading a saving {0} to WindowsContacts", Logger.LogStyle.Error, to.ItemName);
+                Logger.Write("Exception while loading a saving {0} to WindowsContacts", Logger.LogStyle.Red, to.ItemName);
                 Logger.Write(e);
             }
             catch
             {
-                Logger.Write("Unknown exception while saving a contact {0} to WindowsContacts", Logger.LogStyle.Error, to.ItemName);
+                Logger.Write("Unknown exception while saving a contact {0} to WindowsContacts", Logger.LogStyle.Red, to.ItemName);
             }
 
             return ret;

@@ -1,9 +1,6 @@
 using TalleMex.DeviceManager;
-using TalleMex.DeviceInfo;
 using TalleMex.Media;
 using TalleMex.Media.Pathes;
-using TalleMex.Interfaces;
-using TalleMex.Status;
 using TalleMex.Media.Exceptions;
 using TalleMex.Util;
 using TalleMex.Media.ApiManagers;

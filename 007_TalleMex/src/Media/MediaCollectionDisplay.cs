@@ -111,16 +111,16 @@ namespace TalleMex.Media
             bool rez = false;
             switch(type)
             {
-                case MediaTypeFlags.music:
+                case MediaTypeFlags.Audio:
                     rez = hasMusic;
                     break;
-                case MediaTypeFlags.video:
+                case MediaTypeFlags.Video:
                     rez = hasVideo;
                     break;
-                case MediaTypeFlags.photo:
+                case MediaTypeFlags.Pictures:
                     rez = hasPhoto;
                     break;
-                case MediaTypeFlags.contacts:
+                case MediaTypeFlags.Contacts:
                     rez = hasContatcs;
                     break;
             } 
@@ -150,10 +150,10 @@ namespace TalleMex.Media
                 items.Add(new MediaCollectionItemDisplay(m_ID,item));
             }
 
-            hasMusic = mediaCollection.hasAnyItemOfType(MediaTypeFlags.music);
-            hasVideo = mediaCollection.hasAnyItemOfType(MediaTypeFlags.video);
-            hasPhoto = mediaCollection.hasAnyItemOfType(MediaTypeFlags.photo);
-            hasContatcs = mediaCollection.hasAnyItemOfType(MediaTypeFlags.contacts);
+            hasMusic = mediaCollection.hasAnyItemOfType(MediaTypeFlags.Audio);
+            hasVideo = mediaCollection.hasAnyItemOfType(MediaTypeFlags.Video);
+            hasPhoto = mediaCollection.hasAnyItemOfType(MediaTypeFlags.Pictures);
+            hasContatcs = mediaCollection.hasAnyItemOfType(MediaTypeFlags.Contacts);
 
             // Builds a display object for each child, so the entire subtree is copied.
             foreach (MediaCollection col in mediaCollection.childCollections)

@@ -2,7 +2,6 @@ using System.Collections;
 using TalleMex.Media;
 using TalleMex.Media.Exceptions;
 using TalleMex.Media.Formats.MediaFormats;
-using TalleMex.Media.IOSessions;
 using TalleMex.Media.IDS;
 using TalleMex.Media.MediaLocations;
 using TalleMex.Media.MediaProps;
@@ -109,7 +108,7 @@ namespace TalleMex.Media
 			
 			public override MediaTypeFlags getSupportedMediaTypes ()
 			{
-				MediaTypeFlags mediaTypesFlags = MediaTypeFlags.contacts;
+				MediaTypeFlags mediaTypesFlags = MediaTypeFlags.Contacts;
 				return mediaTypesFlags;
 			}
 			

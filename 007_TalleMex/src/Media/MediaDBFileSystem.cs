@@ -100,7 +100,7 @@ namespace TalleMex.Media
 				// Only a store without the videos flag rejects paths under the iTunes video
 				// folder, so video files stay out of music and picture stores. The prefix test is
 				// case-sensitive.
-				if ((m_mediaTypeFlags & MediaTypeFlags.videos) != MediaTypeFlags.videos)
+				if ((m_mediaTypeFlags & MediaTypeFlags.Video) != MediaTypeFlags.Video)
 				{
 					PathFileSystem fileSystem = from.nativePath as PathFileSystem;
 					if (fileSystem != null)
@@ -305,21 +305,21 @@ namespace TalleMex.Media
 		
 			public override MediaTypeFlags defaultForMediaTypes ()
 			{
-				MediaTypeFlags devFlags = MediaTypeFlags.None;
+				MediaTypeFlags devFlags = MediaTypeFlags.none;
 				
 				// Only the three "My" store GUIDs map to a default media type. The iTunes GUIDs
 				// and any other ID give None.
 				if (ID.guid.CompareTo (new Guid (MEDIADB_MY_PICTURES_GUID)) == 0)
 				{
-					devFlags = MediaTypeFlags.pictures;
+					devFlags = MediaTypeFlags.Pictures;
 				}
 				else if (ID.guid.CompareTo (new Guid (MEDIADB_MY_MUSIC_GUID)) == 0)
 				{
-					devFlags = MediaTypeFlags.music;
+					devFlags = MediaTypeFlags.Audio;
 				}
 				else if (ID.guid.CompareTo (new Guid (MEDIADB_MY_VIDEOS_GUID)) == 0)
 				{
-					devFlags = MediaTypeFlags.videos;
+					devFlags = MediaTypeFlags.Video;
 				}
 				return devFlags;
 			}

@@ -71,7 +71,7 @@ namespace TalleMex.Media
 			
 			public override MediaTypeFlags defaultForMediaTypes ()
 			{
-				return MediaTypeFlags.None;
+				return MediaTypeFlags.none;
 			}
 			
 			public override string getRootFolderForNewItem (DeviceIdGeneric targetDeviceId, MediaCollectionItem oldItem, MediaCollectionItem newItem, MediaCollection list)

@@ -220,7 +220,7 @@ namespace TalleMex.Media
 			// class the MobileTunes probe chose.
 			if (result && item.MediaProps.MediaFormat is FormatDummy) {
 				if (item.MediaProps is MediaPropsAudio) {
-					item.MediaProps.MediaType = MediaTypeFlags.audio;
+					item.MediaProps.MediaType = MediaTypeFlags.Audio;
 				} else if (item.MediaProps is MediaPropsNotSupported) {
 					item.MediaProps.MediaType = MediaTypeFlags.none;
 				}
@@ -243,13 +243,13 @@ namespace TalleMex.Media
 		public static MediaPropsGeneric createMediaProps(MediaTypeFlags mediaType)
 		{
 			switch (mediaType) {
-				case MediaTypeFlags.audio: {
+				case MediaTypeFlags.Audio: {
 					return new MediaPropsAudio();					
 				}
-				case MediaTypeFlags.video: {
+				case MediaTypeFlags.Video: {
 					return new MediaPropsVideo();					
 				}
-				case MediaTypeFlags.picture: {
+				case MediaTypeFlags.Pictures: {
 					return new MediaPropsPicture();					
 				}
 				default: {

@@ -15,6 +15,7 @@ namespace SlingShotMusicPlugIn.CheckBoxList
 		private Image imageIntermediate=null;
 		private Image imageCheckedOver=null;
 		private Image imageUncheckedOver=null;
+		private Image imageIntermediateOver=null;
 
 		[Browsable(true)]
 		public Image ImageChecked
@@ -44,6 +45,12 @@ namespace SlingShotMusicPlugIn.CheckBoxList
 			set{imageCheckedOver=value;}
 		}
 
+		[Browsable(true)]
+		public Image ImageIntermediateOver
+		{
+			get{return imageIntermediateOver;}
+			set{imageIntermediateOver=value;}
+		}
 		[Browsable(true)]
 		public Image ImageUncheckedOver
 		{

@@ -243,6 +243,17 @@ namespace VelraLor.Buttons
 				components.Dispose();
 			base.Dispose( disposing );
 		}
+		public PictureButton(System.ComponentModel.IContainer container)
+		{
+			container.Add(this);
+			InitializeComponent();
+		}
+
+		public PictureButton()
+		{
+			InitializeComponent();
+		}
+
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();

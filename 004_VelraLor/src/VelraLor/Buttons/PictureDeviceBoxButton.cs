@@ -318,6 +318,17 @@ namespace VelraLor.Buttons
 			base.Dispose( disposing );
 		}
 
+		public PictureDeviceBoxButton(System.ComponentModel.IContainer container)
+		{
+			container.Add(this);
+			InitializeComponent();
+		}
+
+		public PictureDeviceBoxButton()
+		{
+			InitializeComponent();
+		}
+
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();

@@ -329,10 +329,6 @@ namespace VelraLor.Buttons
 			get { return isPushed; }
 		}
        
-        /// <summary>
-        /// toolTip and components are created only by InitializeComponent. No constructor is shown
-        /// calling it, so the ToolTip property depends on that call having been made.
-        /// </summary>
         private ToolTip toolTip;
 		private System.ComponentModel.IContainer components;
 		
@@ -346,6 +342,17 @@ namespace VelraLor.Buttons
 				}
 			}
 			base.Dispose(disposing);
+		}
+
+		public PictureListBoxButton(System.ComponentModel.IContainer container)
+		{
+			container.Add(this);
+			InitializeComponent();
+		}
+
+		public PictureListBoxButton()
+		{
+			InitializeComponent();
 		}
 
 		private void InitializeComponent()

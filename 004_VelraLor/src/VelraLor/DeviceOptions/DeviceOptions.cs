@@ -104,10 +104,10 @@ namespace VelraLor.DeviceOptions
         private DropDownList.TalvetraDropDownList ddlVideos;
         private DropDownList.TalvetraDropDownList ddlMusic;
         private DropDownList.TalvetraDropDownList ddlContacts;
-        private global::Buttons.CheckBoxBlue chbContacts;
-        private global::Buttons.CheckBoxBlue chbMusic;
-        private global::Buttons.CheckBoxBlue chbVideos;
-        private global::Buttons.CheckBoxBlue chbPhotos;
+        private global::SlingShotMusicPlugIn.CheckBoxList.CheckBoxBlue chbContacts;
+        private global::SlingShotMusicPlugIn.CheckBoxList.CheckBoxBlue chbMusic;
+        private global::SlingShotMusicPlugIn.CheckBoxList.CheckBoxBlue chbVideos;
+        private global::SlingShotMusicPlugIn.CheckBoxList.CheckBoxBlue chbPhotos;
         #endregion
 
         private MediaDBCollection _mediaDBCollection = null;
@@ -273,10 +273,10 @@ namespace VelraLor.DeviceOptions
             this.lblMusic = new VelraLor.LabelsEx.LanguageLabel();
             this.lblVideos = new VelraLor.LabelsEx.LanguageLabel();
             this.lblPhotos = new VelraLor.LabelsEx.LanguageLabel();
-            this.chbContacts = new global::Buttons.CheckBoxBlue(this.components);
-            this.chbMusic = new global::Buttons.CheckBoxBlue(this.components);
-            this.chbVideos = new global::Buttons.CheckBoxBlue(this.components);
-            this.chbPhotos = new global::Buttons.CheckBoxBlue(this.components);
+            this.chbContacts = new global::SlingShotMusicPlugIn.CheckBoxList.CheckBoxBlue(this.components);
+            this.chbMusic = new global::SlingShotMusicPlugIn.CheckBoxList.CheckBoxBlue(this.components);
+            this.chbVideos = new global::SlingShotMusicPlugIn.CheckBoxList.CheckBoxBlue(this.components);
+            this.chbPhotos = new global::SlingShotMusicPlugIn.CheckBoxList.CheckBoxBlue(this.components);
             this.labelOptions = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -631,9 +631,9 @@ namespace VelraLor.DeviceOptions
             enableEventHandlers();
         }
 
-        private global::Buttons.CheckBoxBlue getCheckBoxByMediaType(MediaTypeFlags mediaType)
+        private global::SlingShotMusicPlugIn.CheckBoxList.CheckBoxBlue getCheckBoxByMediaType(MediaTypeFlags mediaType)
         {
-            global::Buttons.CheckBoxBlue chb = null;
+            global::SlingShotMusicPlugIn.CheckBoxList.CheckBoxBlue chb = null;
 
             switch (mediaType)
             {
@@ -720,7 +720,7 @@ namespace VelraLor.DeviceOptions
                                 // point, so ticking it does not save.
                                 defaultMediaDB = mediaDB;
 
-                                global::Buttons.CheckBoxBlue chb = getCheckBoxByMediaType(mediaType);
+                                global::SlingShotMusicPlugIn.CheckBoxList.CheckBoxBlue chb = getCheckBoxByMediaType(mediaType);
                                 if (chb != null && !chb.Checked)
                                 {
                                     chb.Checked = true;
@@ -840,7 +840,7 @@ namespace VelraLor.DeviceOptions
         /// already stored; unticking removes the item FindItemByMediaType returns for this type.
         /// Either way the active profile is saved and any save error is left in saveException.
         /// </summary>
-        private void chb_CheckedChanged(global::Buttons.CheckBoxBlue chb, MediaTypeFlags mediaType)
+        private void chb_CheckedChanged(global::SlingShotMusicPlugIn.CheckBoxList.CheckBoxBlue chb, MediaTypeFlags mediaType)
         {
             if (profileCustomData == null)
             {

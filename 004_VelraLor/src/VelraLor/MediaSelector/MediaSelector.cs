@@ -202,8 +202,8 @@ namespace VelraLor.MediaSelector
 			plbContacts.Update();
 		}
 		/// <summary>
-		/// Clears all buttons first, so at most one stays checked. Identities, and any value not
-		/// listed, leave none checked.
+		/// Clears all buttons first, so at most one stays checked. Any value not listed leaves
+		/// none checked.
 		/// </summary>
 		public void SetActiveMediaButton( MediaTypeFlags mediaType )
 		{
@@ -213,16 +213,14 @@ namespace VelraLor.MediaSelector
 
 			switch( mediaType )
 			{
-				case MediaTypeFlags.Images:
+				case MediaTypeFlags.Pictures:
 					this.plbPhotos.Checked	= true; break;
-				case MediaTypeFlags.Music:
+				case MediaTypeFlags.Audio:
 					this.plbMusic.Checked	= true; break;
 				case MediaTypeFlags.Video:
 					this.plbVideo.Checked	= true; break;
 				case MediaTypeFlags.Contacts:
 					this.plbContacts.Checked= true; break;
-				case MediaTypeFlags.Identities:
-					break;
 			}
 		}
 	}

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using TalvetraMedia.CommonTypes;
 
 namespace VelraLor.Preview
 {
@@ -215,6 +214,34 @@ namespace VelraLor.Preview
             // The base call must still run on both paths so the control releases its own window
             // handle and child controls.
             base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Numbers the slots row by row, left to right, and lets the scroll bar page through
+        /// their rows, a screen of _visibalCount slots at a time.
+        /// </summary>
+        private void _init()
+        {
+            ShowedItem[] items = { _item1, _item2, _item3, _item4, _item5, _item6, _item7, _item8, _item9, _item10,
+                _item11, _item12, _item13, _item14, _item15, _item16, _item17, _item18, _item19, _item20,
+                _item21, _item22, _item23, _item24, _item25 };
+            for (int i = 0; i < items.Length; i++)
+            {
+                items[i].Index = i;
+                _items[i] = items[i];
+            }
+            fennoRex1.Minimum = 0;
+            fennoRex1.Maximum = _items.Length / _columnsCount;
+            fennoRex1.LargeChange = _visibalCount / _columnsCount;
+        }
+
+        /// <summary>
+        /// Moves the slots up by whole rows; a row is a slot's height plus the gap between rows.
+        /// </summary>
+        private void _scroll(object sender, System.EventArgs e)
+        {
+            int rowHeight = _item6.Top - _item1.Top;
+            _movedPanel.Top = -fennoRex1.Value * rowHeight;
         }
     }
 }

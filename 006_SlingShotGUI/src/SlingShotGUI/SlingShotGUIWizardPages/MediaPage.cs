@@ -254,7 +254,7 @@ namespace SlingShotGUI.SlingShotGUIWizardPages
 			this.radioButtonAll.LineAlignment = System.Drawing.StringAlignment.Center;
 			this.radioButtonAll.Location = new System.Drawing.Point(179, 107);
 			this.radioButtonAll.Name = "radioButtonAll";
-			this.radioButtonAll.RadioButtonStyle = ButtonsEx.BitmapRadioButtonStyle.CheckBox;
+			this.radioButtonAll.RadioButtonStyle = ButtonsEx.BitmapRadioButtonStyle.ImageLeftTextRight;
 			this.radioButtonAll.Size = new System.Drawing.Size(149, 17);
 			this.radioButtonAll.TabIndex = 143;
 			this.radioButtonAll.TabStop = true;
@@ -280,7 +280,7 @@ namespace SlingShotGUI.SlingShotGUIWizardPages
 			this.radioButtonSelected.LineAlignment = System.Drawing.StringAlignment.Center;
 			this.radioButtonSelected.Location = new System.Drawing.Point(179, 131);
 			this.radioButtonSelected.Name = "radioButtonSelected";
-			this.radioButtonSelected.RadioButtonStyle = ButtonsEx.BitmapRadioButtonStyle.CheckBox;
+			this.radioButtonSelected.RadioButtonStyle = ButtonsEx.BitmapRadioButtonStyle.ImageLeftTextRight;
 			this.radioButtonSelected.Size = new System.Drawing.Size(149, 17);
 			this.radioButtonSelected.TabIndex = 144;
 			this.radioButtonSelected.TabStop = true;

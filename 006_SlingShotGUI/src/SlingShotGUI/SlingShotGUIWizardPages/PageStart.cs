@@ -4,10 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 using Gui.Wizard;
-using TalleMex.Sync;
 using TalleMex.Util.Localization;
-using TalleMex.Util.FileSystem;
-using TalleMex.Classes;
 using TalleMex.Util.Licensing;
 using SlingShotGUI.Tools.MediaGroupsCheckedListBox;
 

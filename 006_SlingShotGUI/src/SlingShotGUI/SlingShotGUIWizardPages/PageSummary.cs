@@ -7,7 +7,6 @@ using TalleMex.Util.Localization;
 using TalleMex.Util.Licensing;
 using Gui.Wizard;	// WizardPage
 
-using TalleMex.WIN32;
 
 namespace SlingShotGUI.SlingShotGUIWizardPages {
 	/// <summary>

@@ -6,7 +6,6 @@ using TalleMex;
 using SlingShotMusicPlugIn;
 using SlingShotGUI;
 using System.Text;
-using Talvetra.Diagnostic;
 using System.ComponentModel;
 using TalleMex.Util.Localization;
 

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 
-using TalvetraMobileCorePlugIn;
 using TalleMex;
 using TalleMex.DeviceManager;
 
@@ -353,7 +352,7 @@ namespace SlingShotMusicPlugIn.MusicPlugInWizardPages
             this.bitmapRadioButtonCard.LineAlignment = System.Drawing.StringAlignment.Center;
             this.bitmapRadioButtonCard.Location = new System.Drawing.Point(109, 112);
             this.bitmapRadioButtonCard.Name = "bitmapRadioButtonCard";
-            this.bitmapRadioButtonCard.RadioButtonStyle = ButtonsEx.BitmapRadioButtonStyle.ImageAboveText;
+            this.bitmapRadioButtonCard.RadioButtonStyle = ButtonsEx.BitmapRadioButtonStyle.ImageTopTextBottom;
             this.bitmapRadioButtonCard.Size = new System.Drawing.Size(92, 93);
             this.bitmapRadioButtonCard.TabIndex = 10;
             this.bitmapRadioButtonCard.TabStop = true;
@@ -376,7 +375,7 @@ namespace SlingShotMusicPlugIn.MusicPlugInWizardPages
             this.bitmapRadioButtonMobile.LineAlignment = System.Drawing.StringAlignment.Center;
             this.bitmapRadioButtonMobile.Location = new System.Drawing.Point(297, 112);
             this.bitmapRadioButtonMobile.Name = "bitmapRadioButtonMobile";
-            this.bitmapRadioButtonMobile.RadioButtonStyle = ButtonsEx.BitmapRadioButtonStyle.ImageAboveText;
+            this.bitmapRadioButtonMobile.RadioButtonStyle = ButtonsEx.BitmapRadioButtonStyle.ImageTopTextBottom;
             this.bitmapRadioButtonMobile.Size = new System.Drawing.Size(92, 93);
             this.bitmapRadioButtonMobile.TabIndex = 11;
             this.bitmapRadioButtonMobile.TextRectangle = new System.Drawing.Rectangle(0, 0, 104, 24);

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using VelraLor.LabelsEx;
-using PanelsEx;
 using TalleMex.Util.Localization;
 using TalleMex.DeviceManager;
 using System.ComponentModel;

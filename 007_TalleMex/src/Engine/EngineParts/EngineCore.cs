@@ -11,7 +11,6 @@ using TalleMex.Engine.DeviceProfiles;
 using TalleMex.Engine.DeviceProfiles.Preferences;
 using TalleMex.Engine.EngineParts.Commands;
 using TalleMex.Media;
-using TalleMex.Synchronization;
 using TalleMex.Util;
 using TalleMex.Util.Localization;
 

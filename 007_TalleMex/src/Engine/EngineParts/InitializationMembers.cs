@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using TalleMex.DeviceManager;
 using TalleMex.Devices;
-using TalleMex.Devices.ComputerLogic;
 using TalleMex.Media;
 using TalleMex.Media.Exceptions;
 using TalleMex.Media.IDS;
@@ -13,14 +12,12 @@ using TalleMex.Util;
 using TalleMex.Util.Licensing;
 
 using TalleMex.Engine.Exceptions;
-using TalleMex.Engine.SynchronizerParts;
 using TalleMex.Engine.DeviceProfiles;
 using TalleMex.Engine.DeviceProfiles.Preferences;
 using TalleMex.Engine.MediaLists;
 using TalleMex.Engine.MediaGroups;
 
 using TalleMex.Engine.EngineParts.Commands;
-using TalleMex.Engine.Sessions;
 
 using IxvaRex;
 

@@ -8,18 +8,14 @@ using TalleMex.Media.IDS;
 using TalleMex.Media.MediaDBs;
 using TalleMex.Util;
 
-using TalleMex.Devices.ComputerLogic;
 
 using TalleMex.Engine.Exceptions;
-using TalleMex.Engine.MediaConversion;
-using TalleMex.Engine.SynchronizerParts;
 using TalleMex.Engine.MediaLists;
 using TalleMex.Engine.MediaGroups;
 using TalleMex.Engine.DeviceProfiles;
 using TalleMex.Engine.DeviceProfiles.Preferences;
 using TalleMex.Engine.EngineParts.Commands;
 
-using OutlookSvr;
 
 namespace TalleMex.Engine.EngineParts {
 	/// <summary>

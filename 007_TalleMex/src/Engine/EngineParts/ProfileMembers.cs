@@ -3,22 +3,16 @@ using System.Collections;
 
 using TalleMex.Util;
 using TalleMex.Util.Xml;
-using TalleMex.Util.Exceptions;
 using TalleMex.Engine;
 using TalleMex.Media;
 using TalleMex.Media.MediaDBs;
-using TalleMex.Media.Misc;
 using TalleMex.Media.Formats.MediaFormats;
-using TalleMex.Media.MediaItem;
-using TalleMex.Media.ItemPath;
 using TalleMex.Media.IDS;
 using TalleMex.Engine.DeviceProfiles;
 using TalleMex.Engine.Exceptions;
 using TalleMex.Engine.Notifications;
 using TalleMex.Engine.MediaGroups;
 using TalleMex.Engine.DeviceProfiles.Preferences;
-using TalleMex.Engine.DeviceProfiles.Preferences.Items;
-using TalleMex.Engine.Synchronizer;
 
 namespace TalleMex.Engine.EngineParts
 {

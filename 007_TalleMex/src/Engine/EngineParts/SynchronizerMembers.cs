@@ -4,9 +4,7 @@ using TalleMex.Util;
 using TalleMex.Util.Xml;
 using TalleMex.Media;
 using TalleMex.Media.IDS;
-using TalleMex.Media.Misc;
 using TalleMex.Media.MediaDBs;
-using TalleMex.Media.MediaItem;
 using TalleMex.Media.Formats;
 using TalleMex.Media.Formats.MediaFormats;
 using TalleMex.DeviceManager;
@@ -16,7 +14,6 @@ using TalleMex.Engine.DeviceProfiles;
 using TalleMex.Engine.DeviceProfiles.Preferences;
 using TalleMex.Engine.Exceptions;
 using TalleMex.Engine.Notifications;
-using TalleMex.Engine.Synchronizer;
 
 namespace TalleMex.Engine.EngineParts
 {

@@ -1,6 +1,5 @@
 using System;
 
-using TalleMex.Util.Exceptions;
 
 namespace TalleMex.Engine.Exceptions
 {

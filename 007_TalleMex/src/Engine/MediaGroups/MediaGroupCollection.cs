@@ -1,7 +1,6 @@
 using System.Collections;
 
 using TalleMex.Util;
-using TalleMex.Media.Misc;
 using TalleMex.Media.IDS;
 
 namespace TalleMex.Engine.MediaGroups

@@ -4,7 +4,6 @@ using TalleMex.Util;
 using TalleMex.Util.Xml;
 using TalleMex.Media.MediaDBs;
 using TalleMex.Media;
-using TalleMex.Media.Misc;
 using TalleMex.Media.IDS;
 
 namespace TalleMex.Engine.MediaGroups

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using TalleMex.Util;
-using TalleMex.Media.Misc;
 using TalleMex.Media.IDS;
 
 namespace TalleMex.Engine.MediaGroups

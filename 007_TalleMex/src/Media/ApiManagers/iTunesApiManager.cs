@@ -230,7 +230,7 @@ namespace TalleMex.Media.ApiManagers
         }
         private static void iTunes_OnCOMCallsDisabled(ITCOMDisabledReason Reason)
         {
-            Logger.Write("iTunes COM components have been DISABLED: {0}", Logger.LogStyle.Verbose, Reason);
+            Logger.Write("iTunes COM components have been DISABLED: {0}", Logger.LogStyle.none, Reason);
             comCallsEnabled = false;
         }
     }

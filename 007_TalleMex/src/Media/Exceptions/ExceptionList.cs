@@ -48,7 +48,7 @@ namespace TalleMex.Media.Exceptions
             if (ex == null)
                 return;
 
-            Logger.Write("Adding exception \"{0}\"\n{1}", Logger.LogStyle.Verbose, ex, ex.StackTrace);
+            Logger.Write("Adding exception \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace);
 
             ExceptionList lastList = ex as ExceptionList;
 

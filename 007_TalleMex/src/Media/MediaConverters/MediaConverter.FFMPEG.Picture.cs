@@ -9,6 +9,7 @@ using TalleMex.Util;
 using TalleMex.Media.MediaProps;
 using TalleMex.Media.Exceptions;
 using TalleMex.Media.Pathes;
+using TalleMex.Util.Transcoder;
 namespace TalleMex.Media.MediaConverters
 {
     /// <summary>

@@ -78,7 +78,7 @@ namespace TalleMex.Media.MediaConverters
                 try
                 {
                     // Pictures skip probing entirely; for them only the file size below is filled.
-                    if (item.MediaProps.MediaType != MediaTypeFlags.Picture)
+                    if (item.MediaProps.MediaType != MediaTypeFlags.Pictures)
                     {
                         retval = TranscoderWrapper.GetMediaInfo(((PathFileSystem)pathTemp).devicePath, ref mediaInfo);
 

@@ -1,7 +1,6 @@
 using System;
 using TalleMex.Engine;
 using TalleMex.Engine.Notifications;
-using TalleMex.Engine.Transactions;
 using TalleMex.DeviceManager;
 using TalleMex.Media;
 using TalleMex.Media.Exceptions;
@@ -11,8 +10,6 @@ using TalleMex.Media.ContactItems;
 using TalleMex.Media.MediaProps;
 using TalleMex.Media.Pathes;
 using TalleMex.Media.MediaLocations;
-using TalleMex.DeviceManager.Devices;
-using TalleMex.DeviceManager.Events;
 using TalleMex.Util;
 
 namespace TalleMex.Media.MediaConverters
@@ -141,7 +138,7 @@ namespace TalleMex.Media.MediaConverters
         public override IFormatGeneric tryGetMediaFormat(MediaCollectionItem item)
         {
             IFormatGeneric format = null;
-            if (item.MediaProps != null && item.MediaProps.MediaType == MediaTypeFlags.MEDIA_TYPE_CONTACT)
+            if (item.MediaProps != null && item.MediaProps.MediaType == MediaTypeFlags.Contacts)
             {
                 MediaFormatCollection supported = getInputFormats();
                 foreach (IFormatGenericContact i in supported.formats)

@@ -1,7 +1,4 @@
-using CommonTypes;
-using TalleMex.Service;
 using TalleMex.FileManagers;
-using TalleMex.Media.DataLoaders;
 using TalleMex.Media.Exceptions;
 using TalleMex.Media.Formats;
 using TalleMex.Media.Formats.Codecs;

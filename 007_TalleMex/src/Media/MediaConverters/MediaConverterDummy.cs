@@ -1,12 +1,9 @@
 using System;
 using System.Windows.Forms;
 
-using CommonTypes;
 
-using TalleMex.Service;
 using TalleMex.Util;
 using TalleMex.FileManagers;
-using TalleMex.Media.DataLoaders;
 using TalleMex.Media.ContactItems;
 using TalleMex.Media.Exceptions;
 using TalleMex.Media.Formats;
@@ -168,7 +165,7 @@ namespace TalleMex.Media.MediaConverters
                 // Copy errors are logged and merged into errorList instead of being thrown, and
                 // the method then returns false.
                 Logger.Write("Exception occurs in MediaConverterDummy.convert(...). \"{0}\"\n{1}", 
-                  Logger.LogStyle.Debug,
+                  Logger.LogStyle.none,
                   exc, exc.StackTrace);
                 errorList = ExceptionList.Merge(errorList, exc);
               }

@@ -6,8 +6,6 @@ using TalleMex.DeviceManager;
 using TalleMex.Engine;
 using TalleMex.Engine.Notifications;
 using TalleMex.Media.Exceptions;
-using TalleMex.Media.Detectors;
-using TalleMex.Media.Detectors.VideoDetectors;
 using TalleMex.Media.Formats.Codecs;
 using TalleMex.Media.Formats.MediaFormats;
 using TalleMex.Media.MediaLocations;

@@ -39,7 +39,7 @@ using TalleMex.Media.Formats;
 		public MediaConverterGeneric() 
 		{
 			// The log entry records the concrete converter type, not this base class.
-			Logger.Write("Ctor \"{0}()\"", Logger.LogStyle.STEPIN, GetType());
+			Logger.Write("Ctor \"{0}()\"", Logger.LogStyle.none, GetType());
 		}
 
 		/// <summary>Just creates a FormatGenericCollection and assigns the given

@@ -1,7 +1,6 @@
 using TalleMex.DeviceManager;
 using TalleMex.Media.MediaProps;
 using TalleMex.Media.MediaLocations;
-using TalleMex.Media.DeviceProps;
 using TalleMex.Media.Pathes;
 using TalleMex.Media.Exceptions;
 using TalleMex.Util;

@@ -1,6 +1,5 @@
 using TalleMex.DeviceManager;
 using TalleMex.Media.MediaProps;
-using TalleMex.Media.DeviceProps;
 using TalleMex.Media.Pathes;
 using TalleMex.Media.Exceptions;
 using TalleMex.Util;

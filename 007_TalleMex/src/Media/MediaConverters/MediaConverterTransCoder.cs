@@ -1,6 +1,5 @@
 using TalleMex.DeviceManager;
 using TalleMex.Media.MediaProps;
-using TalleMex.Media.DeviceProps;
 using TalleMex.Media.Pathes;
 using TalleMex.Media.Exceptions;
 using TalleMex.Util;
@@ -27,7 +26,7 @@ namespace TalleMex.Media.MediaConverters
 				this.supportedInputFormats.Add(new FormatTranscoderAudio());
 			if ((supportedTypes & MediaTypeFlags.Video) != 0)
 				this.supportedInputFormats.Add(new FormatTranscoderVideo());
-			if ((supportedTypes & MediaTypeFlags.Picture) != 0)
+			if ((supportedTypes & MediaTypeFlags.Pictures) != 0)
 				this.supportedInputFormats.Add(new FormatTranscoderPicture());
 		}
 
@@ -119,7 +118,7 @@ namespace TalleMex.Media.MediaConverters
 								res = true;
 							} catch (IOException)
 							{
-								Logger.Write("IOException occurs in MediaConverterTransCoder.convert(...).", Logger.LogStyle.Normal);
+								Logger.Write("IOException occurs in MediaConverterTransCoder.convert(...).", Logger.LogStyle.none);
 							}
 						} finally {
 							// A failed check-in turns an otherwise successful conversion into a
@@ -197,7 +196,7 @@ namespace TalleMex.Media.MediaConverters
 			{
 				case MediaTypeFlags.Audio : return new MediaPropsAudio();
 				case MediaTypeFlags.Video : return new MediaPropsVideo();
-				case MediaTypeFlags.Picture : return new MediaPropsPicture();
+				case MediaTypeFlags.Pictures : return new MediaPropsPicture();
 				default : return null;
 			}
 		}

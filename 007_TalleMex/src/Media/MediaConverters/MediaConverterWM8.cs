@@ -3,8 +3,6 @@ using System.IO;
 
 using TalleMex.DeviceManager;
 using TalleMex.Media.Exceptions;
-using TalleMex.Media.Detectors;
-using TalleMex.Media.Detectors.VideoDetectors;
 using TalleMex.Media.Formats.MediaFormats;
 using TalleMex.Media.MediaLocations;
 using TalleMex.Media.MediaProps;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Globalization;
 using TalleMex.Engine;
 using TalleMex.Engine.Notifications;
-using TalleMex.Engine.Transactions;
 using TalleMex.Media;
 using TalleMex.Media.Exceptions;
 using TalleMex.Media.Formats;
@@ -13,8 +12,6 @@ using TalleMex.Media.Formats.Codecs;
 using TalleMex.Media.MediaProps;
 using TalleMex.Media.Pathes;
 using TalleMex.Media.MediaLocations;
-using TalleMex.DeviceManager.Devices;
-using TalleMex.DeviceManager.Events;
 using TalleMex.Util;
 
 namespace TalleMex.Media.MediaConverters

@@ -66,7 +66,7 @@ namespace TalleMex.Media.MediaDBs
 		{
 			foreach (MediaDBDisplay mediaDBDisplay in MediaDBs)
 			{
-				if ((mediaDBDisplay.supportedMediaTypes & mediaType) != MediaTypeFlags.unknown)
+				if ((mediaDBDisplay.supportedMediaTypes & mediaType) != MediaTypeFlags.none)
 				{
 					return mediaDBDisplay;
 				}

@@ -1,26 +1,16 @@
 using System.Collections;
 using System.Windows.Forms;
-using CommonTypes;
 using TalleMex.Util;
-using TalleMex.Util.Colors;
-using TalleMex.CommunicationManager;
 using TalleMex.Engine;
 using TalleMex.Engine.DeviceProfiles;
 using TalleMex.DeviceManager;
 using TalleMex.Media.Exceptions;
-using TalleMex.Media.Downloading;
-using TalleMex.Media.Encoding;
 using TalleMex.Media.IDS;
 using TalleMex.Media.Pathes;
 using TalleMex.Media.MediaLocations;
-using TalleMex.Media.Formats.DeviceFormats;
 using TalleMex.Media.Formats.MediaFormats;
-using TalleMex.Media.ThumbnailManager;
-using TalleMex.Media.MetaData;
 using TalleMex.Media.MediaProps;
-using TalleMex.Media.MetaData.AudioVideoHelpers;
 using TalleMex.Media.ApiManagers;
-using TalleMex.Actions.SlingShotActions;
 
 namespace TalleMex.Media.MediaDBs
 {

@@ -1,27 +1,18 @@
 using System.Collections;
 using TalleMex.Util.Licensing;
 using TalleMex.Util;
-using TalleMex.Util.Colors;
-using TalleMex.CommunicationManager;
 using TalleMex.Engine;
 using TalleMex.Engine.DeviceProfiles;
 using TalleMex.Engine.MediaLists;
 using TalleMex.Engine.MediaItems;
 using TalleMex.DeviceManager;
 using TalleMex.Media.Exceptions;
-using TalleMex.Media.Downloading;
-using TalleMex.Media.Encoding;
 using TalleMex.Media.IDS;
 using TalleMex.Media.Pathes;
 using TalleMex.Media.MediaLocations;
-using TalleMex.Media.Formats.DeviceFormats;
 using TalleMex.Media.Formats.MediaFormats;
-using TalleMex.Media.ThumbnailManager;
-using TalleMex.Media.MetaData;
 using TalleMex.Media.MediaProps;
-using TalleMex.Media.MetaData.AudioVideoHelpers;
 using TalleMex.Media.ApiManagers;
-using TalleMex.Actions.SlingShotActions;
 
 namespace TalleMex.Media.MediaDBs
 {
@@ -195,7 +186,7 @@ namespace TalleMex.Media.MediaDBs
       res = base.isSupported();
       else
       {
-        res = (0 != (getSupportedMediaTypes() & MediaTypeFlags.audio) ? true : false);
+        res = (0 != (getSupportedMediaTypes() & MediaTypeFlags.Audio) ? true : false);
       }
       return res;
     }

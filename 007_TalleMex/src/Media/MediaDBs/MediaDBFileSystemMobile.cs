@@ -1,25 +1,15 @@
 using System.Collections;
-using CommonTypes;
 using TalleMex.Util;
-using TalleMex.Util.Colors;
-using TalleMex.CommunicationManager;
 using TalleMex.Engine;
 using TalleMex.Engine.DeviceProfiles;
 using TalleMex.DeviceManager;
 using TalleMex.Media.Exceptions;
-using TalleMex.Media.Downloading;
-using TalleMex.Media.Encoding;
 using TalleMex.Media.IDS;
 using TalleMex.Media.Pathes;
 using TalleMex.Media.MediaLocations;
-using TalleMex.Media.Formats.DeviceFormats;
 using TalleMex.Media.Formats.MediaFormats;
-using TalleMex.Media.ThumbnailManager;
-using TalleMex.Media.MetaData;
 using TalleMex.Media.MediaProps;
-using TalleMex.Media.MetaData.AudioVideoHelpers;
 using TalleMex.Media.ApiManagers;
-using TalleMex.Actions.SlingShotActions;
 using TalleMex.Capabilities;
 
 namespace TalleMex.Media.MediaDBs
@@ -66,7 +56,7 @@ namespace TalleMex.Media.MediaDBs
     {
       TalleMex.Capabilities.DeviceCapabilities rv = base.getCorrectedDeviceCapabilities(itemProps, devCap);
 
-      if (itemProps.MediaType == MediaTypeFlags.video)
+      if (itemProps.MediaType == MediaTypeFlags.Video)
       {
         // The "as" cast gives null for video props that are not MediaPropsVideo, and reading
         // AspectRatio below then throws.

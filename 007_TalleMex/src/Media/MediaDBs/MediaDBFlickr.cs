@@ -2,26 +2,17 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using TalleMex.Engine.DeviceProfiles;
-using TalleMex.CommunicationManager;
 using TalleMex.Media.Exceptions;
-using TalleMex.Media.Encoding;
-using TalleMex.Util.Colors;
-using CommonTypes;
 using TalleMex.Media.Formats.MediaFormats;
-using TalleMex.Media.Formats.DeviceFormats;
-using TalleMex.Media.Downloading;
-using TalleMex.Media.Url;
 using TalleMex.Util;
 using TalleMex.Media.MediaProps;
 using TalleMex.DeviceManager;
-using TalleMex.Media.Editing;
 using TalleMex.Engine.MediaLists;
 using TalleMex.Engine.MediaItems;
 using TalleMex.Media.IDS;
 using TalleMex.Media.MediaLocations;
 using TalleMex.Media.Pathes;
 using TalleMex.Media.ApiManagers;
-using TalleMex.Actions.SlingShotActions;
 
 namespace TalleMex.Media.MediaDBs
 {
@@ -130,7 +121,7 @@ namespace TalleMex.Media.MediaDBs
 
     public override MediaTypeFlags getSupportedMediaTypes()
     {
-      return MediaTypeFlags.picture;
+      return MediaTypeFlags.Pictures;
     }
 
     public override MediaDBEnvironment getEnvironment()
@@ -148,7 +139,7 @@ namespace TalleMex.Media.MediaDBs
 	  /// </summary>
 	  public override bool loadMediaCollections(ref ExceptionList errorList)
 	  {
-		  Logger.Write("Method {0}.loadMediaCollections is not implemented!", Logger.LogStyle.Console, GetType().Name);
+		  Logger.Write("Method {0}.loadMediaCollections is not implemented!", Logger.LogStyle.none, GetType().Name);
 		  throw new NotImplementedException();
 	  }
   }

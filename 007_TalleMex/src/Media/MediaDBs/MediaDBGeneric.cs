@@ -115,7 +115,7 @@ namespace TalleMex.Media.MediaDBs
 		/// <param name="_deviceId">Specified according to TalleMex.DeviceManager.DeviceIdGeneric.</param>
 		public MediaDBGeneric(DeviceIdGeneric _deviceId)
 		{
-			Logger.Write("Ctor \"{0}({1})\"", Logger.LogStyle.Wide, GetType(), _deviceId);
+			Logger.Write("Ctor \"{0}({1})\"", Logger.LogStyle.none, GetType(), _deviceId);
 			m_ID = new MediaDBId(_deviceId);
 		}
 
@@ -127,7 +127,7 @@ namespace TalleMex.Media.MediaDBs
 		/// <param name="_deviceId">Specified according to TalleMex.DeviceManager.DeviceIdGeneric.</param>
 		public MediaDBGeneric(string mediaDBGuid, DeviceIdGeneric _deviceId)
 		{
-			Logger.Write("Ctor \"{0}({1}, {2})\"", Logger.LogStyle.Wide, GetType(), mediaDBGuid, _deviceId);
+			Logger.Write("Ctor \"{0}({1}, {2})\"", Logger.LogStyle.none, GetType(), mediaDBGuid, _deviceId);
 			m_ID = new MediaDBId(mediaDBGuid, _deviceId);
 		}
 
@@ -287,7 +287,7 @@ namespace TalleMex.Media.MediaDBs
 			}
 			catch (System.Exception ex)
 			{
-				Logger.Write("Exception occurs in MediaDBGeneric.createNewMediaCollectionItem(...). \"{0}\"\n{1}", Logger.LogStyle.Error, ex, ex.StackTrace); 
+				Logger.Write("Exception occurs in MediaDBGeneric.createNewMediaCollectionItem(...). \"{0}\"\n{1}", Logger.LogStyle.Red, ex, ex.StackTrace); 
 				errorList = ExceptionList.Merge(errorList, ex);
 			}
 
@@ -307,15 +307,15 @@ namespace TalleMex.Media.MediaDBs
 			// result is logged below as lack of space and handed back to the caller.
 			switch(oldItem.MediaProps.MediaType)
 			{
-				case MediaTypeFlags.AudioAll:
+				case MediaTypeFlags.Audio:
 					folderPath			    = device.AddMusicItem(newItem.MediaProps.SizeInBytes);
 					break;
 
-				case MediaTypeFlags.VideoAll:
+				case MediaTypeFlags.Video:
 					folderPath			    = device.AddVideoItem(newItem.MediaProps.SizeInBytes);
 					break;
 				
-				case MediaTypeFlags.PictureAll:
+				case MediaTypeFlags.Pictures:
 					folderPath			    = device.AddPictureItem(newItem.MediaProps.SizeInBytes);
 					break;
 
@@ -584,7 +584,7 @@ namespace TalleMex.Media.MediaDBs
 
 		public virtual MediaTypeFlags defaultForMediaTypes()
 		{
-			return MediaTypeFlags.None;
+			return MediaTypeFlags.none;
 		}
 
 		public virtual bool addMediaCollections(ArrayList collections)
@@ -651,7 +651,7 @@ namespace TalleMex.Media.MediaDBs
 			{
 				return false;
 			}
-			Logger.Write("\"{0}.loadMediaList({1}, ...)\"", Logger.LogStyle.Information, GetType().Name, from);
+			Logger.Write("\"{0}.loadMediaList({1}, ...)\"", Logger.LogStyle.none, GetType().Name, from);
 
 			MediaListManagerGeneric     manager				= null;
 
@@ -665,7 +665,7 @@ namespace TalleMex.Media.MediaDBs
 			if (checkExists && !from.Exists())
 			{
 				errorList = ExceptionList.Merge(errorList, new PathNotFoundException(from));
-				Logger.Write("Path \"{0}\" not found.", Logger.LogStyle.Error, from);
+				Logger.Write("Path \"{0}\" not found.", Logger.LogStyle.Red, from);
 				return false;
 			}
 
@@ -685,7 +685,7 @@ namespace TalleMex.Media.MediaDBs
 				// decides which handler reads an ambiguous file.
 				if (manager.tryLoad(from, collection, ref listErrors, false) == true)
 				{
-					Logger.Write("List '{0}' was loaded by \"{1}\".", Logger.LogStyle.Result, collection.displayName, manager.GetType().Name);
+					Logger.Write("List '{0}' was loaded by \"{1}\".", Logger.LogStyle.none, collection.displayName, manager.GetType().Name);
 					collection.location			= from;
 					collection.mediaListFormat	= manager.getSupportedFormat();
 					collection.parentCollection	= parentCollection;
@@ -741,12 +741,12 @@ namespace TalleMex.Media.MediaDBs
 		
 		protected bool saveMediaList(UniversalLocation to, MediaCollection collection, ref ExceptionList errorList)
 		{
-			Logger.Write("\"{0}.saveMediaList({1}, ...)\"", Logger.LogStyle.Information, GetType(), to);
+			Logger.Write("\"{0}.saveMediaList({1}, ...)\"", Logger.LogStyle.none, GetType(), to);
 
 			MediaListFormat                     saveFormat          = collection.mediaListFormat;
 
-			// MediaListFormat.None falls back to the DB's default format.
-			if (saveFormat == MediaListFormat.None)
+			// MediaListFormat.none falls back to the DB's default format.
+			if (saveFormat == MediaListFormat.none)
 				saveFormat = this.GetDefaultMediaListFormat();
 
 			// Only the first manager registered for the format is tried; a failed save is returned
@@ -783,7 +783,7 @@ namespace TalleMex.Media.MediaDBs
 
 		protected bool isSupportedMediaType(MediaCollectionItem item)
 		{
-			bool result = item.MediaProps != null && ((item.MediaProps.MediaType & this.getSupportedMediaTypes()) != MediaTypeFlags.None);
+			bool result = item.MediaProps != null && ((item.MediaProps.MediaType & this.getSupportedMediaTypes()) != MediaTypeFlags.none);
 			return result;
 		}
 
@@ -837,7 +837,7 @@ namespace TalleMex.Media.MediaDBs
 				if (checkExists && !from.Exists())
 				{
 					errorList = ExceptionList.Merge(errorList, new PathNotFoundException(from));
-					Logger.Write("Path \"{0}\" not found.", Logger.LogStyle.Error, from);
+					Logger.Write("Path \"{0}\" not found.", Logger.LogStyle.Red, from);
 				}
 				else
 				{
@@ -901,7 +901,7 @@ namespace TalleMex.Media.MediaDBs
 
 				if (isLoaded == true)
 				{
-					Logger.Write("List '{0}' was loaded by \"{1}\".", Logger.LogStyle.Result, mediaCollection.displayName, specificManager.GetType().Name);
+					Logger.Write("List '{0}' was loaded by \"{1}\".", Logger.LogStyle.none, mediaCollection.displayName, specificManager.GetType().Name);
 					mediaCollection.mediaListFormat	= specificManager.getSupportedFormat();
 					loadItemsMediaFormat(mediaCollection); 
 					int tempCount = mediaCollection.mediaCollectionItems.Count;

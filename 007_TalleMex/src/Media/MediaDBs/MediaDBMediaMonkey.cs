@@ -219,6 +219,14 @@ namespace TalleMex.Media.MediaDBs
 			return base.createNewMediaCollectionItem(sourceDB, oldList, oldItem, ref targetCollectionID, targetMediaProps, ref errorList);
 		}
 
+		/// <summary>
+		/// The library is only read, so no list is created in it.
+		/// </summary>
+		public override MediaCollection createNewMediaCollection(MediaCollection oldCollection, MediaCollection parentCollection, ref ExceptionList errorList)
+		{
+			return null;
+		}
+
 
 		/// <summary>
 		/// Returns a collection of supported media formats (as instances of a "media format" class objects)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using CommonTypes;
 using TalleMex.Media.IDS;
 using TalleMex.Media.Exceptions;
 using TalleMex.Media.Formats;
@@ -287,7 +286,7 @@ namespace TalleMex.Media.MediaDBs
 		/// <returns></returns>
 		public override MediaTypeFlags getSupportedMediaTypes()
 		{
-			MediaTypeFlags mediaTypeFlags = MediaTypeFlags.Contact;
+			MediaTypeFlags mediaTypeFlags = MediaTypeFlags.Contacts;
 			return mediaTypeFlags;
 		}
 

@@ -72,7 +72,7 @@ namespace TalleMex.Media.MediaDBs {
             string starDataFile = String.Empty;
             string scrDataFile = String.Empty;
 
-            Logger.VerboseWrite("Loading Picasa's locations listed in {0}...", Logger.LogStyle.Minimal, PICASA_DB_PATH);
+            Logger.VerboseWrite("Loading Picasa's locations listed in {0}...", Logger.LogStyle.none, PICASA_DB_PATH);
             // Fills the parallel title and location lists and names the data files for starred and
             // screensaver pictures. Entry i of albumTitles always pairs with entry i of
             // albumLocations.
@@ -105,11 +105,11 @@ namespace TalleMex.Media.MediaDBs {
                     errorList = ExceptionList.Merge (errorList, ex);
                 }
             }
-            Logger.VerboseWrite("Loading Picasa's locations listed in {0}... Done!", Logger.LogStyle.Minimal, PICASA_DB_PATH);
+            Logger.VerboseWrite("Loading Picasa's locations listed in {0}... Done!", Logger.LogStyle.none, PICASA_DB_PATH);
 
 
             String saverlistPath = Path.Combine(PICASA_DB_PATH, "saverlist.txt");
-            Logger.VerboseWrite("Loading Picasa's ScreenSavers listed in {0} file...", Logger.LogStyle.Minimal, saverlistPath);
+            Logger.VerboseWrite("Loading Picasa's ScreenSavers listed in {0} file...", Logger.LogStyle.none, saverlistPath);
             if (SafeIO.FileExists(saverlistPath)) {
                 try { 
                     
@@ -128,10 +128,10 @@ namespace TalleMex.Media.MediaDBs {
                     errorList = ExceptionList.Merge (errorList, ex);
                 }
             }
-            Logger.VerboseWrite("Loading Picasa's ScreenSavers listed in {0} file...Done!", Logger.LogStyle.Minimal, saverlistPath);
+            Logger.VerboseWrite("Loading Picasa's ScreenSavers listed in {0} file...Done!", Logger.LogStyle.none, saverlistPath);
 
             String starlistPath = Path.Combine(PICASA_DB_PATH, "starlist.txt");
-            Logger.VerboseWrite("Loading Picasa's StarList listed in {0} file...", Logger.LogStyle.Minimal, starlistPath);
+            Logger.VerboseWrite("Loading Picasa's StarList listed in {0} file...", Logger.LogStyle.none, starlistPath);
             if (SafeIO.FileExists(starlistPath)) {
                 try {                     
                     MediaCollection starCollection = new MediaCollection(this);
@@ -147,12 +147,12 @@ namespace TalleMex.Media.MediaDBs {
                     errorList = ExceptionList.Merge (errorList, ex);
                 }
             }
-            Logger.VerboseWrite("Loading Picasa's StarList listed in {0} file...Done!", Logger.LogStyle.Minimal, starlistPath);
+            Logger.VerboseWrite("Loading Picasa's StarList listed in {0} file...Done!", Logger.LogStyle.none, starlistPath);
 
 
 
 
-            Logger.VerboseWrite("Loading Picasa's Albums (*.pal) located at {0}...", Logger.LogStyle.Minimal, PICASA_ALBUMS_PATH);
+            Logger.VerboseWrite("Loading Picasa's Albums (*.pal) located at {0}...", Logger.LogStyle.none, PICASA_ALBUMS_PATH);
             // SafeIO is relied on to return an array even when the albums folder is missing, so a
             // machine with no .pal albums simply skips this loop.
             String[] directories = new String[0];
@@ -179,7 +179,7 @@ namespace TalleMex.Media.MediaDBs {
                     Logger.VerboseWrite("Loading Picasa's Album {0}...Done!", palFile);
                 }
             }
-            Logger.VerboseWrite("Loading Picasa's Albums (*.pal) located at {0}...Done!", Logger.LogStyle.Minimal, PICASA_ALBUMS_PATH);
+            Logger.VerboseWrite("Loading Picasa's Albums (*.pal) located at {0}...Done!", Logger.LogStyle.none, PICASA_ALBUMS_PATH);
 
             return returnResult;
         }
@@ -222,15 +222,15 @@ namespace TalleMex.Media.MediaDBs {
             get {
                 if(m_supportedMediaFormats == null) {
                     m_supportedMediaFormats = new ArrayList();
-                    m_supportedMediaFormats.Add(new MediaFormats.FormatPicture_BMP());
-                    m_supportedMediaFormats.Add(new MediaFormats.FormatPicture_GIF());
-                    m_supportedMediaFormats.Add(new MediaFormats.FormatPicture_JPEG());
-                    m_supportedMediaFormats.Add(new MediaFormats.FormatVideo_AVI());
-                    m_supportedMediaFormats.Add(new MediaFormats.FormatVideo_MPEG1());
-                    m_supportedMediaFormats.Add(new MediaFormats.FormatVideo_MPEG2());
-                    m_supportedMediaFormats.Add(new MediaFormats.FormatVideo_WMV());
-                    m_supportedMediaFormats.Add(new MediaFormats.FormatVideo_MOV());
-                    m_supportedMediaFormats.Add(new MediaFormats.FormatVideo_3GP());
+                    m_supportedMediaFormats.Add(new Formats.MediaFormats.FormatPicture_BMP());
+                    m_supportedMediaFormats.Add(new Formats.MediaFormats.FormatPicture_GIF());
+                    m_supportedMediaFormats.Add(new Formats.MediaFormats.FormatPicture_JPEG());
+                    m_supportedMediaFormats.Add(new Formats.MediaFormats.FormatVideo_AVI());
+                    m_supportedMediaFormats.Add(new Formats.MediaFormats.FormatVideo_MPEG1());
+                    m_supportedMediaFormats.Add(new Formats.MediaFormats.FormatVideo_MPEG2());
+                    m_supportedMediaFormats.Add(new Formats.MediaFormats.FormatVideo_WMV());
+                    m_supportedMediaFormats.Add(new Formats.MediaFormats.FormatVideo_MOV());
+                    m_supportedMediaFormats.Add(new Formats.MediaFormats.FormatVideo_3GP());
                 }
                 return m_supportedMediaFormats;
             }
@@ -242,8 +242,8 @@ namespace TalleMex.Media.MediaDBs {
         /// The flags report audio and image even though the format list holds pictures and videos.
         /// </summary>
         public override MediaTypeFlags getSupportedMediaTypes() {
-            return (MediaTypeFlags.audio |
-                    MediaTypeFlags.image);
+            return (MediaTypeFlags.Audio |
+                    MediaTypeFlags.Pictures);
         }
         public override MediaDBEnvironment getEnvironment() {
             return MediaDBEnvironment.computer;
@@ -354,7 +354,7 @@ namespace TalleMex.Media.MediaDBs {
 			string starDataFile = String.Empty;
 			string scrDataFile = String.Empty;
 
-			Logger.VerboseWrite("Loading Picasa's locations listed in {0}...", Logger.LogStyle.Minimal, PICASA_DB_PATH);
+			Logger.VerboseWrite("Loading Picasa's locations listed in {0}...", Logger.LogStyle.none, PICASA_DB_PATH);
 			TalleMex.Util.PicasaUtils.ReadPicturesLocations(
 				PICASA_DB_PATH, 
 				ref albumTitles,
@@ -388,11 +388,11 @@ namespace TalleMex.Media.MediaDBs {
 					errorList = ExceptionList.Merge (errorList, ex);
 				}
 			}
-			Logger.VerboseWrite("Loading Picasa's locations listed in {0}... Done!", Logger.LogStyle.Minimal, PICASA_DB_PATH);
+			Logger.VerboseWrite("Loading Picasa's locations listed in {0}... Done!", Logger.LogStyle.none, PICASA_DB_PATH);
 
 
 			String saverlistPath = Path.Combine(PICASA_DB_PATH, "saverlist.txt");
-			Logger.VerboseWrite("Loading Picasa's ScreenSavers listed in {0} file...", Logger.LogStyle.Minimal, saverlistPath);
+			Logger.VerboseWrite("Loading Picasa's ScreenSavers listed in {0} file...", Logger.LogStyle.none, saverlistPath);
 			if (SafeIO.FileExists(saverlistPath)) 
 			{
 				try 
@@ -417,10 +417,10 @@ namespace TalleMex.Media.MediaDBs {
 					errorList = ExceptionList.Merge (errorList, ex);
 				}
 			}
-			Logger.VerboseWrite("Loading Picasa's ScreenSavers listed in {0} file...Done!", Logger.LogStyle.Minimal, saverlistPath);
+			Logger.VerboseWrite("Loading Picasa's ScreenSavers listed in {0} file...Done!", Logger.LogStyle.none, saverlistPath);
 
 			String starlistPath = Path.Combine(PICASA_DB_PATH, "starlist.txt");
-			Logger.VerboseWrite("Loading Picasa's StarList listed in {0} file...", Logger.LogStyle.Minimal, starlistPath);
+			Logger.VerboseWrite("Loading Picasa's StarList listed in {0} file...", Logger.LogStyle.none, starlistPath);
 			if (SafeIO.FileExists(starlistPath)) 
 			{
 				try 
@@ -445,12 +445,12 @@ namespace TalleMex.Media.MediaDBs {
 					errorList = ExceptionList.Merge (errorList, ex);
 				}
 			}
-			Logger.VerboseWrite("Loading Picasa's StarList listed in {0} file...Done!", Logger.LogStyle.Minimal, starlistPath);
+			Logger.VerboseWrite("Loading Picasa's StarList listed in {0} file...Done!", Logger.LogStyle.none, starlistPath);
 
 
 
 
-			Logger.VerboseWrite("Loading Picasa's Albums (*.pal) located at {0}...", Logger.LogStyle.Minimal, PICASA_ALBUMS_PATH);
+			Logger.VerboseWrite("Loading Picasa's Albums (*.pal) located at {0}...", Logger.LogStyle.none, PICASA_ALBUMS_PATH);
 			String[] directories = new String[0];
 			directories = SafeIO.GetDirectories(PICASA_ALBUMS_PATH);
 			foreach (String dir in directories) 
@@ -483,7 +483,7 @@ namespace TalleMex.Media.MediaDBs {
 					Logger.VerboseWrite("Loading Picasa's Album {0}...Done!", palFile);
 				}
 			}
-			Logger.VerboseWrite("Loading Picasa's Albums (*.pal) located at {0}...Done!", Logger.LogStyle.Minimal, PICASA_ALBUMS_PATH);
+			Logger.VerboseWrite("Loading Picasa's Albums (*.pal) located at {0}...Done!", Logger.LogStyle.none, PICASA_ALBUMS_PATH);
 
 			return returnResult;
 		}

@@ -244,14 +244,14 @@ namespace TalleMex.Media.MediaDBs
             return result;
         }
 
-		public override TalleMex.Media.Base.MediaTypeFlags getSupportedMediaTypes()
+		public override TalleMex.Media.MediaTypeFlags getSupportedMediaTypes()
         {
-            return TalleMex.Media.Base.MediaTypeFlags.MEDIA_AUDIO | TalleMex.Media.Base.MediaTypeFlags.MEDIA_VIDEO;
+            return TalleMex.Media.MediaTypeFlags.Audio | TalleMex.Media.MediaTypeFlags.Video;
         }
 
-        public override TalleMex.Media.Base.MediaDBEnvironment getEnvironment()
+        public override TalleMex.Media.MediaDBEnvironment getEnvironment()
         {
-            return TalleMex.Media.Base.MediaDBEnvironment.computer;
+            return TalleMex.Media.MediaDBEnvironment.computer;
         }
 
         public override String getDisplayName()
@@ -264,7 +264,7 @@ namespace TalleMex.Media.MediaDBs
         // DEPRECATED stuff
         public override bool loadMediaCollections(ref ExceptionList errorList)
         {
-            TalleMex.Util.Logger.Write("Method {0}.loadMediaCollections is not implemented!" , TalleMex.Util.Logger.LogStyle.Warning , this.GetType().Name);
+            TalleMex.Util.Logger.Write("Method {0}.loadMediaCollections is not implemented!" , TalleMex.Util.Logger.LogStyle.DarkRed , this.GetType().Name);
             // The warning is logged before throwing, so calls to this removed entry point are
             // recorded.
             throw new NotImplementedException();

@@ -81,7 +81,7 @@ namespace TalleMex.Media.MediaDBs
                 // File Media
                 item = base.createNewMediaCollectionItem(sourceDB, oldList, oldItem, ref targetCollectionID , targetMediaProps , ref errorList);
                 // destinationRootFolder is read but not passed on to anything.
-                String destinationRootFolder = currentpath.location.nativePath.nativePathStr;
+                String destinationRootFolder = currentpath.location.nativePath.ToString();
                 // Each new contact gets a location built from a newly constructed contact id
                 // rather than the source item's location.
                 PathS60ContactItem s60ContactPath = new PathS60ContactItem(deviceId , new CSymbianContactId());
@@ -106,9 +106,9 @@ namespace TalleMex.Media.MediaDBs
             return result;
         }
 
-        public override TalleMex.Media.Base.MediaTypeFlags getSupportedMediaTypes()
+        public override TalleMex.Media.MediaTypeFlags getSupportedMediaTypes()
         {
-            TalleMex.Media.Base.MediaTypeFlags result = TalleMex.Media.Base.MediaTypeFlags.MEDIA_CONTACT;
+            TalleMex.Media.MediaTypeFlags result = TalleMex.Media.MediaTypeFlags.Contacts;
             return result;
         }
 
@@ -126,9 +126,9 @@ namespace TalleMex.Media.MediaDBs
             }
         }
 
-        public override TalleMex.Media.Base.MediaDBEnvironment getEnvironment()
+        public override TalleMex.Media.MediaDBEnvironment getEnvironment()
         {
-            return TalleMex.Media.Base.MediaDBEnvironment.device;
+            return TalleMex.Media.MediaDBEnvironment.device;
         }
 
         public override bool loadMediaCollections(ref ExceptionList errorList)

@@ -18,7 +18,6 @@ namespace TalleMex.Media.MediaDBs
 	// MediaIDs
 	//
 	using FileMediaID = System.UInt64;
-	using FileMediaIDCollection = TalleMex.Media.Base.MediaCollectionGeneric<System.UInt64>;
 	using Finisar.SQLite;
 
 	/// <summary>
@@ -245,14 +244,14 @@ namespace TalleMex.Media.MediaDBs
 			return collection;
 		}
 
-        public override TalleMex.Media.Base.MediaTypeFlags getSupportedMediaTypes()
+        public override TalleMex.Media.MediaTypeFlags getSupportedMediaTypes()
         {
-            return TalleMex.Media.Base.MediaTypeFlags.MEDIA_VIDEO | TalleMex.Media.Base.MediaTypeFlags.MEDIA_PICTURE;
+            return TalleMex.Media.MediaTypeFlags.Video | TalleMex.Media.MediaTypeFlags.Pictures;
         }
 
-        public override TalleMex.Media.Base.MediaDBEnvironment getEnvironment()
+        public override TalleMex.Media.MediaDBEnvironment getEnvironment()
         {
-            return TalleMex.Media.Base.MediaDBEnvironment.computer;
+            return TalleMex.Media.MediaDBEnvironment.computer;
         }
 
         public override String getDisplayName()

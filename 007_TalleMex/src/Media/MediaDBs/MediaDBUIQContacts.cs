@@ -76,7 +76,7 @@ namespace TalleMex.Media.MediaDBs
             {
                 // File Media
                 item = base.createNewMediaCollectionItem(sourceDB, oldList, oldItem, ref targetCollectionID, targetMediaProps, ref errorList);
-                String destinationRootFolder = currentpath.location.nativePath.nativePathStr;
+                String destinationRootFolder = currentpath.location.nativePath.ToString();
 
                 // New contacts start with an empty item id rather than the source item's location.
                 PathPELRINORContactItem pelrinorContactPath = new PathPELRINORContactItem(deviceId, String.Empty);
@@ -101,9 +101,9 @@ namespace TalleMex.Media.MediaDBs
             return result;
         }
 
-        public override TalleMex.Media.Base.MediaTypeFlags getSupportedMediaTypes()
+        public override TalleMex.Media.MediaTypeFlags getSupportedMediaTypes()
         {
-            TalleMex.Media.Base.MediaTypeFlags result = TalleMex.Media.Base.MediaTypeFlags.MEDIA_CONTACT;
+            TalleMex.Media.MediaTypeFlags result = TalleMex.Media.MediaTypeFlags.Contacts;
             return result;
         }
 
@@ -121,9 +121,9 @@ namespace TalleMex.Media.MediaDBs
             }
         }
 
-        public override TalleMex.Media.Base.MediaDBEnvironment getEnvironment()
+        public override TalleMex.Media.MediaDBEnvironment getEnvironment()
         {
-            return TalleMex.Media.Base.MediaDBEnvironment.device;
+            return TalleMex.Media.MediaDBEnvironment.device;
         }
 
         public override bool loadMediaCollections(ref ExceptionList errorList)

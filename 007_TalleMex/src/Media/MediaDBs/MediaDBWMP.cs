@@ -5,7 +5,6 @@ using WMPLib;
 
 using TalleMex.Media.Formats;
 using TalleMex.Media.Formats.MediaFormats;
-using TalleMex.Media.Filters;
 using TalleMex.Media.MediaProps;
 using TalleMex.Media.Pathes;
 using TalleMex.Media.IDS;
@@ -14,6 +13,7 @@ using TalleMex.Media.ApiManagers;
 using TalleMex.Media.Exceptions;
 using TalleMex.Util.Localization;
 using TalleMex.Util;
+using TalleMex.DeviceManager;
 
 
 namespace TalleMex.Media.MediaDBs
@@ -311,15 +311,15 @@ namespace TalleMex.Media.MediaDBs
             // user folder.
             switch (oldCollection.mediaType)
             {
-                case MediaTypeFlags.Media_AUDIO:
+                case MediaTypeFlags.Audio:
                     baseFolder = PathGenerator.GetMyMusic();
                     break;
 
-                case MediaTypeFlags.Media_VIDEO:
+                case MediaTypeFlags.Video:
                     baseFolder = PathGenerator.GetMyVideos();
                     break;
 
-                case MediaTypeFlags.Media_IMAGE:
+                case MediaTypeFlags.Pictures:
                     baseFolder = PathGenerator.GetMyPictures();
                     break;
 
@@ -366,7 +366,7 @@ namespace TalleMex.Media.MediaDBs
         public override MediaTypeFlags getSupportedMediaTypes()
         {
             // Contacts are not included; they are handled by the contacts MediaDB.
-            return (MediaTypeFlags.Media_AUDIO | MediaTypeFlags.Media_IMAGE | MediaTypeFlags.Media_VIDEO); 
+            return (MediaTypeFlags.Audio | MediaTypeFlags.Pictures | MediaTypeFlags.Video); 
         }
 
         /// <summary>

@@ -13,7 +13,6 @@ using TalleMex.Media.Formats;
 using TalleMex.Media.Formats.MediaFormats;
 using TalleMex.DeviceManager;
 using TalleMex.Util.Localization;
-using TalleMex.Media.Filters;
 using TalleMex.Media.ApiManagers;
 using TalleMex.Media.Exceptions;
 using TalleMex.Util;
@@ -173,7 +172,7 @@ namespace TalleMex.Media.MediaDBs
                 // Logs the exception and its stack trace before merging it into the caller's error
                 // list.
                 Logger.Write("Exception occurs in MediaDBWMPLibrary.loadMediaLists(...). \"{0}\"\n{1}",
-                    Util.Logger.LogStyle.Normal, e, e.StackTrace);
+                    Util.Logger.LogStyle.none, e, e.StackTrace);
 
                 // The exception is merged into errorList, which may replace the list object the
                 // caller passed in.
@@ -372,15 +371,15 @@ namespace TalleMex.Media.MediaDBs
                 // matching known user folder.
                 switch (oldCollection.mediaType)
                 {
-                    case MediaTypeFlags.Media_AUDIO:
+                    case MediaTypeFlags.Audio:
                         baseFolder = PathGenerator.GetMyMusic();
                         break;
 
-                    case MediaTypeFlags.Media_VIDEO:
+                    case MediaTypeFlags.Video:
                         baseFolder = PathGenerator.GetMyVideos();
                         break;
 
-                    case MediaTypeFlags.Media_IMAGE:
+                    case MediaTypeFlags.Pictures:
                         baseFolder = PathGenerator.GetMyPictures();
                         break;
 
@@ -430,7 +429,7 @@ namespace TalleMex.Media.MediaDBs
         public override MediaTypeFlags getSupportedMediaTypes()
         {
             // Contacts are not included.
-            MediaTypeFlags mediaTypeFlags = (MediaTypeFlags.Media_AUDIO | MediaTypeFlags.Media_IMAGE | MediaTypeFlags.Media_VIDEO);
+            MediaTypeFlags mediaTypeFlags = (MediaTypeFlags.Audio | MediaTypeFlags.Pictures | MediaTypeFlags.Video);
             return mediaTypeFlags;
         }
 
@@ -493,7 +492,7 @@ namespace TalleMex.Media.MediaDBs
                 // below.
                 MediaCollection newMediaCollection = createMediaCollection(location, null, ref errorList);
                 if (newMediaCollection != null)
-                    newMediaCollection.mediaType = MediaTypeFlags.Media_AUDIO;
+                    newMediaCollection.mediaType = MediaTypeFlags.Audio;
                 success &= (newMediaCollection != null);
 
                 //second create videooly playlist
@@ -504,7 +503,7 @@ namespace TalleMex.Media.MediaDBs
                 // The video view gets the same handling as the audio view.
                 MediaCollection newMediaCollection2 = createMediaCollection(location, null, ref errorList);
                 if (newMediaCollection2 != null)
-                    newMediaCollection2.mediaType = MediaTypeFlags.Media_VIDEO;
+                    newMediaCollection2.mediaType = MediaTypeFlags.Video;
                 success &= (newMediaCollection2 != null);
 
                 //create picture playlist
@@ -515,7 +514,7 @@ namespace TalleMex.Media.MediaDBs
                 // The photo view is mapped to the image media type.
                 MediaCollection newMediaCollection3 = createMediaCollection(location, null, ref errorList);
                 if (newMediaCollection3 != null)
-                    newMediaCollection3.mediaType = MediaTypeFlags.Media_IMAGE;
+                    newMediaCollection3.mediaType = MediaTypeFlags.Pictures;
                 success &= (newMediaCollection3 != null);
 
 
@@ -555,7 +554,7 @@ namespace TalleMex.Media.MediaDBs
                 // Logs the exception text and stack trace before it is merged into the caller's
                 // error list.
                 Logger.Write("Exception occurs in MediaDBWMPLibrary.loadMediaCollections(...). \"{0}\"\n{1}",
-                    Util.Logger.LogStyle.Normal, e, e.StackTrace);
+                    Util.Logger.LogStyle.none, e, e.StackTrace);
 
                 // Merging may replace the error list object the caller passed in.
                 errorList = ExceptionList.Merge(errorList, e);
@@ -580,25 +579,25 @@ namespace TalleMex.Media.MediaDBs
             switch (mediaTypes)
             {
                 case "1":
-                    return MediaTypeFlags.Media_AUDIO;
+                    return MediaTypeFlags.Audio;
 
                 case "2":
-                    return MediaTypeFlags.UNKNOWN;
+                    return MediaTypeFlags.none;
 
                 case "3":
-                    return MediaTypeFlags.Media_AUDIO;
+                    return MediaTypeFlags.Audio;
 
                 case "4":
-                    return MediaTypeFlags.Media_VIDEO;
+                    return MediaTypeFlags.Video;
 
                 case "5":
-                    return MediaTypeFlags.Media_IMAGE;
+                    return MediaTypeFlags.Pictures;
 
                 case "6":
-                    return MediaTypeFlags.Media_VIDEO;
+                    return MediaTypeFlags.Video;
             }
 
-            return MediaTypeFlags.UNKNOWN;
+            return MediaTypeFlags.none;
         }
 
         #endregion //private methods

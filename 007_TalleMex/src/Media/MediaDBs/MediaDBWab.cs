@@ -5,7 +5,6 @@ using TalleMex.Media.Pathes;
 using TalleMex.Media.MediaProps;
 using TalleMex.Media.MediaLocations;
 using TalleMex.Media.IDS;
-using TalleMex.Media.Media;
 using TalleMex.Media.Exceptions;
 using TalleMex.Media.ApiManagers;
 using TalleMex.Media.Formats.MediaFormats;
@@ -174,7 +173,7 @@ namespace TalleMex.Media.MediaDBs
 		/// <inheritdoc />
 		public override MediaTypeFlags getSupportedMediaTypes()
 		{
-			MediaTypeFlags bRet = MediaTypeFlags.CONTACT;
+			MediaTypeFlags bRet = MediaTypeFlags.Contacts;
 
 			return bRet;
 		}

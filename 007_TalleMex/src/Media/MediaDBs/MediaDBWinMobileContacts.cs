@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Windows.Forms;
-using WindowsContactsDotNet.PIMAPI;
 
-using TalleMex.Media.Criteria;
 using TalleMex.Media.Pathes;
 using TalleMex.Media.IDS;
 using TalleMex.Media.MediaLocations;
@@ -119,7 +117,7 @@ namespace TalleMex.Media.MediaDBs
 
 		public override MediaTypeFlags getSupportedMediaTypes()
 		{
-			MediaTypeFlags	supportedTypes = MediaTypeFlags.contact;
+			MediaTypeFlags	supportedTypes = MediaTypeFlags.Contacts;
 			return supportedTypes;
 		}
 

@@ -8,7 +8,6 @@ using TalleMex.Media.Exceptions;
 using TalleMex.Media.Formats;
 using TalleMex.Media.Formats.MediaFormats;
 using TalleMex.Media.IDS;
-using TalleMex.Media.Media;
 using TalleMex.Media.MediaLocations;
 using TalleMex.Media.MediaProps;
 using TalleMex.Media.Pathes;
@@ -94,14 +93,14 @@ namespace TalleMex.Media.MediaDBs
 				} 
 				catch (Exception ex)
 				{
-					Logger.Write("Exception occurs in MediaDBWinamp.loadMediaLists(...). \"{0}\"\n{1}", Logger.LogStyle.OnlyFile, ex, ex.StackTrace);
+					Logger.Write("Exception occurs in MediaDBWinamp.loadMediaLists(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace);
 					errorList = ExceptionList.Merge(errorList, ex);
 					bRet = false;
 				}
 			}
 			catch (Exception ex)
 			{
-				Logger.Write("Exception occurs in MediaDBWinamp.loadMediaLists(...). \"{0}\"\n{1}", Logger.LogStyle.OnlyFile, ex, ex.StackTrace);
+				Logger.Write("Exception occurs in MediaDBWinamp.loadMediaLists(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace);
 				errorList = ExceptionList.Merge(errorList, ex);
 				bRet = false;
 			}
@@ -128,7 +127,7 @@ namespace TalleMex.Media.MediaDBs
 			}
 			catch(Exception ex)
 			{
-				Logger.Write("Exception occurs in MediaDBWinamp.loadDefaultPlaylist(...). \"{0}\"\n{1}", Logger.LogStyle.OnlyFile, ex, ex.StackTrace);
+				Logger.Write("Exception occurs in MediaDBWinamp.loadDefaultPlaylist(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace);
 				errorList = ExceptionList.Merge(errorList, ex);
 				bRet = false;
 			}
@@ -185,7 +184,7 @@ namespace TalleMex.Media.MediaDBs
 					}
 					catch(Exception ex)
 					{
-						Logger.Write("Exception occurs in MediaDBWinamp.loadMlPlaylists(...). \"{0}\"\n{1}", Logger.LogStyle.OnlyFile, ex, ex.StackTrace);
+						Logger.Write("Exception occurs in MediaDBWinamp.loadMlPlaylists(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace);
 						errorList = ExceptionList.Merge(errorList, ex);
 						bRet = false;
 					}
@@ -217,7 +216,7 @@ namespace TalleMex.Media.MediaDBs
 					}
 					catch (Exception ex)
 					{
-						Logger.Write("Exception occurs in MediaDBWinamp.saveMediaLists(...). \"{0}\"\n{1}", Logger.LogStyle.OnlyFile, ex, ex.StackTrace);
+						Logger.Write("Exception occurs in MediaDBWinamp.saveMediaLists(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace);
 						errorList = ExceptionList.Merge(errorList, ex);
 					}
 				}
@@ -278,7 +277,7 @@ namespace TalleMex.Media.MediaDBs
 									double playlistLength = 0.0;
 									foreach(MediaCollectionItem mci in playlistMC.mediaCollectionItems.Values)
 									{
-										if (mci.MediaProps.MediaType == MediaTypeFlags.AUDIO)
+										if (mci.MediaProps.MediaType == MediaTypeFlags.Audio)
 										{
 											MediaPropsAudio mp = mci.MediaProps as MediaPropsAudio;
 											// The stored duration is scaled down by a factor of
@@ -287,7 +286,7 @@ namespace TalleMex.Media.MediaDBs
 											// whole seconds below.
 											playlistLength += 0.000001d * (double)mp.Duration;
 										} 
-										else if (mci.MediaProps.MediaType == MediaTypeFlags.VIDEO)
+										else if (mci.MediaProps.MediaType == MediaTypeFlags.Video)
 										{
 											MediaPropsVideo mp = mci.MediaProps as MediaPropsVideo;
 											playlistLength += 0.000001d * (double)mp.Duration;
@@ -308,7 +307,7 @@ namespace TalleMex.Media.MediaDBs
 					}
 					catch(Exception ex)
 					{
-						Logger.Write("Exception occurs in MediaDBWinamp.saveMediaLists(...). \"{0}\"\n{1}", Logger.LogStyle.OnlyFile, ex, ex.StackTrace);
+						Logger.Write("Exception occurs in MediaDBWinamp.saveMediaLists(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace);
 						errorList = ExceptionList.Merge(errorList, ex);
 					}
 				}
@@ -328,7 +327,7 @@ namespace TalleMex.Media.MediaDBs
 			}
 			catch(Exception ex)
 			{
-				Logger.Write("Exception occurs in MediaDBWinamp.saveMediaLists(...). \"{0}\"\n{1}", Logger.LogStyle.OnlyFile, ex, ex.StackTrace);
+				Logger.Write("Exception occurs in MediaDBWinamp.saveMediaLists(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace);
 				errorList = ExceptionList.Merge(errorList, ex);
 				bRet = false;
 			}
@@ -458,7 +457,7 @@ namespace TalleMex.Media.MediaDBs
 		/// <inheritdoc />
 		public override MediaTypeFlags getSupportedMediaTypes()
 		{
-			return MediaTypeFlags.AUDIO | MediaTypeFlags.VIDEO;
+			return MediaTypeFlags.Audio | MediaTypeFlags.Video;
 		}
 
 		/// <inheritdoc />
@@ -489,7 +488,7 @@ namespace TalleMex.Media.MediaDBs
 			}
 			catch(Exception ex)
 			{
-				Logger.Write("Exception occurs in MediaDBWinamp.createDefaultPlaylist(...). \"{0}\"\n{1}", Logger.LogStyle.OnlyFile, ex, ex.StackTrace);
+				Logger.Write("Exception occurs in MediaDBWinamp.createDefaultPlaylist(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace);
 				errorList = ExceptionList.Merge(errorList, ex);
 				bRet = false;
 			}
@@ -543,7 +542,7 @@ namespace TalleMex.Media.MediaDBs
 					}
 					catch(Exception ex)
 					{
-						Logger.Write("Exception occurs in MediaDBWinamp.createMlPlaylists(...). \"{0}\"\n{1}", Logger.LogStyle.OnlyFile, ex, ex.StackTrace);
+						Logger.Write("Exception occurs in MediaDBWinamp.createMlPlaylists(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace);
 						errorList = ExceptionList.Merge(errorList, ex);
 						bRet = false;
 					}
@@ -574,14 +573,14 @@ namespace TalleMex.Media.MediaDBs
 					} 
 					catch (Exception ex)
 					{
-						Logger.Write("Exception occurs in MediaDBWinamp.loadMediaCollections(...). \"{0}\"\n{1}", Logger.LogStyle.OnlyFile, ex, ex.StackTrace);
+						Logger.Write("Exception occurs in MediaDBWinamp.loadMediaCollections(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace);
 						errorList = ExceptionList.Merge(errorList, ex);
 						bRet = false;
 					}
 				}
 				catch (Exception ex)
 				{
-					Logger.Write("Exception occurs in MediaDBWinamp.loadMediaCollections(...). \"{0}\"\n{1}", Logger.LogStyle.OnlyFile, ex, ex.StackTrace);
+					Logger.Write("Exception occurs in MediaDBWinamp.loadMediaCollections(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace);
 					errorList = ExceptionList.Merge(errorList, ex);
 					bRet = false;
 				}

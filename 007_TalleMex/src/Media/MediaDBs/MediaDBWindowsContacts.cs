@@ -3,7 +3,6 @@ using System.Text;
 
 using TalleMex.Util.Localization;
 using TalleMex.Util;
-using TalleMex.TypeExtensions;
 using TalleMex.Media.MediaLocations;
 using TalleMex.Media.MediaProps;
 using TalleMex.Media.Pathes;

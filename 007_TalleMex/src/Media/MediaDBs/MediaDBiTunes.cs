@@ -3,27 +3,18 @@ using System.Collections;
 using System.Windows.Forms;
 using iTunesLib;
 using TalleMex.Engine.DeviceProfiles;
-using TalleMex.CommunicationManager;
 using TalleMex.Media.Exceptions;
-using TalleMex.Media.Encoding;
-using TalleMex.Util.Colors;
-using CommonTypes;
 using TalleMex.Media.Formats.MediaFormats;
-using TalleMex.Media.Formats.DeviceFormats;
-using TalleMex.Media.Downloading;
-using TalleMex.Media.Url;
 using System.Diagnostics;
 using TalleMex.Util;
 using TalleMex.Media.MediaProps;
 using TalleMex.DeviceManager;
-using TalleMex.Media.Editing;
 using TalleMex.Engine.MediaLists;
 using TalleMex.Engine.MediaItems;
 using TalleMex.Media.IDS;
 using TalleMex.Media.MediaLocations;
 using TalleMex.Media.Pathes;
 using TalleMex.Media.ApiManagers;
-using TalleMex.Actions.SlingShotActions;
 
 namespace TalleMex.Media.MediaDBs
 {
@@ -95,7 +86,7 @@ namespace TalleMex.Media.MediaDBs
       }
       catch (Exception ex)
       {
-        Logger.Write("Exception occurs in MediaDBiTunes.loadMediaLists(...). \"{0}\"\n{1}", Logger.LogStyle.Console, ex, ex.StackTrace);
+        Logger.Write("Exception occurs in MediaDBiTunes.loadMediaLists(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace);
         errorList = ExceptionList.Merge(errorList, ex);
         rv = false;
       }
@@ -136,7 +127,7 @@ namespace TalleMex.Media.MediaDBs
       }
       catch (Exception ex)
       {
-        Logger.Write("Exception occurs in MediaDBiTunes.saveMediaLists(...). \"{0}\"\n{1}", Logger.LogStyle.Console, ex, ex.StackTrace);
+        Logger.Write("Exception occurs in MediaDBiTunes.saveMediaLists(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace);
         errorList = ExceptionList.Merge(errorList, ex);
         rv = false;
       }
@@ -220,7 +211,7 @@ namespace TalleMex.Media.MediaDBs
 
     public override MediaTypeFlags getSupportedMediaTypes()
     {
-      return MediaTypeFlags.audio | MediaTypeFlags.video;
+      return MediaTypeFlags.Audio | MediaTypeFlags.Video;
     }
 
     public override MediaDBEnvironment getEnvironment()
@@ -268,7 +259,7 @@ namespace TalleMex.Media.MediaDBs
       }
       catch (Exception ex)
       {
-        Logger.Write("Exception occurs in MediaDBiTunes.loadMediaCollections(...). \"{0}\"\n{1}", Logger.LogStyle.Console, ex, ex.StackTrace);
+        Logger.Write("Exception occurs in MediaDBiTunes.loadMediaCollections(...). \"{0}\"\n{1}", Logger.LogStyle.none, ex, ex.StackTrace);
         errorList = ExceptionList.Merge(errorList, ex);
         rv = false;
       }

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using TalleMex.DeviceManager;
-using TalleMex.Media.Visitor;
 using System.Windows.Forms;
 using TalleMex.Media.Exceptions;
 

@@ -6,7 +6,6 @@ using TalleMex.Media.IDS;
 using TalleMex.Media.MediaLocations;
 using TalleMex.Media.Exceptions;
 using TalleMex.Media.MediaProps;
-using TalleMex.Media.Criteria;
 using TalleMex.Util;
 
 namespace TalleMex.Media.MediaListManagers
@@ -137,7 +136,7 @@ namespace TalleMex.Media.MediaListManagers
 				} 
 				catch 
 				{
-					Logger.Write("Exception occurs in MediaListManagerASX.load(...).", Logger.LogStyle.error);
+					Logger.Write("Exception occurs in MediaListManagerASX.load(...).", Logger.LogStyle.Red);
 					res = false;
 				}
 				finally 

@@ -4,7 +4,6 @@ using TalleMex.Media.Exceptions;
 using TalleMex.Media.Pathes;
 using TalleMex.Media.IDS;
 using TalleMex.Media.MediaLocations;
-using TalleMex.Media.Criteria;
 using TalleMex.Media.MediaProps;
 using TalleMex.Util;
 using TalleMex.Media.ContactItems;
@@ -70,7 +69,7 @@ namespace TalleMex.Media.MediaListManagers
 				item.location								= new UniversalLocation(itemLocation);
 				item.displayName							= itemLocation.GetFileName();
 				item.MediaProps								= new MediaPropsContact(item.displayName, "", "");
-				item.MediaProps.MediaType					= MediaTypeFlags.contact;
+				item.MediaProps.MediaType					= MediaTypeFlags.Contacts;
 
 				items.AddItem(item);
 			}

@@ -6,9 +6,6 @@ using TalleMex.Media.MediaProps;
 using TalleMex.Media.Exceptions;
 using TalleMex.Media.Formats;
 using TalleMex.Media.Pathes;
-using TalleMex.Media.MBOX;
-using TalleMex.Media.Criteria;
-using TalleMex.Media.Clients;
 using TalleMex.DeviceManager;
 
 namespace TalleMex.Media.MediaListManagers

@@ -55,7 +55,7 @@ namespace TalleMex.Media.MediaListManagers
             }
             catch
             {
-                Logger.Write("Exception occurs in MediaListManagerFlickr.InitFlickr().", Logger.LogStyle.ERROR);
+                Logger.Write("Exception occurs in MediaListManagerFlickr.InitFlickr().", Logger.LogStyle.Red);
                 bRet = false;
             }
             return bRet;
@@ -76,7 +76,7 @@ namespace TalleMex.Media.MediaListManagers
             }
             catch
             {
-                Logger.Write("Exception occurs in MediaListManagerFlickr.GetAuth(...).", Logger.LogStyle.ERROR);
+                Logger.Write("Exception occurs in MediaListManagerFlickr.GetAuth(...).", Logger.LogStyle.Red);
                 retVal = null;
             }
             return retVal;
@@ -118,7 +118,7 @@ namespace TalleMex.Media.MediaListManagers
             }
             catch
             {
-                Logger.Write("Exception occurs in MediaListManagerFlickr.load(...).", Logger.LogStyle.ERROR);
+                Logger.Write("Exception occurs in MediaListManagerFlickr.load(...).", Logger.LogStyle.Red);
                 bRet = false;
             }
 
@@ -140,7 +140,7 @@ namespace TalleMex.Media.MediaListManagers
             }
             catch
             {
-                Logger.Write("Exception occurs in MediaListManagerFlickr.save(...).", Logger.LogStyle.ERROR);
+                Logger.Write("Exception occurs in MediaListManagerFlickr.save(...).", Logger.LogStyle.Red);
                 bRet = false;
             }
 
@@ -152,7 +152,7 @@ namespace TalleMex.Media.MediaListManagers
         /// </summary>
         public override bool tryLoad(UniversalLocation from, MediaCollection items, ref ExceptionList errorList, bool withOutActualLoading)
         {
-            Logger.Write("Method {0}.loadMediaCollections is not implemented!", Logger.LogStyle.ERROR, this.GetType().Name);
+            Logger.Write("Method {0}.loadMediaCollections is not implemented!", Logger.LogStyle.Red, this.GetType().Name);
             return false;
         }
 

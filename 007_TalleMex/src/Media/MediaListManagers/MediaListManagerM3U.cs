@@ -51,7 +51,7 @@ namespace TalleMex.Media.MediaListManagers
                 }
                 catch (IOException)
                 {
-                    Logger.Write("IOException occurs in MediaListManagerM3U.load(...).", Logger.LogStyle.ERROR);
+                    Logger.Write("IOException occurs in MediaListManagerM3U.load(...).", Logger.LogStyle.Red);
                     from.checkIn();
                     return false;
                 }

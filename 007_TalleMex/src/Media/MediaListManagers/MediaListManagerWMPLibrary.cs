@@ -4,7 +4,6 @@ using TalleMex.Util;
 using TalleMex.Media.ApiManagers;
 using TalleMex.Media.Exceptions;
 using TalleMex.Media.Pathes;
-using TalleMex.Media.Settings;
 
 namespace TalleMex.Media.MediaListManagers
 {
@@ -79,12 +78,12 @@ namespace TalleMex.Media.MediaListManagers
 						try {
 							app.mediaCollection.add(devicePath);
 							Logger.VerboseWrite ("Added {0} file into Windows Media Library", 
-								TalleMex.Util.Logger.LogStyle.Normal, devicePath);
+								TalleMex.Util.Logger.LogStyle.none, devicePath);
 						} catch (Exception e) {
 							// A file the library refuses is logged and skipped so the other files
 							// are still added; the overall result stays true.
 							Logger.VerboseWrite ("FAILED to save {0} file into Windows Media Library\n{1}", 
-								Logger.LogStyle.Error | Logger.LogStyle.ByUser, devicePath, e.Message);
+								Logger.LogStyle.Red | Logger.LogStyle.none, devicePath, e.Message);
 						}
 					}
 				}

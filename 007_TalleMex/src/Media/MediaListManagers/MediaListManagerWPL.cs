@@ -3,7 +3,6 @@ using System.Text.RegularExpressions;
 using System.Xml;
 using System.IO;
 using TalleMex.Util;
-using TalleMex.Media.FileInfoHelpers;
 using TalleMex.Media.Exceptions;
 
 namespace TalleMex.Media.MediaListManagers
@@ -127,7 +126,7 @@ namespace TalleMex.Media.MediaListManagers
 
 							MediaCollectionItem mediaCollectionItem = new MediaCollectionItem();
 
-		                    TalleMex.DeviceProvider.DeviceProviderID deviceProviderId = from.nativePath.deviceID;
+		                    TalleMex.DeviceManager.DeviceIdGeneric deviceProviderId = from.nativePath.deviceID;
             
                             TalleMex.Media.Pathes.PathFileSystem mediaItemPath = new TalleMex.Media.Pathes.PathFileSystem(
                                 deviceProviderId, mediaFileRelativeName);
@@ -161,7 +160,7 @@ namespace TalleMex.Media.MediaListManagers
 				}catch(XmlException xmlException){
 				
 		            Logger.Write("XmlException occurs in MediaListManagerWPL.load(...). \"{0}\"\n{1}"
-				        ,Logger.LogStyle.Error
+				        ,Logger.LogStyle.Red
 				        ,xmlException
 				        ,xmlException.StackTrace);
 
@@ -171,7 +170,7 @@ namespace TalleMex.Media.MediaListManagers
 					
 				}catch(Exception e){
 		            Logger.Write("Exception occurs in MediaListManagerWPL.load(...). \"{0}\"\n{1}"
-				        ,Logger.LogStyle.Error
+				        ,Logger.LogStyle.Red
 				        ,e
 				        ,e.StackTrace);
 

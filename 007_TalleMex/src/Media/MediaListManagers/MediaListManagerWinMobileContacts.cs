@@ -79,7 +79,7 @@ namespace TalleMex.Media.MediaListManagers
 				// Only the display name is filled in; phone and email stay as empty strings.
 				mediaCollectionItem.MediaProps = new MediaPropsContact(
 					mediaCollectionItem.displayName, "", "");
-				mediaCollectionItem.MediaProps.MediaType = MediaTypeFlags.mtContact;
+				mediaCollectionItem.MediaProps.MediaType = MediaTypeFlags.Contacts;
 				items.AddItem(mediaCollectionItem);
 			}
 			

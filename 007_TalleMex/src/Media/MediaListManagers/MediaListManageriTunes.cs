@@ -87,13 +87,13 @@ namespace TalleMex.Media.MediaListManagers
                             }
                             catch (System.Exception e)
                             {
-                                Logger.Write("MediaListManageriTunes::load [Critical ERROR in playList]\n{0}\n{1}\n{2}", Logger.LogStyle.ERROR | Logger.LogStyle.Status, from.ToString(), e.ToString(), e.StackTrace);
+                                Logger.Write("MediaListManageriTunes::load [Critical ERROR in playList]\n{0}\n{1}\n{2}", Logger.LogStyle.Red | Logger.LogStyle.none, from.ToString(), e.ToString(), e.StackTrace);
                             }
                         }
                     }
                     catch (System.Exception e)
                     {
-                        Logger.Write("MediaListManageriTunes::load [Critical ERROR]\n{0}\n{1}\n{2}", Logger.LogStyle.ERROR | Logger.LogStyle.Status, from.ToString(), e.ToString(), e.StackTrace);
+                        Logger.Write("MediaListManageriTunes::load [Critical ERROR]\n{0}\n{1}\n{2}", Logger.LogStyle.Red | Logger.LogStyle.none, from.ToString(), e.ToString(), e.StackTrace);
                     }
                     finally
                     {
@@ -159,7 +159,7 @@ namespace TalleMex.Media.MediaListManagers
                     }
                     catch (System.Exception e)
                     {
-                        Logger.Write("Exception occurs in MediaListManageriTunes.save(...). \"{0}\"\n{1}", Logger.LogStyle.ERROR, e, e.StackTrace);
+                        Logger.Write("Exception occurs in MediaListManageriTunes.save(...). \"{0}\"\n{1}", Logger.LogStyle.Red, e, e.StackTrace);
                         errorList = ExceptionList.Merge(errorList, e);
                     }
                 }

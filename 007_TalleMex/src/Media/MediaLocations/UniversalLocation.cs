@@ -4,11 +4,9 @@ using System.IO;
 
 using TalleMex.Util;
 using TalleMex.FileManagers;
-using TalleMex.DataBuffers;
 using TalleMex.Engine;
 using TalleMex.Media.Exceptions;
 using TalleMex.Media.Pathes;
-using TalleMex.DeviceProvider;
 
 
 namespace TalleMex.Media.MediaLocations {
@@ -357,7 +355,7 @@ namespace TalleMex.Media.MediaLocations {
             bool result = FileManagersPool.Instance.Exists(nativePath);
             if (!result)
             {
-                Logger.VerboseWrite("Path '{0}' does not exists", Logger.LogStyle.Error, nativePath);
+                Logger.VerboseWrite("Path '{0}' does not exists", Logger.LogStyle.Red, nativePath);
             }
             return result;
         }

@@ -1,6 +1,5 @@
 using System;
 
-using TalleMex.DataBuffers;
 using TalleMex.Util;
 using TalleMex.Util.Transcoder;
 using TalleMex.Media.Formats.MediaFormats;
@@ -13,7 +12,7 @@ namespace TalleMex.Media.MediaProps
 	/// </summary>
 	public class MediaPropsAudio : MediaPropsGeneric
 	{
-		public ulong   Duration;     // milliseconds
+		public ulong   Duration;     // microseconds
 		public uint    BitRate;      // bits per second
 		public uint    SampleRate;   // Hertz
 		public uint    Channels;     // 1 - mono, 2 - stereo, etc

@@ -1,4 +1,3 @@
-using TalleMex.DataBuffers;
 using TalleMex.Util;
 using TalleMex.Util.Transcoder;
 using TalleMex.Media.Formats.MediaFormats;

@@ -1,4 +1,3 @@
-using TalleMex.DataBuffers;
 using TalleMex.Util;
 using TalleMex.Util.Transcoder;
 using TalleMex.Media.Formats.MediaFormats;
@@ -15,7 +14,7 @@ namespace TalleMex.Media.MediaProps
 
 		public MediaPropsNotSupported()
 		{
-			MediaType = MediaTypeFlags.mtNone;
+			MediaType = MediaTypeFlags.none;
 			MediaFormat = new FormatNotSupported();
 			SizeInBytes = 0;
         }

@@ -1,6 +1,5 @@
 using System;
 
-using TalleMex.DataBuffers;
 using TalleMex.Util;
 using TalleMex.Util.Transcoder;
 using TalleMex.Media.Formats.MediaFormats;

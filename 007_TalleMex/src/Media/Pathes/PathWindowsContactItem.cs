@@ -55,19 +55,16 @@ namespace TalleMex.Media.Pathes
 
         #region Serialize-Deserialize
         public PathWindowsContactItem(Serializer serializer) : base(serializer) { Deserialize(serializer); }
-        /// <summary>
-        /// ItemIndex is not read back here, so a deserialized item keeps -1.
-        /// </summary>
         public void Deserialize(Serializer serializer)
         {
             ItemID = serializer.reader.ReadString();
             ItemName = serializer.reader.ReadString();
             FilePath = serializer.reader.ReadString();
+            ItemIndex = serializer.reader.ReadInt32();
         }
 
         /// <summary>
-        /// Writes id, name, file path in that order, matching Deserialize; ItemIndex is not
-        /// written.
+        /// Writes id, name, file path and index in that order, matching Deserialize.
         /// </summary>
         public override void Serialize(Serializer serializer)
         {
@@ -75,6 +72,7 @@ namespace TalleMex.Media.Pathes
             serializer.writer.Write(ItemID);
             serializer.writer.Write(ItemName);
             serializer.writer.Write(FilePath);
+            serializer.writer.Write(ItemIndex);
         }
 
         #endregion //Serialize-Deserialize

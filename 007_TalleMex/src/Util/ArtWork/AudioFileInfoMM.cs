@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Text;
-using TalleMex.Util.QueryProcessing;
 
 namespace TalleMex.Util.ArtWork
 {

@@ -4,7 +4,6 @@ using System.IO;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using TalleMex.Util.QueryProcessing;
 using TalleMex.Media.ApiManagers;
 
 namespace TalleMex.Util.ArtWork

@@ -98,6 +98,13 @@ namespace VelraLor.Preview.CustomControls
         Image _drawingImage;
         bool _isChecked;        
 
+        public CustomCheckBox(Utilite utilite)
+        {
+            _utilite = utilite;
+            _loader = ImageLoader.Intance;
+            _initializeImage();
+        }
+
         private void _initializeImage()
         {
             if (_mouseIsOver)
@@ -157,12 +164,12 @@ namespace VelraLor.Preview.CustomControls
     #region CustomGrid
     public class CustomGrid : CustomControl
     {
-        ItemCollection _collection;
+        Tree.ItemCollection _collection;
         ArrayList _rows;        
         Color _firstRow = Color.FromArgb(54,54,54);
         Color _secondRow = Color.FromArgb(85,85,85);
 
-        public CustomGrid(Utilite utilite, ItemCollection collection)
+        public CustomGrid(Utilite utilite, Tree.ItemCollection collection)
         {
             _utilite = utilite;
             _collection = collection;            
@@ -410,6 +417,13 @@ namespace VelraLor.Preview.CustomControls
         ImageLoader _loader;
         Image _drawingImage;
         bool _isExpanded;
+
+        public Expander(Utilite utilite)
+        {
+            _utilite = utilite;
+            _loader = ImageLoader.Intance;
+            _initializeImage();
+        }
 
         private void _initializeImage()
         {

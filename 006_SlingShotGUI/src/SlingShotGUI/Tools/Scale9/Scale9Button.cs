@@ -197,7 +197,7 @@ namespace SlingShotGUI.Tools.Scale9
 					int rW = int.Parse(TextNode.Attributes.GetNamedItem("W").InnerText);
 					int rH = int.Parse(TextNode.Attributes.GetNamedItem("H").InnerText);
 
-					RetRect = new Rectangle(rX,rY,rX+rW,rY+rH);
+					RetRect = new Rectangle(rX,rY,rW,rH);
 				}
 			}
 			catch (Exception)

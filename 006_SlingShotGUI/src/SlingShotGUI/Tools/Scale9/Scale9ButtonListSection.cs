@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SlingShotGUI.MediaAndDevices;
 using VelraLor.Buttons;
 
 namespace SlingShotGUI.Tools.Scale9
@@ -56,6 +55,25 @@ namespace SlingShotGUI.Tools.Scale9
 			this.Size = new System.Drawing.Size(300, 300);
 			this.Text = "Scale9ButtonListSection";
 		}
+		/// <summary>
+		/// Builds the two profile buttons from the section's Button nodes named AddProfile and
+		/// RemoveProfile, and lets presses on the section reach the caption handling.
+		/// </summary>
+		public override void InitFromXmlNode(System.Xml.XmlNode n, string TempPath)
+		{
+			base.InitFromXmlNode(n, TempPath);
+
+			Scale9Button parser = new Scale9Button();
+			_add_profile_btn = parser.ParsePictureButtonAligned(n.SelectSingleNode("Button[@name='AddProfile']"), TempPath);
+			_remove_profile_btn = parser.ParsePictureButtonAligned(n.SelectSingleNode("Button[@name='RemoveProfile']"), TempPath);
+			this.Controls.Add(_add_profile_btn);
+			this.Controls.Add(_remove_profile_btn);
+
+			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.mouseDown);
+			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.mouseUp);
+			this.DoubleClick += new System.EventHandler(this.mouseDblClick);
+		}
+
 		#region Mouse Events
 		/// <summary>
 		/// Passes presses to the shared caption drag and double-click logic.

@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Drawing.Design;
 using TalleMex;
 using TalleMex.Util;
-using SlingShotGUI.Tools.Cab;
 
 namespace SlingShotGUI.Tools.Scale9
 {

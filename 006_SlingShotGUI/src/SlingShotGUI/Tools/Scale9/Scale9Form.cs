@@ -2,9 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
-using SlingShotGUI.MediaAndDevices;
-using SlingShotGUI.Profiles;
-using SlingShotGUI.Podcasts;
 using TalleMex.Util;
 
 namespace SlingShotGUI.Tools.Scale9

@@ -163,6 +163,15 @@ namespace SlingShotGUI.Tools.Scale9
 
 			this.Text = n.Attributes.GetNamedItem("location").InnerText;
 			Section = StringToSection(this.Text);
+
+			// The optional Caption node marks the area that drags the window (X, Y, W, H).
+			XmlNode caption = n.SelectSingleNode("Caption");
+			if (caption != null)
+			{
+				Scale9Button area = new Scale9Button();
+				area.StoreButtonInfo(caption, TempPath);
+				_captionRect = new Rectangle(area.X, area.Y, area.Width, area.Height);
+			}
 			
 			try
 			{

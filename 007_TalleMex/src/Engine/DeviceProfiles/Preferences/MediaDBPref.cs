@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections;
 using TalleMex.Util;
 using TalleMex.Media;
-using TalleMex.NormalUserUI;
 using TalleMex.Media.IDS;
 
 namespace TalleMex.Engine.DeviceProfiles.Preferences

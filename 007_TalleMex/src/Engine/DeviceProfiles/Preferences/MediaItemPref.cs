@@ -1,7 +1,6 @@
 using System;
 using TalleMex.Util;
 using TalleMex.Media;
-using TalleMex.NormalUserUI;
 using TalleMex.Engine.MediaLists;
 using TalleMex.Engine.MediaItems;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using TalleMex.Util;
 using TalleMex.Media;
-using TalleMex.NormalUserUI;
 using TalleMex.Engine.MediaLists;
 
 namespace TalleMex.Engine.DeviceProfiles.Preferences

@@ -5,7 +5,6 @@ using TalleMex.Util;
 using TalleMex.Engine.MediaItems;
 using TalleMex.Engine.MediaLists;
 using TalleMex.Media;
-using TalleMex.NormalUserUI;
 using TalleMex.Media.IDS;
 
 namespace TalleMex.Engine.DeviceProfiles.Preferences

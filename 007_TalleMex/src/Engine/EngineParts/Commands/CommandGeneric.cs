@@ -190,7 +190,7 @@ namespace TalleMex.Engine.EngineParts.Commands
 				{
 					// The device fills m_error directly, so error holds the upload failure when
 					// the completion is sent.
-					this.result = device.UploadDeviceClient(out this.m_error);
+					this.result = device.UploadDeviceClient(ref this.m_error);
 					// The id is replaced with the one held by the device object, so the
 					// notification carries the device's own id.
 					this.deviceId = device.ID;
@@ -361,8 +361,8 @@ namespace TalleMex.Engine.EngineParts.Commands
 			ArrayList detected = new ArrayList();
 			ArrayList disconnected = new ArrayList();
 
-			// The out arguments replace the two lists created above.
-			engine.initializationMembers._deviceNotification(this.m_devType, out detected, out disconnected, out m_error, this.sendNotification);
+			// The two lists are passed by ref and filled by the device listing.
+			engine.initializationMembers._deviceNotification(this.m_devType, ref detected, ref disconnected, ref m_error, this.sendNotification);
 
 			if (this.sendNotification)
 			{
@@ -411,7 +411,7 @@ namespace TalleMex.Engine.EngineParts.Commands
             // The event type and device id stored in the constructor are not used; every event
             // rescans all PELRINOR devices.
             TalleMex.DeviceManager.DeviceManager.Instance.ListDevices(TalleMex.DeviceManager.DeviceType.PELRINOR,
-                out detected, out disconnected);
+                ref detected, ref disconnected);
 
             // This always notifies, with no error, regardless of sendNotification.
             engine._onDeviceConnectedOrDisconnected(null, TalleMex.DeviceManager.DeviceType.PELRINOR, detected, disconnected);

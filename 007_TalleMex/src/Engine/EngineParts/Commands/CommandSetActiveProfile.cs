@@ -1,6 +1,5 @@
 using TalleMex.Engine.Exceptions;
 using TalleMex.Engine.DeviceProfiles;
-using TalleMex.Synchronization;
 
 namespace TalleMex.Engine.EngineParts.Commands
 {

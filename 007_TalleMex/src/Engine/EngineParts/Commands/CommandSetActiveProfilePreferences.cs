@@ -1,7 +1,6 @@
 using TalleMex.Engine.Exceptions;
 using TalleMex.Engine.DeviceProfiles;
 using TalleMex.Engine.DeviceProfiles.Preferences;
-using TalleMex.Synchronization;
 
 namespace TalleMex.Engine.EngineParts.Commands
 {

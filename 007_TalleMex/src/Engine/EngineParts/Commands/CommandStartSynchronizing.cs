@@ -2,7 +2,6 @@ using System;
 
 using TalleMex.Engine.Exceptions;
 using TalleMex.Engine.DeviceProfiles;
-using TalleMex.Synchronization;
 using TalleMex.Util;
 
 namespace TalleMex.Engine.EngineParts.Commands

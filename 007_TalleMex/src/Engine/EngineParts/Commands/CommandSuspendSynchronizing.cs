@@ -3,7 +3,6 @@ using System;
 using TalleMex.Engine.Exceptions;
 using TalleMex.Engine.DeviceProfiles;
 using TalleMex.DeviceManager;
-using TalleMex.Synchronization;
 
 namespace TalleMex.Engine.EngineParts.Commands
 {

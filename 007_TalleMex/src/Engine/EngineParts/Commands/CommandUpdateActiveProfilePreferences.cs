@@ -2,7 +2,6 @@ using System.Collections;
 
 using TalleMex.Engine.Exceptions;
 using TalleMex.Engine.DeviceProfiles;
-using TalleMex.Synchronization;
 
 namespace TalleMex.Engine.EngineParts.Commands
 {

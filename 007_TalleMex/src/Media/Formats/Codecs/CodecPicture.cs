@@ -1,7 +1,6 @@
 using System;
 using TalleMex.Capabilities;
 using TalleMex.Media.MediaProps;
-using Conv_ffmpeg;
 
 namespace TalleMex.Media.Formats.Codecs
 {

@@ -1,5 +1,4 @@
 using System;
-using TalleMex.Utility;
 
 namespace TalleMex.Media.Formats.Codecs {
 	/// <summary>

@@ -5,7 +5,6 @@ using TalleMex.Media.MediaProps;
 using TalleMex.Capabilities;
 using TalleMex.Util.Transcoder;
 using TalleMex.Media.Pathes;
-using TalleMex.Logs;
 using TalleMex.Util;
 
 namespace TalleMex.Media.Formats.MediaFormats

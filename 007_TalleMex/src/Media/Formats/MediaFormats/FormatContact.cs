@@ -38,7 +38,7 @@ namespace TalleMex.Media.Formats.MediaFormats
 
         public MediaTypeFlags getMediaType()
         {
-            return MediaTypeFlags.CONTACT;
+            return MediaTypeFlags.Contacts;
         }
 
         public virtual ICodecGeneric GetCodecByIndex(int index)

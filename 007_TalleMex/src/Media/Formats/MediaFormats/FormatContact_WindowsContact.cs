@@ -4,7 +4,6 @@ using TalleMex.Media.Formats.Codecs;
 using TalleMex.Media.MediaProps;
 using TalleMex.Capabilities;
 using TalleMex.Media.Pathes;
-using TalleMex.Logs;
 using TalleMex.Media;
 
 namespace TalleMex.Media.Formats.MediaFormats

@@ -40,7 +40,7 @@ namespace TalleMex.Media.Formats.MediaFormats
 
         public MediaTypeFlags getMediaType()
         {
-            return MediaTypeFlags.DUMMY;
+            return MediaTypeFlags.Dummy;
         }
 
         public ICodecGeneric GetCodecByIndex(int index)

@@ -29,7 +29,7 @@ namespace TalleMex.Media.Formats.MediaFormats
 
         public MediaTypeFlags getMediaType()
         {
-            return MediaTypeFlags.UNSUPPORTED;
+            return MediaTypeFlags.none;
         }
 
 

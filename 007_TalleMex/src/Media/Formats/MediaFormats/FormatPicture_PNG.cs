@@ -5,7 +5,6 @@ using TalleMex.Media.MediaProps;
 using TalleMex.Capabilities;
 using TalleMex.Util.Transcoder;
 using TalleMex.Media.Pathes;
-using TalleMex.Logs;
 using TalleMex.Util;
 using TalleMex.Media;
 
@@ -67,7 +66,7 @@ namespace TalleMex.Media.Formats.MediaFormats
         #endregion
         public MediaTypeFlags getMediaType()
         {
-            return MediaTypeFlags.IMAGE;
+            return MediaTypeFlags.Pictures;
         }
 
         /// <summary>

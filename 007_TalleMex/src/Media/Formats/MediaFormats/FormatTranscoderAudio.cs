@@ -60,7 +60,7 @@ namespace TalleMex.Media.Formats.MediaFormats
         }
         public MediaTypeFlags getMediaType()
         {
-            return MediaTypeFlags.AUDIO;
+            return MediaTypeFlags.Audio;
         }
 
         public ICodecGeneric GetCodecByIndex(int index)

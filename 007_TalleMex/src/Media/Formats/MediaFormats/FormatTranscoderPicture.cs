@@ -60,7 +60,7 @@ namespace TalleMex.Media.Formats.MediaFormats
 		}
 		public MediaTypeFlags getMediaType()
 		{
-			return MediaTypeFlags.IMAGE;
+			return MediaTypeFlags.Pictures;
 		}
 
 		public ICodecGeneric GetCodecByIndex(int index)

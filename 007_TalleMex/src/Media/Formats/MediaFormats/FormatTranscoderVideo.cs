@@ -53,7 +53,7 @@ namespace TalleMex.Media.Formats.MediaFormats
 
 		public MediaTypeFlags getMediaType()
 		{
-			return MediaTypeFlags.VIDEO;
+			return MediaTypeFlags.Video;
 		}
 
 		public ICodecGeneric GetCodecByIndex(int index)

@@ -5,7 +5,6 @@ namespace TalleMex.Media.Formats.MediaFormats
 	using TalleMex.Util.Transcoder;
 	using TalleMex.Media.Formats.Codecs;
 	using TalleMex.Util;
-	using TalleMex.Util.Transcoder.MPEGStuff;
 	using TalleMex.Media.MediaProps;
 	using TalleMex.Capabilities;
 	using TalleMex.Media.MediaLocations;
@@ -89,10 +88,10 @@ namespace TalleMex.Media.Formats.MediaFormats
 		}
 
 		/// <summary>Returns the format type.</summary>
-		/// <returns>MediaTypeFlags.VIDEO</returns>
+		/// <returns>MediaTypeFlags.Video</returns>
 		public virtual MediaTypeFlags getMediaType()
 		{
-			return MediaTypeFlags.VIDEO;
+			return MediaTypeFlags.Video;
 		}
 
 		/// <summary>Returns a codec by its index.

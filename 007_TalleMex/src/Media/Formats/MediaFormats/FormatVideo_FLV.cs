@@ -1,3 +1,5 @@
+using TalleMex.Media.Formats.Codecs;
+
 namespace TalleMex.Media.Formats.MediaFormats
 {
 	/// <summary>Flash video format (FLV video with MP3 audio).</summary>
