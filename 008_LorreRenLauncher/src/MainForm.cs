@@ -91,7 +91,7 @@ namespace LorreRenLauncher
         /// </summary>
         private void deviceDetected(DeviceEventType eventType)
         {
-            if ((eventType == DeviceEventType.DEVICE_ARRIVAL) && menuItemDetectDevices.Checked)
+            if ((eventType == DeviceEventType.DeviceActive) && menuItemDetectDevices.Checked)
             {
                 startLorreRen();
             }
