@@ -4,6 +4,7 @@
 // books, ContactFiles) read and written as ContactItemMBOX:
 // - MAPI: the message store is a folder ($MAPI_STORE_DIR, else <Local Application Data>/Outlook);
 //   each folder in it is a contact folder (IPF.Contact); entry ids are "<folder>" and "<folder>/<n>".
+//   The first log-on makes the store with a Contacts folder.
 // - WAB: the address book is the .wab file named in the registry (HKCU Software\Microsoft\WAB\WAB4\
 //   Wab File Name), as for the real address book; its contacts are in the folder of that path
 //   without the extension.
@@ -43,10 +44,12 @@ namespace MapiDotNet
 		private readonly string store = Environment.GetEnvironmentVariable("MAPI_STORE_DIR")
 			?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Outlook");
 
-		/// <summary>Logs on: true when the message store is there.</summary>
+		/// <summary>Logs on; the first log-on makes the store with its Contacts folder.</summary>
 		public bool Initialize()
 		{
-			return Directory.Exists(store);
+			if (!Directory.Exists(store))
+				Directory.CreateDirectory(Path.Combine(store, "Contacts"));
+			return true;
 		}
 
 		/// <summary>Lists the folders of that container class; the store holds contact folders only.</summary>

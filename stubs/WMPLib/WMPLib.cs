@@ -6,7 +6,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Xml;
 
@@ -35,13 +34,12 @@ namespace WMPLib
 	{
 		private readonly string library;
 
-		/// <summary>Starting the player fails, as COM activation does, when its library folder is missing.</summary>
+		/// <summary>Starts the player; on its first start it makes an empty library.</summary>
 		public WindowsMediaPlayerClass()
 		{
 			string folder = Environment.GetEnvironmentVariable("WMP_LIBRARY_DIR")
 				?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Media Player");
-			if (!Directory.Exists(folder))
-				throw new COMException("Media Player library not found: " + folder);
+			Directory.CreateDirectory(folder);
 			library = Path.Combine(folder, "Library.m3u");
 		}
 

@@ -6,7 +6,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Runtime.InteropServices;
 
 namespace iTunesLib
 {
@@ -25,13 +24,12 @@ namespace iTunesLib
 		internal readonly string folder;
 		private readonly IITLibraryPlaylist library;
 
-		/// <summary>Starting the player fails, as COM activation does, when its library folder is missing.</summary>
+		/// <summary>Starts the player; on its first start it makes an empty library.</summary>
 		public iTunesApp()
 		{
 			folder = Environment.GetEnvironmentVariable("ITUNES_LIBRARY_DIR")
 				?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyMusic), "iTunes");
-			if (!Directory.Exists(folder))
-				throw new COMException("iTunes library not found: " + folder);
+			Directory.CreateDirectory(folder);
 			library = new IITLibraryPlaylist(this);
 		}
 

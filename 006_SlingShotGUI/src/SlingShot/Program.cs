@@ -279,7 +279,7 @@ namespace SlingShot
                         // Must come before the first Logger.Write, so the start banner goes to
                         // this file.
                         Logger.SetLogFilePath(logPath);
-                        Logger.Write("------------------------START APPLICATION--------------------------", Logger.LogStyle.IGNORED);
+                        Logger.Write("------------------------START APPLICATION--------------------------", Logger.LogStyle.none);
                         SystemInfo.WriteSystemInfo();
 
                         // A thread's Name can be set only once; setting it again throws
@@ -335,7 +335,7 @@ namespace SlingShot
 
                         AppEngine.closeInstance();
 
-                        Logger.Write("------------------------STOP APPLICATION--------------------------", Logger.LogStyle.IGNORED);
+                        Logger.Write("------------------------STOP APPLICATION--------------------------", Logger.LogStyle.none);
                         Logger.Write("\n\n\n");
                         
                         // A mutex can only be released by the thread that owns it, so this must
@@ -355,8 +355,8 @@ namespace SlingShot
 			catch(Exception ex)
 			{
                 // The stack trace is logged before the exception is rethrown.
-                Logger.Write("Program::Main[Critical ERROR]\n{0}\n{1}", Logger.LogStyle.ERROR, "", ex.StackTrace);
-                Logger.Write("------------------------APPLICATION CRASHES--------------------------", Logger.LogStyle.IGNORED);
+                Logger.Write("Program::Main[Critical ERROR]\n{0}\n{1}", Logger.LogStyle.Red, "", ex.StackTrace);
+                Logger.Write("------------------------APPLICATION CRASHES--------------------------", Logger.LogStyle.none);
                 throw ex;
 			}
 		}

@@ -68,7 +68,7 @@ namespace SlingShotGUI
 		private void mediaSelector_SelectedMediaTypeChanged(MediaTypeFlags mediaType)
 		{	
 			// if new mediaType is None then don't do anything
-			if(mediaType==MediaTypeFlags.None)
+			if(mediaType==MediaTypeFlags.none)
 			{
 				return;
 			}
@@ -80,7 +80,7 @@ namespace SlingShotGUI
 		private void deviceSelector_SelectedIndexChanged(Scale9MediaDevicesSection sender, int index, object device)
 		{
 			// unselect current mediaType if new device is selected
-			sender.SelectMediaType(MediaTypeFlags.None, false);
+			sender.SelectMediaType(MediaTypeFlags.none, false);
 		}
 
 		private void profileSelector_SelectedIndexChanged(Scale9ProfileListSection sender, int index, object profile)

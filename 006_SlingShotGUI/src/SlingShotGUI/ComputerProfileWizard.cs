@@ -397,10 +397,10 @@ namespace SlingShotGUI
         {
             this.Invoke(new ChangeButtonsStateDelegate(changeButtonsState), new object[] { false, false });
 
-            this.Invoke(new UpdateSummaryDelegate(updateSummary), new object[] { 0, 0.0, MediaTypeFlags.PHOTOS });
-            this.Invoke(new UpdateSummaryDelegate(updateSummary), new object[] { 0, 0.0, MediaTypeFlags.MUSIC });
-            this.Invoke(new UpdateSummaryDelegate(updateSummary), new object[] { 0, 0.0, MediaTypeFlags.VIDEOS });
-            this.Invoke(new UpdateSummaryDelegate(updateSummary), new object[] { 0, 0.0, MediaTypeFlags.CONTACTS });
+            this.Invoke(new UpdateSummaryDelegate(updateSummary), new object[] { 0, 0.0, MediaTypeFlags.Pictures });
+            this.Invoke(new UpdateSummaryDelegate(updateSummary), new object[] { 0, 0.0, MediaTypeFlags.Audio });
+            this.Invoke(new UpdateSummaryDelegate(updateSummary), new object[] { 0, 0.0, MediaTypeFlags.Video });
+            this.Invoke(new UpdateSummaryDelegate(updateSummary), new object[] { 0, 0.0, MediaTypeFlags.Contacts });
 
             int count = 0;
             double size = 0.0;
@@ -501,7 +501,7 @@ namespace SlingShotGUI
 
         private void updateSummary(int count, double sizeMB, MediaTypeFlags mediaType)
         {
-            if (mediaType == MediaTypeFlags.PHOTOS)
+            if (mediaType == MediaTypeFlags.Pictures)
             {
                 if (pageStart.mediaGroupsCheckedListBoxEx.PhotosChecked || (count == 0 && sizeMB == 0.0))
                 {
@@ -511,7 +511,7 @@ namespace SlingShotGUI
                     ProfileSizesInfo.PhotosSizeMB = sizeMB;
                 }
             }
-            if (mediaType == MediaTypeFlags.MUSIC)
+            if (mediaType == MediaTypeFlags.Audio)
             {
                 if (pageStart.mediaGroupsCheckedListBoxEx.MusicChecked || (count == 0 && sizeMB == 0.0))
                 {
@@ -521,7 +521,7 @@ namespace SlingShotGUI
                     ProfileSizesInfo.MusicSizeMB = sizeMB;
                 }
             }
-            if (mediaType == MediaTypeFlags.VIDEOS)
+            if (mediaType == MediaTypeFlags.Video)
             {
                 if (pageStart.mediaGroupsCheckedListBoxEx.VideoChecked || (count == 0 && sizeMB == 0.0))
                 {
@@ -531,7 +531,7 @@ namespace SlingShotGUI
                     ProfileSizesInfo.VideoSizeMB = sizeMB;
                 }
             }
-            if (mediaType == MediaTypeFlags.CONTACTS)
+            if (mediaType == MediaTypeFlags.Contacts)
             {
                 if (pageStart.mediaGroupsCheckedListBoxEx.ContactsChecked || (count == 0 && sizeMB == 0.0))
                 {

@@ -50,7 +50,7 @@ namespace SlingShotGUI
             setNavigationInfo();
             // With no media type, no profiles and a selected device, the device page is shown, and
             // the device handler runs again to refill its details.
-            if (mediaType == MediaTypeFlags.None
+            if (mediaType == MediaTypeFlags.none
                 && profileSelector.Count == 0
                 && deviceSelector.SelectedIndex != -1)
             {
@@ -113,7 +113,7 @@ namespace SlingShotGUI
                 beginWait();
                 Exception error = null;
                 // The device is initialized in the engine before its details are filled in.
-                sg.AppEngine.instance.initializeDevice(newDevice.ID, false, out error, false);
+                sg.AppEngine.instance.initializeDevice(newDevice.ID, false, ref error, false);
                 checkError(error);
 
                 deviceInfo.DeviceGeneric = newDevice;
@@ -122,8 +122,8 @@ namespace SlingShotGUI
                 if (profileSelector.SelectedIndex != -1)
                 {
                     error = null;
-                    MediaDBCollection computerMediaDBs = sg.AppEngine.instance.listComputerMediaDBs(out error, false);
-                    ProfileCustomData profileCustomData = (ProfileCustomData)sg.AppEngine.instance.requestActiveProfileCustomData(out error, false);
+                    MediaDBCollection computerMediaDBs = sg.AppEngine.instance.listComputerMediaDBs(ref error, false);
+                    ProfileCustomData profileCustomData = (ProfileCustomData)sg.AppEngine.instance.requestActiveProfileCustomData(ref error, false);
                     deviceOptions.mediaDBCollection = computerMediaDBs;
                     deviceOptions.profileCustomData = profileCustomData;
                     deviceOptions.FillFields();
@@ -163,12 +163,12 @@ namespace SlingShotGUI
             Exception error = null;
 
             // A null profile is passed on as well, which clears the active profile in the engine.
-            sg.AppEngine.instance.setActiveProfile((DeviceProfile)profile, out error, false);
+            sg.AppEngine.instance.setActiveProfile((DeviceProfile)profile, ref error, false);
             checkError(error);
 
             if (!somethingSelected)
             {
-                mediaSelector.SelectMediaType(MediaTypeFlags.None);
+                mediaSelector.SelectMediaType(MediaTypeFlags.none);
             }
             //Change enabled state of the mediabuttons
             setMediaButtonsEnabled(somethingSelected);
@@ -212,7 +212,7 @@ namespace SlingShotGUI
                         // type is already selected. A profile with no items (None) keeps the
                         // current non-None type instead of clearing it.
                         if (selectedMediaType == mediaSelector.SelectedMediaType
-                            || (selectedMediaType == MediaTypeFlags.None && mediaSelector.SelectedMediaType != MediaTypeFlags.None))
+                            || (selectedMediaType == MediaTypeFlags.none && mediaSelector.SelectedMediaType != MediaTypeFlags.none))
                         {
                             mediaSelector_SelectedMediaTypeChanged(mediaSelector.SelectedMediaType);
                         }
@@ -276,7 +276,7 @@ namespace SlingShotGUI
                 pictureListBoxButton.ToolTip = pictureListBoxButton.Caption;
 
                 Exception error = null;
-                sg.AppEngine.instance.renameProfile(deviceProfile, out error, false);
+                sg.AppEngine.instance.renameProfile(deviceProfile, ref error, false);
             }
         }
 
@@ -298,7 +298,6 @@ namespace SlingShotGUI
             return result;
         }
 
-        delegate void UploadDeviceClientDelegate(DeviceIdGeneric deviceID);
 
         /// <summary>
         /// Invoke runs uploadDeviceClient on the UI thread, because it may show the setup wizard
@@ -318,11 +317,11 @@ namespace SlingShotGUI
                 return;
             }
             Exception error = null;
-            bool clientDeviceExist = sg.AppEngine.instance.checkDeviceClient(deviceID, out error, false);
+            bool clientDeviceExist = sg.AppEngine.instance.checkDeviceClient(deviceID, ref error, false);
             if (!clientDeviceExist)
             {
                 // DoInstall takes the id by ref and may replace it.
-                clientDeviceExist = DeviceSetupWizard.DeviceSetupWizard.DoInstall(this, ref deviceID, out error);
+                clientDeviceExist = DeviceSetupWizard.DeviceSetupWizard.DoInstall(this, ref deviceID, ref error);
             }
         }
 
@@ -356,7 +355,7 @@ namespace SlingShotGUI
 
             // When nothing is shown, pick a view: with profiles but no devices, show the profile's
             // media type; with no active device, select the first one, which opens its details.
-            if (mediaSelector.SelectedMediaType == MediaTypeFlags.None && !explorerHeader.ExplorerVisible)
+            if (mediaSelector.SelectedMediaType == MediaTypeFlags.none && !explorerHeader.ExplorerVisible)
             {
                 if (profileSelector.Count > 0 && deviceSelector.Count == 0)
                 {
@@ -440,14 +439,14 @@ namespace SlingShotGUI
         {
             // Priority is Photos, then Music, then Video, then Contacts. For example 0 photos, 12
             // songs and 3 videos gives Music; all counts zero gives None.
-            MediaTypeFlags selectedMediaType = MediaTypeFlags.None;
+            MediaTypeFlags selectedMediaType = MediaTypeFlags.none;
             if (activeProfileInfo.PhotosCount > 0)
             {
-                selectedMediaType = MediaTypeFlags.Images;
+                selectedMediaType = MediaTypeFlags.Pictures;
             }
             else if (activeProfileInfo.MusicCount > 0)
             {
-                selectedMediaType = MediaTypeFlags.Music;
+                selectedMediaType = MediaTypeFlags.Audio;
             }
             else if (activeProfileInfo.VideoCount > 0)
             {
@@ -476,10 +475,10 @@ namespace SlingShotGUI
 
             // The profile is created under a placeholder name and made active before the wizard
             // runs; the wizard's name replaces it only on OK.
-            newProfile = sg.AppEngine.instance.addProfile("New Profile", out error, false);
+            newProfile = sg.AppEngine.instance.addProfile("New Profile", ref error, false);
             checkError(error);
             error = null;
-            sg.AppEngine.instance.setActiveProfile(newProfile, out error, false);
+            sg.AppEngine.instance.setActiveProfile(newProfile, ref error, false);
             // The previous profile is read from the selector after the engine already points at
             // the new one; the selector has not changed yet, so this still holds the profile that
             // was active before.
@@ -492,7 +491,7 @@ namespace SlingShotGUI
             {
                 newProfile.displayName = profileWizard.GetProfileName();
                 error = null;
-                sg.AppEngine.instance.renameProfile(newProfile, out error, false);
+                sg.AppEngine.instance.renameProfile(newProfile, ref error, false);
                 checkError(error);
 
                 ProfileCustomData profileCustomData = new ProfileCustomData();
@@ -504,7 +503,7 @@ namespace SlingShotGUI
                     profileCustomData.TargetData.Items.Add(new ProfileCustomDataCollectionItem(
                         "MusicDevice2PC",
                         profileWizard.PageMusic.TargetMediaDBId,
-                        MediaTypeFlags.Music));
+                        MediaTypeFlags.Audio));
                     MediaDBGeneric selectedMediaDB = profileWizard.PageMusic.selectedTarget.SelectedItem as MediaDBGeneric;
                     selectedMediaDB.SaveDBIntoSnapshot = true;
                 }
@@ -515,7 +514,7 @@ namespace SlingShotGUI
                     profileCustomData.TargetData.Items.Add(new ProfileCustomDataCollectionItem(
                         "PhotosDevice2PC",
                         profileWizard.PagePhoto.TargetMediaDBId,
-                        MediaTypeFlags.Images));
+                        MediaTypeFlags.Pictures));
                     MediaDBGeneric selectedMediaDB = profileWizard.PagePhoto.selectedTarget.SelectedItem as MediaDBGeneric;
                     selectedMediaDB.SaveDBIntoSnapshot = true;
                 }
@@ -546,7 +545,7 @@ namespace SlingShotGUI
                 error = null;
                 // Custom data is saved before the preferences. Preferences are gathered only for
                 // the media groups checked on the start page.
-                sg.AppEngine.instance.saveActiveProfileCustomData(profileCustomData, out error, false);
+                sg.AppEngine.instance.saveActiveProfileCustomData(profileCustomData, ref error, false);
                 checkError(error);
 
                 PrefCollection preferences = new PrefCollection();
@@ -571,23 +570,23 @@ namespace SlingShotGUI
                 }
 
                 error = null;
-                sg.AppEngine.instance.setActiveProfilePreferences(out error, false, preferences);
+                sg.AppEngine.instance.setActiveProfilePreferences(ref error, false, preferences);
                 checkError(error);
 
                 // Every database the user chose to add is also marked to be saved in the snapshot.
                 foreach (MediaDBPref pref in preferences.dbPrefs.Values)
                 {
-                    if (pref.userChoice == UserChoice.Add)
+                    if (pref.userChoice == UserChoice.selectedToSync)
                     {
                         error = null;
-                        sg.AppEngine.instance.markMediaDBToBeSavedInSnapshot(out error, false, pref.mediaDBId, true);
+                        sg.AppEngine.instance.markMediaDBToBeSavedInSnapshot(ref error, false, pref.mediaDBId, true);
                         checkError(error);
                     }
                 }
 
                 error = null;
                 // The profile is saved once, after its name, custom data and preferences are set.
-                sg.AppEngine.instance.saveActiveProfile(out error, false);
+                sg.AppEngine.instance.saveActiveProfile(ref error, false);
                 checkError(error);
 
                 profileSelector.AddProfile(newProfile);
@@ -600,10 +599,10 @@ namespace SlingShotGUI
                 // On cancel, the previous profile is made active again before the new one is
                 // removed, so the engine never keeps a removed profile active.
                 error = null;
-                sg.AppEngine.instance.setActiveProfile(oldProfile, out error, false);
+                sg.AppEngine.instance.setActiveProfile(oldProfile, ref error, false);
                 checkError(error);
                 error = null;
-                sg.AppEngine.instance.removeProfile(newProfile, out error, false);
+                sg.AppEngine.instance.removeProfile(newProfile, ref error, false);
                 checkError(error);
             }
         }
@@ -620,10 +619,10 @@ namespace SlingShotGUI
                     Exception error = null;
                     // The active profile is cleared before removal, so the engine is not left
                     // pointing at the removed profile.
-                    sg.AppEngine.instance.setActiveProfile(null, out error, false);
+                    sg.AppEngine.instance.setActiveProfile(null, ref error, false);
                     checkError(error);
                     error = null;
-                    sg.AppEngine.instance.removeProfile(profileForRemove, out error, false);
+                    sg.AppEngine.instance.removeProfile(profileForRemove, ref error, false);
                     checkError(error);
                     // The selector entry is removed only after the engine has removed the profile.
                     profileSelector.RemoveProfile(profileSelector.SelectedIndex);
@@ -636,19 +635,19 @@ namespace SlingShotGUI
             Exception error = null;
             TalleMex.Engine.DeviceProfiles.ProfileSize profileSize;
 
-            profileSize = sg.AppEngine.instance.getActiveProfileSize(out error, false, MediaTypeFlags.Images);
+            profileSize = sg.AppEngine.instance.getActiveProfileSize(ref error, false, MediaTypeFlags.Pictures);
             activeProfileInfo.PhotosCount = profileSize.nFiles;
             activeProfileInfo.PhotosSizeMB = profileSize.sizeMB;
             checkError(error);
 
             error = null;
-            profileSize = sg.AppEngine.instance.getActiveProfileSize(out error, false, MediaTypeFlags.Music);
+            profileSize = sg.AppEngine.instance.getActiveProfileSize(ref error, false, MediaTypeFlags.Audio);
             activeProfileInfo.MusicCount = profileSize.nFiles;
             activeProfileInfo.MusicSizeMB = profileSize.sizeMB;
             checkError(error);
 
             error = null;
-            profileSize = sg.AppEngine.instance.getActiveProfileSize(out error, false, MediaTypeFlags.Video);
+            profileSize = sg.AppEngine.instance.getActiveProfileSize(ref error, false, MediaTypeFlags.Video);
             activeProfileInfo.VideoCount = profileSize.nFiles;
             activeProfileInfo.VideoSizeMB = profileSize.sizeMB;
             checkError(error);
@@ -658,7 +657,7 @@ namespace SlingShotGUI
             if (LicensingManager.isContactsFeaturesEnabled())
             {
                 error = null;
-                profileSize = sg.AppEngine.instance.getActiveProfileSize(out error, false, MediaTypeFlags.Contacts);
+                profileSize = sg.AppEngine.instance.getActiveProfileSize(ref error, false, MediaTypeFlags.Contacts);
                 activeProfileInfo.ContactsCount = profileSize.nFiles;
                 checkError(error);
             }
@@ -670,7 +669,7 @@ namespace SlingShotGUI
         private void loadComputerMediaDBsForActiveProfile()
         {
             Exception error = null;
-            activeProfileComputerMediaDBs = sg.AppEngine.instance.listComputerMediaDBs(out error, false);
+            activeProfileComputerMediaDBs = sg.AppEngine.instance.listComputerMediaDBs(ref error, false);
             checkError(error);
         }
 
@@ -680,7 +679,7 @@ namespace SlingShotGUI
         private void loadActiveProfilePreferences()
         {
             Exception error = null;
-            activeProfilePreferences = sg.AppEngine.instance.requestActiveProfilePreferences(out error, false);
+            activeProfilePreferences = sg.AppEngine.instance.requestActiveProfilePreferences(ref error, false);
             checkError(error);
         }
 
@@ -688,7 +687,7 @@ namespace SlingShotGUI
         {
             bool result = true;
             Exception error = null;
-            DeviceProfileCollection profileCollection = sg.AppEngine.instance.requestProfiles(out error, false);
+            DeviceProfileCollection profileCollection = sg.AppEngine.instance.requestProfiles(ref error, false);
             checkError(error);
 
             foreach (DeviceProfile profile in profileCollection.profiles)
@@ -728,7 +727,7 @@ namespace SlingShotGUI
             Exception error = null;
             // A non-Symbian device without its client ends the sync silently. The form has not
             // been disabled yet, so there is nothing to restore.
-            bool clientDeviceExist = sg.AppEngine.instance.checkDeviceClient(activeDevice.ID, out error, false);
+            bool clientDeviceExist = sg.AppEngine.instance.checkDeviceClient(activeDevice.ID, ref error, false);
             if (!clientDeviceExist && !(activeDevice.ID is DeviceIdSymbian))
             {
                 return;
@@ -737,7 +736,7 @@ namespace SlingShotGUI
             error = null;
             // The planned count to the device is the total number of files of all media types in
             // the profile.
-            TalleMex.Engine.DeviceProfiles.ProfileSize profileSizeAll = sg.AppEngine.instance.getActiveProfileSize(out error, false, TalleMex.Media.MediaTypeFlags.AllMedia);
+            TalleMex.Engine.DeviceProfiles.ProfileSize profileSizeAll = sg.AppEngine.instance.getActiveProfileSize(ref error, false, TalleMex.Media.MediaTypeFlags.All);
             checkError(error);
 
             ArrayList devices = new ArrayList();
@@ -752,7 +751,7 @@ namespace SlingShotGUI
 
             SyncDialog.SynchronizationResult result = syncDialog.DoSync(this, activeProfileInfo);
 
-            if (result == SyncDialog.SynchronizationResult.Complete)
+            if (result == SyncDialog.SynchronizationResult.Success)
             {
                 // Format arguments: {0} items sent, {1} planned to send, {2} items received, {3}
                 // planned to receive. For example "40 of 50" sent and "3 of 5" received.
@@ -809,14 +808,14 @@ namespace SlingShotGUI
             // is.
             labelNavigationInfo.Text = string.Empty;
 
-            if (mediaSelector.SelectedMediaType != MediaTypeFlags.None)
+            if (mediaSelector.SelectedMediaType != MediaTypeFlags.none)
             {
                 // A media type outside the four cases leaves the name empty.
                 string MediaName = string.Empty;
                 switch (mediaSelector.SelectedMediaType)
                 {
-                    case MediaTypeFlags.Images: MediaName = PhotosText; break;
-                    case MediaTypeFlags.Music: MediaName = MusicText; break;
+                    case MediaTypeFlags.Pictures: MediaName = PhotosText; break;
+                    case MediaTypeFlags.Audio: MediaName = MusicText; break;
                     case MediaTypeFlags.Video: MediaName = VideosText; break;
                     case MediaTypeFlags.Contacts: MediaName = ContactsText; break;
                 }

@@ -107,7 +107,7 @@ namespace SlingShotGUI
 				
             if(this.explorerHeader.ExplorerVisible == true)
             {
-				 this.mediaSelector.SelectMediaType(MediaTypeFlags.None, false);				
+				 this.mediaSelector.SelectMediaType(MediaTypeFlags.none, false);				
             }
             this.collapseExplorerPanel(!this.explorerHeader.ExplorerVisible);
             
@@ -126,9 +126,9 @@ namespace SlingShotGUI
 	            if (this.profileSelector.SelectedIndex != -1 )
 	            {
 	            	MediaTypeFlags mediaType =  this.getSelectedMediaTypeByActiveProfile();
-	            	if( mediaType == MediaTypeFlags.None )
+	            	if( mediaType == MediaTypeFlags.none )
 	            	{
-	            		this.mediaSelector.SelectMediaType(MediaTypeFlags.Photo);
+	            		this.mediaSelector.SelectMediaType(MediaTypeFlags.Pictures);
 	            	} 
 	            	else 
 	            	{
@@ -153,15 +153,15 @@ namespace SlingShotGUI
 		private void ShowNeededPanel(MediaTypeFlags mediaType, bool visible)
 		{
 			Panel panelToDisplay = null;
-			if(mediaType == MediaTypeFlags.Music)
+			if(mediaType == MediaTypeFlags.Audio)
 			{
 				panelToDisplay = this.panelMusic;
 			}			
-			else if(mediaType == MediaTypeFlags.Contact)
+			else if(mediaType == MediaTypeFlags.Contacts)
 			{
 				panelToDisplay = this.panelContact;
 			}
-			else if(mediaType == MediaTypeFlags.Photo)
+			else if(mediaType == MediaTypeFlags.Pictures)
 			{
 				panelToDisplay = this.panelPicture;
 			}
@@ -179,7 +179,6 @@ namespace SlingShotGUI
 			}
 		}
 		
-		private delegate void ChangePanelVisibilityDelegate(Panel panel, bool visible);
 		
 		private void ChangePanelVisibility(Panel panel, bool visible)
 		{
@@ -202,19 +201,19 @@ namespace SlingShotGUI
 		/// </summary>
 		private void UpdateNeededPanels(MediaTypeFlags type)
 		{
-			if(this.needUpdateContactPanel == true && type == MediaTypeFlags.Contact)
+			if(this.needUpdateContactPanel == true && type == MediaTypeFlags.Contacts)
 			{
                 this.fillContent(type);
                 this.needUpdateContactPanel = false;
             }
             
-			if(this.needUpdateMusicPanel == true && type == MediaTypeFlags.Music)
+			if(this.needUpdateMusicPanel == true && type == MediaTypeFlags.Audio)
 			{
                 this.fillContent(type);
                 this.needUpdateMusicPanel = false;
             }
 			
-			if(this.needUpdatePicturePanel == true && type == MediaTypeFlags.Photo)
+			if(this.needUpdatePicturePanel == true && type == MediaTypeFlags.Pictures)
 			{
                 this.fillContent(type);                
                 this.needUpdatePicturePanel = false;
@@ -229,15 +228,15 @@ namespace SlingShotGUI
 
 		private TalvetraTreeGrid GetNeededTreeGrid(MediaTypeFlags mediaType)
 		{
-			if(mediaType == MediaTypeFlags.Music)
+			if(mediaType == MediaTypeFlags.Audio)
 			{
 				return this.talvetraTreeGridMusic;
 			}			
-			else if(mediaType == MediaTypeFlags.Contact)
+			else if(mediaType == MediaTypeFlags.Contacts)
 			{
 				return this.talvetraTreeGridContact;
 			}
-			else if(mediaType == MediaTypeFlags.Photo)
+			else if(mediaType == MediaTypeFlags.Pictures)
 			{
 				return this.talvetraTreeGridPicture;
 			}
@@ -250,15 +249,15 @@ namespace SlingShotGUI
 		
 		private TalvetraGridEx GetNeededGridEx(MediaTypeFlags mediaType)
 		{
-			if(mediaType == MediaTypeFlags.Music)
+			if(mediaType == MediaTypeFlags.Audio)
 			{
 				return this.gridProfileMusic;
 			}			
-			else if(mediaType == MediaTypeFlags.Contact)
+			else if(mediaType == MediaTypeFlags.Contacts)
 			{
 				return this.gridProfileContact;
 			}
-			else if(mediaType == MediaTypeFlags.Photo)
+			else if(mediaType == MediaTypeFlags.Pictures)
 			{
 				return this.gridProfilePicture;
 			}
@@ -271,15 +270,15 @@ namespace SlingShotGUI
 		
 		private FileManager.FileManager GetNeededFileManager(MediaTypeFlags mediaType)
 		{
-			if(mediaType == MediaTypeFlags.Music)
+			if(mediaType == MediaTypeFlags.Audio)
 			{
 				return this.fileManagerMusic;
 			}			
-			else if(mediaType == MediaTypeFlags.Contact)
+			else if(mediaType == MediaTypeFlags.Contacts)
 			{
 				return this.fileManagerContact;
 			}
-			else if(mediaType == MediaTypeFlags.Photo)
+			else if(mediaType == MediaTypeFlags.Pictures)
 			{
 				return this.fileManagerPicture;
 			}
@@ -397,7 +396,7 @@ namespace SlingShotGUI
 							MediaItemPref prefItem = prefCollection.itemPrefs[newNode.CompleteId] as MediaItemPref;
 							if ( prefItem != null )
 							{
-								newNode.Data.State = prefItem.userChoice == UserChoice.MEDIA_ITEM_USER_CHOSEN ? CheckState.Checked : CheckState.Unchecked;
+								newNode.Data.State = prefItem.userChoice == UserChoice.selectedToSync ? CheckState.Checked : CheckState.Unchecked;
 							}
 						}
 						treeGridNode.Add(newNode);
@@ -412,7 +411,7 @@ namespace SlingShotGUI
 			if ( prefCollection != null && this.checkUserPreferences( treeGridNode, prefCollection, mediaType ) ) 
 			{
 				Exception ex = null;
-				AppEngine.instance.saveActiveProfile(out ex, false);
+				AppEngine.instance.saveActiveProfile(ref ex, false);
 				this.checkError(ex);
 			}
 			#endregion
@@ -485,11 +484,11 @@ namespace SlingShotGUI
 						MediaCollection mediaCollection = (MediaCollection) node.Data.Value; 			
 						Exception ex = null;
 						
-						ArrayList mediaCollections = AppEngine.instance.listMediaCollections(out ex, false, mediaCollection);
+						ArrayList mediaCollections = AppEngine.instance.listMediaCollections(ref ex, false, mediaCollection);
 						this.checkError(ex);
 					
 						ex = null;
-						SortedList mediaItems = AppEngine.instance.listMediaItems(out ex, false, mediaCollection);
+						SortedList mediaItems = AppEngine.instance.listMediaItems(ref ex, false, mediaCollection);
 						this.checkError(ex);
 						
 						this.fillProfileContentsTreeGridItem( node, mediaCollections, mediaItems, this.activeProfilePreferences, mediaType);
@@ -627,7 +626,7 @@ namespace SlingShotGUI
 		{
 			switch(mediaItem.MediaProps.MediaType ) 
 			{
-				case MediaTypeFlags.Music: 
+				case MediaTypeFlags.Audio: 
 				{
 					if ( checkState == CheckState.Checked ) 
 					{
@@ -655,7 +654,7 @@ namespace SlingShotGUI
 					}
 					break;
 				}
-				case MediaTypeFlags.Photo: 
+				case MediaTypeFlags.Pictures: 
 				{
 					if ( checkState == CheckState.Checked ) 
 					{
@@ -669,7 +668,7 @@ namespace SlingShotGUI
 					}
 					break;
 				}
-				case MediaTypeFlags.Contact: 
+				case MediaTypeFlags.Contacts: 
 				{
 					if ( checkState == CheckState.Checked ) 
 					{
@@ -704,14 +703,14 @@ namespace SlingShotGUI
 				// which keeps repeated clicks from counting an item twice.
 				CheckState oldState = CheckState.Unchecked;
 				MediaItemPref itemPref = prefCollection.itemPrefs[itemNode.CompleteId] as MediaItemPref;
-				if( itemPref != null && itemPref.userChoice == UserChoice.MEDIA_ITEM_USER_CHOSEN)
+				if( itemPref != null && itemPref.userChoice == UserChoice.selectedToSync)
 				{
 					oldState = CheckState.Checked;
 				}
 				
 				if(itemNode.Data.State != oldState)
 				{
-					UserChoice userChoice = (itemNode.Data.State == CheckState.Checked ) ? UserChoice.MEDIA_ITEM_USER_CHOSEN : UserChoice.MEDIA_ITEM_USER_NOT_CHOSEN;
+					UserChoice userChoice = (itemNode.Data.State == CheckState.Checked ) ? UserChoice.selectedToSync : UserChoice.notSelectedToSync;
 					MediaTypeFlags flags =  (itemNode.Data.Value as MediaCollectionItem).MediaProps.MediaType;
 					long size = itemNode.Size;
 					
@@ -739,11 +738,11 @@ namespace SlingShotGUI
 					if ( hierarchyNode.Items.Count == 0 )
 					{
 						Exception ex = null;
-						ArrayList mediaCollections = AppEngine.instance.listMediaCollections(out ex, false, (MediaCollection)hierarchyNode.Data.Value);
+						ArrayList mediaCollections = AppEngine.instance.listMediaCollections(ref ex, false, (MediaCollection)hierarchyNode.Data.Value);
 						this.checkError(ex);
 						ex = null;
 						
-						SortedList mediaItems = AppEngine.instance.listMediaItems(out ex, false, (MediaCollection)hierarchyNode.Data.Value);
+						SortedList mediaItems = AppEngine.instance.listMediaItems(ref ex, false, (MediaCollection)hierarchyNode.Data.Value);
 						this.checkError(ex);
 						// Children are loaded with null preferences, so they start in their
 						// default state and are then forced to the parent's state by the loop
@@ -768,7 +767,7 @@ namespace SlingShotGUI
 						if ( item.Items.Count == 0 )
 						{
 							Exception ex = null;
-							ArrayList mediaCollections = AppEngine.instance.listMediaCollections(out ex, false, nodeDB);
+							ArrayList mediaCollections = AppEngine.instance.listMediaCollections(ref ex, false, nodeDB);
 
 							this.checkError(ex);
 							// A database node's first level holds collections only, so no media
@@ -803,7 +802,7 @@ namespace SlingShotGUI
 			this.updateUserPreferences( args.Item, this.activeProfilePreferences, this.getSelectedMediaType() );    
 			this.updateMediaButtonsInfo(this.activeProfileInfo);
 			Exception ex = null;
-			AppEngine.instance.saveActiveProfile(out ex, false);
+			AppEngine.instance.saveActiveProfile(ref ex, false);
 			checkError(ex);
 		}
 
@@ -820,7 +819,7 @@ namespace SlingShotGUI
 				if ( itemDB != null ) 
 				{
 					Exception ex = null;
-					ArrayList mediaCollections = AppEngine.instance.listMediaCollections(out ex, false, itemDB);
+					ArrayList mediaCollections = AppEngine.instance.listMediaCollections(ref ex, false, itemDB);
 					this.checkError(ex);
 					this.fillProfileContentsTreeGridItem(args.Item, mediaCollections, null, this.activeProfilePreferences, this.getSelectedMediaType());
 					if(treeGrid != null)
@@ -834,10 +833,10 @@ namespace SlingShotGUI
 					if ( itemMediaCollection != null ) 
 					{
 						Exception ex = null;
-						ArrayList mediaCollections = AppEngine.instance.listMediaCollections(out ex, false, itemMediaCollection);
+						ArrayList mediaCollections = AppEngine.instance.listMediaCollections(ref ex, false, itemMediaCollection);
 						this.checkError(ex);
 						ex = null;
-						SortedList mediaItems = AppEngine.instance.listMediaItems(out ex, false, itemMediaCollection);
+						SortedList mediaItems = AppEngine.instance.listMediaItems(ref ex, false, itemMediaCollection);
 						this.checkError(ex);
 
 						this.fillProfileContentsTreeGridItem(args.Item, mediaCollections, mediaItems, this.activeProfilePreferences, this.getSelectedMediaType());
@@ -943,7 +942,7 @@ namespace SlingShotGUI
 				this.updateMediaButtonsInfo(this.activeProfileInfo);
 				
 				Exception ex = null;
-				AppEngine.instance.saveActiveProfile(out ex, false);
+				AppEngine.instance.saveActiveProfile(ref ex, false);
 				checkError(ex);
 				contentsGrid.Focus();		
 				this.setFileManagerButtonsEnabled(contentsGrid, fileManager);

@@ -48,7 +48,7 @@ namespace SlingShotGUI
 
             switch (mediaType)
             {
-                case MediaTypeFlags.Music:
+                case MediaTypeFlags.Audio:
                     result = this.imageListDefaultPreviews.Images[0];
                     break;
 
@@ -56,11 +56,11 @@ namespace SlingShotGUI
                     result = this.imageListDefaultPreviews.Images[1];
                     break;
 
-                case MediaTypeFlags.Photo:
+                case MediaTypeFlags.Pictures:
                     result = this.imageListDefaultPreviews.Images[2];
                     break;
 
-                case MediaTypeFlags.ePub:
+                case MediaTypeFlags.Contacts:
                      result = this.imageListDefaultPreviews.Images[3];
                     break;
 
@@ -196,7 +196,7 @@ namespace SlingShotGUI
                         
                         // With media type None the properties are loaded, but no image is fetched
                         // and the row is not marked updated, so it is retried on the next run.
-                        if (mediaType != MediaTypeFlags.None)
+                        if (mediaType != MediaTypeFlags.none)
                         {
                             String path = item.FullPath;
 
@@ -243,7 +243,7 @@ namespace SlingShotGUI
         /// </summary>
         private MediaTypeFlags getListViewElementType(ListViewElement item)
         {
-            MediaTypeFlags type = MediaTypeFlags.None;
+            MediaTypeFlags type = MediaTypeFlags.none;
             String typeString = "None";
             if (item.SubItems.Length > 1)
             {
@@ -251,7 +251,7 @@ namespace SlingShotGUI
             }
             if (typeString.CompareTo(Localizer.GetString("MusicText")) == 0)
             {
-                type = MediaTypeFlags.Music;
+                type = MediaTypeFlags.Audio;
             }
             else if (typeString.CompareTo(Localizer.GetString("VideoText")) == 0)
             {
@@ -259,7 +259,7 @@ namespace SlingShotGUI
             }
             else if (typeString.CompareTo(Localizer.GetString("PhotosText")) == 0)
             {
-                type = MediaTypeFlags.Photo;
+                type = MediaTypeFlags.Pictures;
             }
             else if (typeString.CompareTo("Media") == 0)
             {
@@ -275,11 +275,11 @@ namespace SlingShotGUI
         private void setListViewElementType(TalvetraGridEx grid, int itemIndex, MediaTypeFlags mediaType)
         {
             String mediaTextType = String.Empty;
-            if (mediaType == MediaTypeFlags.Music)
+            if (mediaType == MediaTypeFlags.Audio)
             {
                 mediaTextType = Localizer.GetString("MusicText");
             }
-            else if (mediaType == MediaTypeFlags.Photo)
+            else if (mediaType == MediaTypeFlags.Pictures)
             {
                 mediaTextType = Localizer.GetString("PhotosText");
             }
@@ -300,7 +300,7 @@ namespace SlingShotGUI
         /// </summary>
         private MediaTypeFlags getMediaItemType(String path)
         {
-            MediaTypeFlags type = MediaTypeFlags.None;
+            MediaTypeFlags type = MediaTypeFlags.none;
             MediaCollectionItem item = new MediaCollectionItem();
             item.location = new UniversalLocation(new TalleMex.Media.Pathes.PathFileSystem(DeviceManager.Instance.Computer.ID, path));
             item.displayName = path;
@@ -328,7 +328,7 @@ namespace SlingShotGUI
                 MediaTypeFlags type = this.getListViewElementType(item);
                 
 
-                if (type != MediaTypeFlags.None)
+                if (type != MediaTypeFlags.none)
                 {
                     String path = item.FullPath;
                     
@@ -341,7 +341,7 @@ namespace SlingShotGUI
                     if (type == MediaTypeFlags.All)
                     {
                         MediaTypeFlags mediaItemType =  this.getMediaItemType(path);
-                        if (mediaItemType != MediaTypeFlags.None)
+                        if (mediaItemType != MediaTypeFlags.none)
                         {
                             this.setListViewElementType(this.explorerGrid, i, mediaItemType);
                             type = mediaItemType;
@@ -433,7 +433,7 @@ namespace SlingShotGUI
             String extension = Path.GetExtension(path);
             MediaTypeFlags type = SupportedExtensions.GetMediaType(extension);
 
-            if (type != MediaTypeFlags.None)
+            if (type != MediaTypeFlags.none)
             {
                 System.Drawing.Image defaultImage = this.getDefaultItemImage(type);
                 ListViewElement fileElement = ListViewElementGenerator.GetGenericListViewElement(path, type, defaultImage);
@@ -469,7 +469,7 @@ namespace SlingShotGUI
             }
             catch (Exception e)
             {
-                Logger.Write("listFilesAndFolders[ERROR] for {0}\n{1}\n{2}", Logger.LogStyle.Verbose | Logger.LogStyle.Error, path, e.ToString(), e.StackTrace);
+                Logger.Write("listFilesAndFolders[ERROR] for {0}\n{1}\n{2}", Logger.LogStyle.Red, path, e.ToString(), e.StackTrace);
             }
             
         }
@@ -487,7 +487,7 @@ namespace SlingShotGUI
                 }
                 catch (Exception err)
                 {
-                    Logger.Write("explorerGrid_GridItemClick[ERROR] for {0}\n{1}\n{2}", Logger.LogStyle.Verbose | Logger.LogStyle.Error, element.FullPath, err.ToString(), err.StackTrace);
+                    Logger.Write("explorerGrid_GridItemClick[ERROR] for {0}\n{1}\n{2}", Logger.LogStyle.Red, element.FullPath, err.ToString(), err.StackTrace);
                 }
             }
         }
@@ -638,7 +638,7 @@ namespace SlingShotGUI
             }
             catch (Exception e)
             {
-                Logger.Write("listFiles[ERROR]\n{0}\n{1}", Logger.LogStyle.Verbose | Logger.LogStyle.Error, e.ToString(), e.StackTrace);
+                Logger.Write("listFiles[ERROR]\n{0}\n{1}", Logger.LogStyle.Red, e.ToString(), e.StackTrace);
             }
         }
 
@@ -749,14 +749,14 @@ namespace SlingShotGUI
                         if (pref == null)
                         {
                             // user didnt specified chouises for this file. lets add pref and add file on next synch
-                            pref = new MediaItemPref(mediaItemNode.CompleteId, TalleMex.Media.UserChoice.Add, mediaCollItem.MediaProps.MediaType, mediaItemNode.Size);
+                            pref = new MediaItemPref(mediaItemNode.CompleteId, TalleMex.Media.UserChoice.selectedToSync, mediaCollItem.MediaProps.MediaType, mediaItemNode.Size);
                             prefCollection.addItemPref(pref);
 
                             this.updateProfileInfo(mediaCollItem, System.Windows.Forms.CheckState.Checked, mediaItemNode.SizeMB);
                         }
-                        else if (pref.userChoice == UserChoice.None)
+                        else if (pref.userChoice == UserChoice.notSelectedToSync)
                         {
-                            pref.userChoice = UserChoice.Add;
+                            pref.userChoice = UserChoice.selectedToSync;
 
                             this.updateProfileInfo(mediaCollItem, System.Windows.Forms.CheckState.Checked, mediaItemNode.SizeMB);
                         }
@@ -872,8 +872,8 @@ namespace SlingShotGUI
             // SortedList<MediaTypeFlags, Boolean>
             System.Collections.SortedList result = new System.Collections.SortedList();
 
-            result.Add(MediaTypeFlags.Photo, this.isIndividualMediaCollectionSelected(individualMediaCollectionNodes, MediaTypeFlags.Photo, talvetraTreeGridPicture));
-            result.Add(MediaTypeFlags.Music, this.isIndividualMediaCollectionSelected(individualMediaCollectionNodes, MediaTypeFlags.Music, talvetraTreeGridMusic));
+            result.Add(MediaTypeFlags.Pictures, this.isIndividualMediaCollectionSelected(individualMediaCollectionNodes, MediaTypeFlags.Pictures, talvetraTreeGridPicture));
+            result.Add(MediaTypeFlags.Audio, this.isIndividualMediaCollectionSelected(individualMediaCollectionNodes, MediaTypeFlags.Audio, talvetraTreeGridMusic));
             result.Add(MediaTypeFlags.Video, this.isIndividualMediaCollectionSelected(individualMediaCollectionNodes, MediaTypeFlags.Video, talvetraTreeGridVideo));
 
             return result;
@@ -925,8 +925,8 @@ namespace SlingShotGUI
             // SortedList<MediaTypeFlags, TreeContainer.Item>
             System.Collections.SortedList result = new System.Collections.SortedList();
 
-            result.Add(MediaTypeFlags.Photo, this.getIndividualMediaDBNode(this.talvetraTreeGridPicture));
-            result.Add(MediaTypeFlags.Music, this.getIndividualMediaDBNode(this.talvetraTreeGridMusic));
+            result.Add(MediaTypeFlags.Pictures, this.getIndividualMediaDBNode(this.talvetraTreeGridPicture));
+            result.Add(MediaTypeFlags.Audio, this.getIndividualMediaDBNode(this.talvetraTreeGridMusic));
             result.Add(MediaTypeFlags.Video, this.getIndividualMediaDBNode(this.talvetraTreeGridVideo));
 
             return result;
@@ -940,8 +940,8 @@ namespace SlingShotGUI
             // SortedList<MediaTypeFlags, MediaCollectionTreeGridNode>
             System.Collections.SortedList result = new System.Collections.SortedList();
 
-            result.Add(MediaTypeFlags.Photo, this.getIndividualMediaCollectionNode((TreeContainer.Item)individualMediaDBNodes[MediaTypeFlags.Photo]));
-            result.Add(MediaTypeFlags.Music, this.getIndividualMediaCollectionNode((TreeContainer.Item)individualMediaDBNodes[MediaTypeFlags.Music]));
+            result.Add(MediaTypeFlags.Pictures, this.getIndividualMediaCollectionNode((TreeContainer.Item)individualMediaDBNodes[MediaTypeFlags.Pictures]));
+            result.Add(MediaTypeFlags.Audio, this.getIndividualMediaCollectionNode((TreeContainer.Item)individualMediaDBNodes[MediaTypeFlags.Audio]));
             result.Add(MediaTypeFlags.Video, this.getIndividualMediaCollectionNode((TreeContainer.Item)individualMediaDBNodes[MediaTypeFlags.Video]));
 
             return result;

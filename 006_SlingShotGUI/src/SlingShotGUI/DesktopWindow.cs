@@ -517,11 +517,11 @@ namespace SlingShotGUI
             // events above. Profiles and the five device types are requested before
             // initializeComputerN, whose completion enables the UI.
             AppEngine.instance.requestProfilesN();
-            AppEngine.instance.listDevicesN(DeviceType.DT_SUP_UMS);
-            AppEngine.instance.listDevicesN(DeviceType.DT_SUP_MTP);
-            AppEngine.instance.listDevicesN(DeviceType.DT_SUP_BOMGAR);
-            AppEngine.instance.listDevicesN(DeviceType.DT_SUP_BOMGAR_WEBPACKAGES);
-            AppEngine.instance.listDevicesN(DeviceType.DT_ITUNES_IPHONE);
+            AppEngine.instance.listDevicesN(DeviceType.FlashDrive);
+            AppEngine.instance.listDevicesN(DeviceType.WinMobile);
+            AppEngine.instance.listDevicesN(DeviceType.Symbian);
+            AppEngine.instance.listDevicesN(DeviceType.BlackBerry);
+            AppEngine.instance.listDevicesN(DeviceType.PELRINOR);
             AppEngine.instance.initializeComputerN();
             AppEngine.instance.registerDeviceEventsN();
             

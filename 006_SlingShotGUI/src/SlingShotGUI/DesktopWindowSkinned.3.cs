@@ -8,6 +8,8 @@ using SlingShot;
 using SlingShotGUI.Tools;
 using SlingShotGUI.Tools.Scale9;
 using SlingShotGUI.Disable;
+using TreeContainer;
+using Grid;
 using TalleMex.Engine;
 using TalleMex.Util;
 using TalleMex.Util.CustomData;
@@ -37,15 +39,15 @@ namespace SlingShotGUI
 		/// </summary>
 		private MediaTypeFlags getSelectedMediaTypeByActiveProfile()
 		{
-			MediaTypeFlags mediaType = MediaTypeFlags.None;
+			MediaTypeFlags mediaType = MediaTypeFlags.none;
 
 			if (activeProfileInfo.PhotosCount > 0)
 			{
-				mediaType = MediaTypeFlags.Photo;
+				mediaType = MediaTypeFlags.Pictures;
 			}
 			else if (activeProfileInfo.MusicCount > 0)
 			{
-				mediaType = MediaTypeFlags.Music;
+				mediaType = MediaTypeFlags.Audio;
 			}
 			else if (activeProfileInfo.VideoCount > 0)
 			{
@@ -53,7 +55,7 @@ namespace SlingShotGUI
 			}
 			else if (activeProfileInfo.ContactsCount > 0)
 			{
-				mediaType = MediaTypeFlags.Contact;
+				mediaType = MediaTypeFlags.Contacts;
 			}
 
 			return mediaType;
@@ -104,11 +106,11 @@ namespace SlingShotGUI
 				// directions the wizard actually configured.
 				if (wizard.PageMusic.TargetMediaDBId != null)
 				{
-					profileCustomData.TargetData.Items.Add(new ProfileCustomDataCollectionItem("MusicDevice2PC", wizard.PageMusic.TargetMediaDBId, MediaTypeFlags.Music));
+					profileCustomData.TargetData.Items.Add(new ProfileCustomDataCollectionItem("MusicDevice2PC", wizard.PageMusic.TargetMediaDBId, MediaTypeFlags.Audio));
 				}
 				if (wizard.PagePhoto.TargetMediaDBId != null)
 				{
-					profileCustomData.TargetData.Items.Add(new ProfileCustomDataCollectionItem("PhotosDevice2PC", wizard.PagePhoto.TargetMediaDBId, MediaTypeFlags.Photo));
+					profileCustomData.TargetData.Items.Add(new ProfileCustomDataCollectionItem("PhotosDevice2PC", wizard.PagePhoto.TargetMediaDBId, MediaTypeFlags.Pictures));
 				}
 				if (wizard.PageVideo.TargetMediaDBId != null)
 				{
@@ -116,7 +118,7 @@ namespace SlingShotGUI
 				}
 				if (wizard.PageContacts.TargetMediaDBId != null)
 				{
-					profileCustomData.TargetData.Items.Add(new ProfileCustomDataCollectionItem("ContactsDevice2PC", wizard.PageContacts.TargetMediaDBId, MediaTypeFlags.Contact));
+					profileCustomData.TargetData.Items.Add(new ProfileCustomDataCollectionItem("ContactsDevice2PC", wizard.PageContacts.TargetMediaDBId, MediaTypeFlags.Contacts));
 				}
 
 				e = null;
@@ -148,7 +150,7 @@ namespace SlingShotGUI
 				// the DB unmarked.
 				foreach (MediaDBPref pref in preferences.dbPrefs.Values)
 				{
-					if (pref.userChoice == UserChoice.Enabled)
+					if (pref.userChoice == UserChoice.selectedToSync)
 					{
 						e = null;
 						AppEngine.instance.markMediaDBToBeSavedInSnapshot(ref e, false, pref.mediaDBId, true);
@@ -210,13 +212,13 @@ namespace SlingShotGUI
 			Exception e = null;
 			// Counts and sizes are stored before checkError runs, so they always hold whatever the
 			// engine returned.
-			ProfileSize profileSize = AppEngine.instance.getActiveProfileSize(ref e, false, MediaTypeFlags.Photo);
+			ProfileSize profileSize = AppEngine.instance.getActiveProfileSize(ref e, false, MediaTypeFlags.Pictures);
 			activeProfileInfo.PhotosCount = profileSize.nFiles;
 			activeProfileInfo.PhotosSizeMB = profileSize.sizeMB;
 			checkError(e);
 
 			e = null;
-			profileSize = AppEngine.instance.getActiveProfileSize(ref e, false, MediaTypeFlags.Music);
+			profileSize = AppEngine.instance.getActiveProfileSize(ref e, false, MediaTypeFlags.Audio);
 			activeProfileInfo.MusicCount = profileSize.nFiles;
 			activeProfileInfo.MusicSizeMB = profileSize.sizeMB;
 			checkError(e);
@@ -232,7 +234,7 @@ namespace SlingShotGUI
 			if (LicensingManager.isContactsFeaturesEnabled())
 			{
 				e = null;
-				profileSize = AppEngine.instance.getActiveProfileSize(ref e, false, MediaTypeFlags.Contact);
+				profileSize = AppEngine.instance.getActiveProfileSize(ref e, false, MediaTypeFlags.Contacts);
 				activeProfileInfo.ContactsCount = profileSize.nFiles;
 				checkError(e);
 			}
@@ -323,7 +325,7 @@ namespace SlingShotGUI
 
 			SyncDialog.SynchronizationResult syncResult = syncDialog.DoSync(this, activeProfileInfo);
 
-			if (syncResult == SyncDialog.SynchronizationResult.Succeeded)
+			if (syncResult == SyncDialog.SynchronizationResult.Success)
 			{
 				// Format arguments: {0} items sent of {1} planned, {2} items received of {3}
 				// planned.
@@ -377,21 +379,21 @@ namespace SlingShotGUI
 			// selected.
 			m_Middle.labelNavigationInfo.Text = string.Empty;
 
-			if (mediaSelector.SelectedMediaType != MediaTypeFlags.None)
+			if (mediaSelector.SelectedMediaType != MediaTypeFlags.none)
 			{
 				string strMediaTypeName = string.Empty;
 				switch (mediaSelector.SelectedMediaType)
 				{
-					case MediaTypeFlags.Photo:
+					case MediaTypeFlags.Pictures:
 						strMediaTypeName = PhotosText;
 						break;
-					case MediaTypeFlags.Music:
+					case MediaTypeFlags.Audio:
 						strMediaTypeName = MusicText;
 						break;
 					case MediaTypeFlags.Video:
 						strMediaTypeName = VideosText;
 						break;
-					case MediaTypeFlags.Contact:
+					case MediaTypeFlags.Contacts:
 						strMediaTypeName = ContactsText;
 						break;
 				}
@@ -546,7 +548,7 @@ namespace SlingShotGUI
 			profileContentsContainer.Visible = !explorerHeader.ExplorerVisible;
 
 			if (explorerHeader.ExplorerVisible)
-				mediaSelector.SelectMediaType(MediaTypeFlags.None, false);
+				mediaSelector.SelectMediaType(MediaTypeFlags.none, false);
 
 			collapseExplorerPanel(!explorerHeader.ExplorerVisible);
 
@@ -564,8 +566,8 @@ namespace SlingShotGUI
 					// On return to the profile view, the first media type with content is
 					// reselected, falling back to Photo for an empty profile.
 					MediaTypeFlags mediaType = getSelectedMediaTypeByActiveProfile();
-					if (mediaType == MediaTypeFlags.None)
-						mediaSelector.SelectMediaType(MediaTypeFlags.Photo);
+					if (mediaType == MediaTypeFlags.none)
+						mediaSelector.SelectMediaType(MediaTypeFlags.Pictures);
 					else
 						mediaSelector.SelectMediaType(mediaType);
 				}
@@ -602,15 +604,15 @@ namespace SlingShotGUI
 		{
 			Panel panel = null;
 
-			if (mediaType == MediaTypeFlags.Music)
+			if (mediaType == MediaTypeFlags.Audio)
 			{
 				panel = panelMusic;
 			}
-			else if (mediaType == MediaTypeFlags.Contact)
+			else if (mediaType == MediaTypeFlags.Contacts)
 			{
 				panel = panelContact;
 			}
-			else if (mediaType == MediaTypeFlags.Photo)
+			else if (mediaType == MediaTypeFlags.Pictures)
 			{
 				panel = panelPicture;
 			}
@@ -623,7 +625,6 @@ namespace SlingShotGUI
 				panel.BeginInvoke(new ChangePanelVisibilityDelegate(ChangePanelVisibility), panel, visible);
 		}
 
-		private delegate void ChangePanelVisibilityDelegate(Panel panel, bool visible);
 		private void ChangePanelVisibility(Panel panel, bool visible)
 		{
 			panel.Visible = visible;
@@ -648,19 +649,19 @@ namespace SlingShotGUI
 		/// </summary>
 		private void UpdateNeededPanels(MediaTypeFlags type)
 		{
-			if (needUpdateContactPanel && type == MediaTypeFlags.Contact)
+			if (needUpdateContactPanel && type == MediaTypeFlags.Contacts)
 			{
 				fillContent(type);
 				needUpdateContactPanel = false;
 			}
 
-			if (needUpdateMusicPanel && type == MediaTypeFlags.Music)
+			if (needUpdateMusicPanel && type == MediaTypeFlags.Audio)
 			{
 				fillContent(type);
 				needUpdateMusicPanel = false;
 			}
 
-			if (needUpdatePicturePanel && type == MediaTypeFlags.Photo)
+			if (needUpdatePicturePanel && type == MediaTypeFlags.Pictures)
 			{
 				fillContent(type);
 				needUpdatePicturePanel = false;
@@ -679,15 +680,15 @@ namespace SlingShotGUI
 
 		private TalvetraTreeGrid GetNeededTreeGrid(MediaTypeFlags mediaType)
 		{
-			if (mediaType == MediaTypeFlags.Music)
+			if (mediaType == MediaTypeFlags.Audio)
 			{
 				return talvetraTreeGridMusic;
 			}
-			else if (mediaType == MediaTypeFlags.Contact)
+			else if (mediaType == MediaTypeFlags.Contacts)
 			{
 				return talvetraTreeGridContact;
 			}
-			else if (mediaType == MediaTypeFlags.Photo)
+			else if (mediaType == MediaTypeFlags.Pictures)
 			{
 				return talvetraTreeGridPicture;
 			}
@@ -701,15 +702,15 @@ namespace SlingShotGUI
 
 		private TalvetraGridEx GetNeededGridEx(MediaTypeFlags mediaType)
 		{
-			if (mediaType == MediaTypeFlags.Music)
+			if (mediaType == MediaTypeFlags.Audio)
 			{
 				return gridProfileMusic;
 			}
-			else if (mediaType == MediaTypeFlags.Contact)
+			else if (mediaType == MediaTypeFlags.Contacts)
 			{
 				return gridProfileContact;
 			}
-			else if (mediaType == MediaTypeFlags.Photo)
+			else if (mediaType == MediaTypeFlags.Pictures)
 			{
 				return gridProfilePicture;
 			}
@@ -721,17 +722,17 @@ namespace SlingShotGUI
 			return null;
 		}
 
-		private FileManager GetNeededFileManager(MediaTypeFlags mediaType)
+		private FileManager.FileManager GetNeededFileManager(MediaTypeFlags mediaType)
 		{
-			if (mediaType == MediaTypeFlags.Music)
+			if (mediaType == MediaTypeFlags.Audio)
 			{
 				return fileManagerMusic;
 			}
-			else if (mediaType == MediaTypeFlags.Contact)
+			else if (mediaType == MediaTypeFlags.Contacts)
 			{
 				return fileManagerContact;
 			}
-			else if (mediaType == MediaTypeFlags.Photo)
+			else if (mediaType == MediaTypeFlags.Pictures)
 			{
 				return fileManagerPicture;
 			}
@@ -782,7 +783,7 @@ namespace SlingShotGUI
 						MediaTypeFlags mediaDBTypeFlags = eachMediaDB.getSupportedMediaTypes();
 						// Bitwise test: a DB that supports several media types appears in the tree
 						// of each type it supports.
-						if ((mediaDBTypeFlags & mediaType) != MediaTypeFlags.None)
+						if ((mediaDBTypeFlags & mediaType) != MediaTypeFlags.none)
 						{
 							TreeContainer.Item item = new TreeContainer.Item();
 							item.Data.Value = eachMediaDB;
@@ -820,7 +821,7 @@ namespace SlingShotGUI
 			{
 				foreach (MediaCollection eachCollection in mediaCollections)
 				{
-					if ((mediaType & eachCollection.mediaType) != MediaTypeFlags.None)
+					if ((mediaType & eachCollection.mediaType) != MediaTypeFlags.none)
 					{
 						MediaCollectionTreeGridNode collectionNode = new MediaCollectionTreeGridNode(eachCollection);
 
@@ -847,7 +848,7 @@ namespace SlingShotGUI
 					// Items without MediaProps are skipped because their media type cannot be
 					// tested.
 					if (eachItem.MediaProps != null &&
-						(mediaType & eachItem.MediaProps.MediaType) != MediaTypeFlags.None)
+						(mediaType & eachItem.MediaProps.MediaType) != MediaTypeFlags.none)
 					{
 						MediaItemTreeGridNode mediaItemTreeGridNode = new MediaItemTreeGridNode(eachItem, treeGridNode as MediaCollectionTreeGridNode);
 
@@ -858,7 +859,7 @@ namespace SlingShotGUI
 							{
 								// Item preferences map to Checked or Unchecked only, never
 								// Indeterminate.
-								mediaItemTreeGridNode.Data.State = (itemPref.userChoice == UserChoice.Enabled) ? CheckState.Checked : CheckState.Unchecked;
+								mediaItemTreeGridNode.Data.State = (itemPref.userChoice == UserChoice.selectedToSync) ? CheckState.Checked : CheckState.Unchecked;
 							}
 						}
 

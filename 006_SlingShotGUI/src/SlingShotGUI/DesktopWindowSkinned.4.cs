@@ -260,7 +260,7 @@ namespace SlingShotGUI
 						return;
 					}
 					break;
-				case MediaTypeFlags.Photo:
+				case MediaTypeFlags.Pictures:
 					if (checkState == CheckState.Checked)
 					{
 						activeProfileInfo.PhotosCount++;
@@ -274,7 +274,7 @@ namespace SlingShotGUI
 						return;
 					}
 					break;
-				case MediaTypeFlags.Contact:
+				case MediaTypeFlags.Contacts:
 					if (checkState == CheckState.Checked)
 					{
 						activeProfileInfo.ContactsCount++;
@@ -310,7 +310,7 @@ namespace SlingShotGUI
 				TalleMex.Engine.DeviceProfiles.Preferences.MediaItemPref itemPref = prefCollection.itemPrefs[itemNode.CompleteId] as TalleMex.Engine.DeviceProfiles.Preferences.MediaItemPref;
 				if (itemPref != null)
 				{
-					if (itemPref.userChoice == UserChoice.include)
+					if (itemPref.userChoice == UserChoice.selectedToSync)
 					{
 						currentState = CheckState.Checked;
 					}
@@ -328,11 +328,11 @@ namespace SlingShotGUI
 					UserChoice userChoice;
 					if (itemNode.Data.State == CheckState.Checked)
 					{
-						userChoice = UserChoice.include;
+						userChoice = UserChoice.selectedToSync;
 					}
 					else
 					{
-						userChoice = UserChoice.exclude;
+						userChoice = UserChoice.notSelectedToSync;
 					}
 
 					MediaTypeFlags itemMediaType = ((MediaCollectionItem)itemNode.Data.Value).MediaProps.MediaType;
@@ -690,7 +690,7 @@ namespace SlingShotGUI
 					if (!item.IsUpdated)
 					{
 						MediaManager.loadProps(item.Item);
-						if (mediaType != MediaTypeFlags.None)
+						if (mediaType != MediaTypeFlags.none)
 						{
 							string fullPath = item.FullPath;
 							ImageGetter imageGetter = new ImageGetter(mediaType);
@@ -732,7 +732,7 @@ namespace SlingShotGUI
 		/// </summary>
 		private MediaTypeFlags getListViewElementType(Grid.ListViewElement item)
 		{
-			MediaTypeFlags mediaTypeOutput = MediaTypeFlags.None;
+			MediaTypeFlags mediaTypeOutput = MediaTypeFlags.none;
 			string possibleSubItemType = "None";
 			if (item.SubItems.Length > 1) {
 				possibleSubItemType = item.SubItems[1];
@@ -753,13 +753,13 @@ namespace SlingShotGUI
 				{
 					if (possibleSubItemType.CompareTo(TalleMex.Util.Localization.Localizer.GetString("PhotosText")) == 0)
 					{
-						mediaTypeOutput = MediaTypeFlags.Photo;
+						mediaTypeOutput = MediaTypeFlags.Pictures;
 					}
 					else
 					{
 						if (possibleSubItemType.CompareTo("Media") == 0)
 						{
-							mediaTypeOutput = MediaTypeFlags.Audio | MediaTypeFlags.Video | MediaTypeFlags.Photo;
+							mediaTypeOutput = MediaTypeFlags.Audio | MediaTypeFlags.Video | MediaTypeFlags.Pictures;
 						}
 					}
 				}
@@ -777,7 +777,7 @@ namespace SlingShotGUI
 			}
 			else
 			{
-				if (mediaType == MediaTypeFlags.Photo)
+				if (mediaType == MediaTypeFlags.Pictures)
 				{
 					subItemType = TalleMex.Util.Localization.Localizer.GetString("PhotosText");
 				}
@@ -799,7 +799,7 @@ namespace SlingShotGUI
 		private MediaTypeFlags getMediaItemType(string path)
 		{
 			// output params
-			MediaTypeFlags mediaTypeOutput = MediaTypeFlags.None;
+			MediaTypeFlags mediaTypeOutput = MediaTypeFlags.none;
 			
 			// init the mediaCollectionItem
 			MediaCollectionItem item = new MediaCollectionItem();
@@ -821,18 +821,18 @@ namespace SlingShotGUI
 			{
 				Grid.ListViewElement item = explorerGrid.GetItem(i);
 				MediaTypeFlags originalMediaType = getListViewElementType(item);
-				if (originalMediaType != MediaTypeFlags.None)
+				if (originalMediaType != MediaTypeFlags.none)
 				{
 					string fullPath = item.FullPath;
 					MediaTypeFlags mediaType;
 
 					// The combined value stands for "Media"; the real type is found from the file
 					// and written back to the row.
-					if (originalMediaType == (MediaTypeFlags.Audio | MediaTypeFlags.Video | MediaTypeFlags.Photo))
+					if (originalMediaType == (MediaTypeFlags.Audio | MediaTypeFlags.Video | MediaTypeFlags.Pictures))
 					{
 						mediaType = getMediaItemType(fullPath);
 
-						if (mediaType != MediaTypeFlags.None)
+						if (mediaType != MediaTypeFlags.none)
 						{
 							setListViewElementType(explorerGrid, i, mediaType);
 							originalMediaType = mediaType;
@@ -921,7 +921,7 @@ namespace SlingShotGUI
 			// extract the media type from the path
 			MediaTypeFlags mediaType = SupportedExtensions.GetMediaType(System.IO.Path.GetExtension(path));
 
-			if (mediaType != MediaTypeFlags.None)
+			if (mediaType != MediaTypeFlags.none)
 			{
 				// get the element from the data source
 				Image image = getDefaultItemImage(mediaType);
@@ -968,7 +968,7 @@ namespace SlingShotGUI
 			}
 			catch (Exception e)
 			{
-				Logger.Write("listFilesAndFolders[ERROR] for {0}\n{1}\n{2}", Logger.Logging, path, e.ToString(), e.StackTrace);
+				Logger.Write("listFilesAndFolders[ERROR] for {0}\n{1}\n{2}", Logger.LogStyle.Red, path, e.ToString(), e.StackTrace);
 			}
 		}
 
@@ -985,7 +985,7 @@ namespace SlingShotGUI
 				}
 				catch (Exception e1)
 				{
-					Logger.Write("explorerGrid_GridItemClick[ERROR] for {0}\n{1}\n{2}", Logger.Logging, element.FullPath, e1.ToString(), e1.StackTrace);
+					Logger.Write("explorerGrid_GridItemClick[ERROR] for {0}\n{1}\n{2}", Logger.LogStyle.Red, element.FullPath, e1.ToString(), e1.StackTrace);
 				}
 			}
 		}

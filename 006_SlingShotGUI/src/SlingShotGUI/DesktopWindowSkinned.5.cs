@@ -46,7 +46,7 @@ namespace SlingShotGUI
 			}
 			catch (Exception e)
 			{
-				Logger.LogStyle logStyle = Logger.LogStyle.ERROR | Logger.LogStyle.EXCEPTION | Logger.LogStyle.STACK_BLOCK;
+				Logger.LogStyle logStyle = Logger.LogStyle.Red | Logger.LogStyle.DarkRed;
 				Logger.Write("listFiles[ERROR]\n{0}\n{1}", logStyle, e.ToString(), e.StackTrace);
 			}
 		}
@@ -157,17 +157,17 @@ namespace SlingShotGUI
 							// avoiding a double count.
 							if( mediaItemPref == null )
 							{
-								mediaItemPref = new MediaItemPref( mediaItemNode.CompleteId, UserChoice.ON, mediaItem.MediaProps.MediaType, mediaItemNode.Size );
+								mediaItemPref = new MediaItemPref( mediaItemNode.CompleteId, UserChoice.selectedToSync, mediaItem.MediaProps.MediaType, mediaItemNode.Size );
 								prefCollection.addItemPref( mediaItemPref );
 
 								// Update the Device Info Elements State
 								updateProfileInfo( mediaItem, CheckState.Checked, mediaItemNode.SizeMB );
 							}
-							else if( mediaItemPref.userChoice == UserChoice.OFF )
+							else if( mediaItemPref.userChoice == UserChoice.notSelectedToSync )
 							{	
 								// Turning an OFF preference back ON must also add its size to the
 								// profile info, which the following call does.
-								mediaItemPref.userChoice = UserChoice.ON;
+								mediaItemPref.userChoice = UserChoice.selectedToSync;
 								// Update the Device Info Elements State
 								updateProfileInfo( mediaItem, CheckState.Checked, mediaItemNode.SizeMB );
 							}//if
@@ -289,12 +289,12 @@ namespace SlingShotGUI
 		private System.Collections.SortedList getUpdateContentsGridExFlags( System.Collections.SortedList individualMediaCollectionNodes )
 		{	
 			System.Collections.SortedList updateContentsGridExFlags = new System.Collections.SortedList();
-			updateContentsGridExFlags.Add( MediaTypeFlags.PICTURES, 
-				isIndividualMediaCollectionSelected(individualMediaCollectionNodes, MediaTypeFlags.PICTURES, talvetraTreeGridPicture ) );
-			updateContentsGridExFlags.Add( MediaTypeFlags.MUSIC, 
-				isIndividualMediaCollectionSelected(individualMediaCollectionNodes, MediaTypeFlags.MUSIC, talvetraTreeGridMusic ) );
-			updateContentsGridExFlags.Add( MediaTypeFlags.VIDEO, 
-				isIndividualMediaCollectionSelected(individualMediaCollectionNodes, MediaTypeFlags.VIDEO, talvetraTreeGridVideo ) );
+			updateContentsGridExFlags.Add( MediaTypeFlags.Pictures, 
+				isIndividualMediaCollectionSelected(individualMediaCollectionNodes, MediaTypeFlags.Pictures, talvetraTreeGridPicture ) );
+			updateContentsGridExFlags.Add( MediaTypeFlags.Audio, 
+				isIndividualMediaCollectionSelected(individualMediaCollectionNodes, MediaTypeFlags.Audio, talvetraTreeGridMusic ) );
+			updateContentsGridExFlags.Add( MediaTypeFlags.Video, 
+				isIndividualMediaCollectionSelected(individualMediaCollectionNodes, MediaTypeFlags.Video, talvetraTreeGridVideo ) );
 
 			return updateContentsGridExFlags;
 		}//getUpdateContentsGridExFlags
@@ -310,7 +310,7 @@ namespace SlingShotGUI
 			// Find the correct MediaDB, iterating through the nodes
 			for( int i = 0; i < contentsGrid.Items.Count; ++i )
 			{	
-				TreeContainer.Item node = contentsGrid.Items[ i ];
+				TreeContainer.Item node = (TreeContainer.Item)contentsGrid.Items[ i ];
 				if( node.Data.Value is MediaDBFileSystemIndividual )
 				{	
 					individualMediaDBNode = node;
@@ -342,9 +342,9 @@ namespace SlingShotGUI
 		private System.Collections.SortedList getIndividualMediaDBNodes()
 		{
 			System.Collections.SortedList individualMediaDBNodes = new System.Collections.SortedList();
-			individualMediaDBNodes.Add( MediaTypeFlags.PICTURES, getIndividualMediaDBNode( talvetraTreeGridPicture ) );
-			individualMediaDBNodes.Add( MediaTypeFlags.MUSIC, getIndividualMediaDBNode( talvetraTreeGridMusic ) );
-			individualMediaDBNodes.Add( MediaTypeFlags.VIDEO, getIndividualMediaDBNode( talvetraTreeGridVideo ) );
+			individualMediaDBNodes.Add( MediaTypeFlags.Pictures, getIndividualMediaDBNode( talvetraTreeGridPicture ) );
+			individualMediaDBNodes.Add( MediaTypeFlags.Audio, getIndividualMediaDBNode( talvetraTreeGridMusic ) );
+			individualMediaDBNodes.Add( MediaTypeFlags.Video, getIndividualMediaDBNode( talvetraTreeGridVideo ) );
 
 			return individualMediaDBNodes;
 		}//getIndividualMediaDBNodes
@@ -356,12 +356,12 @@ namespace SlingShotGUI
 		private System.Collections.SortedList getIndividualMediaCollectionNodes( System.Collections.SortedList individualMediaDBNodes )
 		{
 			System.Collections.SortedList individualMediaCollectionNodes = new System.Collections.SortedList();
-			individualMediaCollectionNodes.Add( MediaTypeFlags.PICTURES, 
-				getIndividualMediaCollectionNode( (Item)individualMediaDBNodes[ MediaTypeFlags.PICTURES ] ) );
-			individualMediaCollectionNodes.Add( MediaTypeFlags.MUSIC, 
-				getIndividualMediaCollectionNode( (Item)individualMediaDBNodes[ MediaTypeFlags.MUSIC ] ) );
-			individualMediaCollectionNodes.Add( MediaTypeFlags.VIDEO,
-				getIndividualMediaCollectionNode( (Item)individualMediaDBNodes[ MediaTypeFlags.VIDEO ] ) );
+			individualMediaCollectionNodes.Add( MediaTypeFlags.Pictures, 
+				getIndividualMediaCollectionNode( (Item)individualMediaDBNodes[ MediaTypeFlags.Pictures ] ) );
+			individualMediaCollectionNodes.Add( MediaTypeFlags.Audio, 
+				getIndividualMediaCollectionNode( (Item)individualMediaDBNodes[ MediaTypeFlags.Audio ] ) );
+			individualMediaCollectionNodes.Add( MediaTypeFlags.Video,
+				getIndividualMediaCollectionNode( (Item)individualMediaDBNodes[ MediaTypeFlags.Video ] ) );
 		
 			return individualMediaCollectionNodes;
 		}//getIndividualMediaCollectionNodes
@@ -427,7 +427,7 @@ namespace SlingShotGUI
 			if( e.KeyCode == Keys.F1 )
 			{	
 				// Popup content is F1
-				this.OpenDocument(@"MobileMedia.chm", this.HelpFileNotFound );
+				this.OpenDocument(@"MobileMedia.chm", HelpFileNotFound );
 			}//if
 		}//DesktopWindow_KeyDown
 
@@ -440,26 +440,26 @@ namespace SlingShotGUI
 			Image defaultImage = null;
 			switch( mediaType )
 			{
-				case MediaTypeFlags.MUSIC:
+				case MediaTypeFlags.Audio:
 					defaultImage = imageListDefaultPreviews.Images[ 0 ];
 					break;
-				case MediaTypeFlags.VIDEO:
+				case MediaTypeFlags.Video:
 					defaultImage = imageListDefaultPreviews.Images[ 1 ];
 					break;
-				case MediaTypeFlags.PICTURES:
+				case MediaTypeFlags.Pictures:
 					defaultImage = imageListDefaultPreviews.Images[ 2 ];
 					break;
-				case MediaTypeFlags.CONTACTS:
+				case MediaTypeFlags.Contacts:
 					defaultImage = imageListDefaultPreviews.Images[ 3 ];
 					break;
-				case MediaTypeFlags.ALL:	
+				case MediaTypeFlags.All:	
 					defaultImage = defaultPreviewImagesForListView.Images[2];
 					break;
-				case (MediaTypeFlags.MUSIC|MediaTypeFlags.VIDEO):
+				case (MediaTypeFlags.Audio|MediaTypeFlags.Video):
 					break;
-				case (MediaTypeFlags.MUSIC|MediaTypeFlags.PICTURES):
+				case (MediaTypeFlags.Audio|MediaTypeFlags.Pictures):
 					break;
-				case (MediaTypeFlags.VIDEO|MediaTypeFlags.PICTURES):
+				case (MediaTypeFlags.Video|MediaTypeFlags.Pictures):
 					break;
 			}//switch
 		
@@ -506,7 +506,7 @@ namespace SlingShotGUI
 				if( errorMessage != null )
 				{
 					MessageBox.Show( errorMessage, 
-						this.ErrorMessageBoxCaption, MessageBoxButtons.OK, 
+						ErrorMessageBoxCaption, MessageBoxButtons.OK, 
 						MessageBoxIcon.Error );
 				}//if
 			}//catch

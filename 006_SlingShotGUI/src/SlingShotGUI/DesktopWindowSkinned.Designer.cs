@@ -117,11 +117,11 @@ namespace SlingShotGUI
 			AppEngine.instance.requestProfilesN();
 
 			// List devices
-			AppEngine.instance.listDevicesN(DeviceType.DEVICE_TYPE_SYMBIAN);
-			AppEngine.instance.listDevicesN(DeviceType.DEVICE_TYPE_WINDOWS_MOBILE);
-			AppEngine.instance.listDevicesN(DeviceType.DEVICE_TYPE_IPHONE);
-			AppEngine.instance.listDevicesN(DeviceType.DEVICE_TYPE_BLACKBERRY);
-			AppEngine.instance.listDevicesN(DeviceType.DEVICE_TYPE_ANDROID);
+			AppEngine.instance.listDevicesN(DeviceType.Symbian);
+			AppEngine.instance.listDevicesN(DeviceType.WinMobile);
+			AppEngine.instance.listDevicesN(DeviceType.PELRINOR);
+			AppEngine.instance.listDevicesN(DeviceType.BlackBerry);
+			AppEngine.instance.listDevicesN(DeviceType.BREW);
 
 			// Initialize computer
 			AppEngine.instance.initializeComputerN();
@@ -540,8 +540,8 @@ namespace SlingShotGUI
 
 		private void mediaSelector_SelectedMediaTypeChanged(MediaTypeFlags mediaType)
 		{
-			if ((mediaType == MediaTypeFlags.VIDEOS && m_MidLeft.VideosButton.IsAltImage)
-				|| (mediaType == MediaTypeFlags.CONTACTS && m_MidLeft.ContactsButton.IsAltImage))
+			if ((mediaType == MediaTypeFlags.Video && m_MidLeft.VideosButton.IsAltImage)
+				|| (mediaType == MediaTypeFlags.Contacts && m_MidLeft.ContactsButton.IsAltImage))
 			{
 				HideAllPanels();
 				return;
@@ -629,7 +629,7 @@ namespace SlingShotGUI
 
 			if (!isActiveProfileSelected)
 			{
-				mediaSelector.SelectMediaType(MediaTypeFlags.NONE);
+				mediaSelector.SelectMediaType(MediaTypeFlags.none);
 			}
 
 			setMediaButtonsEnabled(isActiveProfileSelected);
@@ -661,7 +661,7 @@ namespace SlingShotGUI
 					{
 						MediaTypeFlags mediaType = getSelectedMediaTypeByActiveProfile();
 						if ((mediaType == mediaSelector.SelectedMediaType) ||
-							(mediaType == MediaTypeFlags.NONE && mediaSelector.SelectedMediaType != MediaTypeFlags.NONE))
+							(mediaType == MediaTypeFlags.none && mediaSelector.SelectedMediaType != MediaTypeFlags.none))
 						{
 							mediaSelector_SelectedMediaTypeChanged(mediaSelector.SelectedMediaType);
 						}
@@ -792,7 +792,7 @@ namespace SlingShotGUI
 			// this ensures that devices will be added or removed even user is busy in main form
 			appEngine_onListDevicesComplete(error, connectedDevices, disconnectedDevices);
 
-			if (mediaSelector.SelectedMediaType == MediaTypeFlags.NONE && !explorerHeader.ExplorerVisible)
+			if (mediaSelector.SelectedMediaType == MediaTypeFlags.none && !explorerHeader.ExplorerVisible)
 			{
 				if (profileSelector.Count > 0 && deviceSelector.Count == 0)
 				{

@@ -53,7 +53,7 @@ namespace SlingShotGUI
 					int i3=0;
 					columns[i3]=new Pair(i3++,Localizer.GetString("NameText"));
 					break;
-				case MediaTypeFlags.PlaysForSureContact:
+				case MediaTypeFlags.Contacts:
 					columns = new Pair[3];
 					int i4=0;
 					columns[i4]=new Pair(i4++,Localizer.GetString("NameText"));
@@ -262,7 +262,7 @@ namespace SlingShotGUI
 							listViewElement=new MediaItemListViewElement(item, defaultImage, item.displayName, itemPath, p_subItems);
 						}
 						break;
-					case MediaTypeFlags.PlaysForSureContact:
+					case MediaTypeFlags.Contacts:
 						MediaPropsContact pfsContact = item.MediaProps as MediaPropsContact;
 						if (pfsContact!=null)
 						{
@@ -366,7 +366,7 @@ namespace SlingShotGUI
 							grid.SetGridElementImage(itemIndex, defaultImage);
 						}
 						break;
-					case MediaTypeFlags.PlaysForSureContact:
+					case MediaTypeFlags.Contacts:
 						MediaPropsContact pfsContact = item.MediaProps as MediaPropsContact;
 						if (pfsContact!=null)
 						{					

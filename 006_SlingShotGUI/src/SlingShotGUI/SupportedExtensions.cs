@@ -47,7 +47,7 @@ namespace SlingShotGUI
         /// </summary>
         public static MediaTypeFlags GetMediaType(string extension)
         {
-            MediaTypeFlags mediaFlags = MediaTypeFlags.Unknown;
+            MediaTypeFlags mediaFlags = MediaTypeFlags.none;
             // A null extension throws here. ToUpper follows the current culture.
             string extensionUpper = extension.ToUpper();
             if (IsAudio(extensionUpper))
@@ -56,7 +56,7 @@ namespace SlingShotGUI
             }
             else if (IsPicture(extensionUpper))
             {
-                mediaFlags = MediaTypeFlags.Picture;
+                mediaFlags = MediaTypeFlags.Pictures;
             }
             else if (IsVideo(extensionUpper))
             {
@@ -64,7 +64,7 @@ namespace SlingShotGUI
             }
             else if (IsIndeterminateMedia(extensionUpper))
             {
-                mediaFlags = MediaTypeFlags.Indeterminate;
+                mediaFlags = MediaTypeFlags.Audio | MediaTypeFlags.Video | MediaTypeFlags.Pictures;
             }
             return mediaFlags;
         }

@@ -482,7 +482,7 @@ namespace SlingShotGUI
 									string displayName = String.Format("PC2Device (PCMediaDBId = {0}, MediaType = {1})", mediaDBPref.mediaDBId.guid, mediaTypeFlags);
 
 									MediaDBDisplay targetDB = (MediaDBDisplay)mediaDBs.MediaDBs[0];
-									MediaGroup mediaGroup = createMediaGroup(mediaDBPref.mediaDBId, targetDB.mediaDBId, displayName, mediaTypeFlags, MediaGroupType.NewItem);
+									MediaGroup mediaGroup = createMediaGroup(mediaDBPref.mediaDBId, targetDB.mediaDBId, displayName, mediaTypeFlags, MediaGroupType.UserChoiced);
 								}
 
 							}
@@ -505,7 +505,7 @@ namespace SlingShotGUI
 						{
 							// Here the device database is the source and the profile's database
 							// the target, the reverse of the preference groups above.
-							createMediaGroup(mediaDBDisplay.mediaDBId, profileCustomDataItem.MediaDBId, profileCustomDataItem.DisplayName, profileCustomDataItem.MediaTypeFlags, MediaGroupType.PlaylistResolvedFromProfile);
+							createMediaGroup(mediaDBDisplay.mediaDBId, profileCustomDataItem.MediaDBId, profileCustomDataItem.DisplayName, profileCustomDataItem.MediaTypeFlags, MediaGroupType.UserChoiced);
 						}
 					}
 				}
@@ -666,13 +666,13 @@ namespace SlingShotGUI
 			// Only single flags match. A combined or unknown value gives an empty string.
 			switch(mediaTypeFlags)
 			{
-				case MediaTypeFlags.Music:
+				case MediaTypeFlags.Audio:
 					result = Localizer.GetString("MusicText");
 					break;
-				case MediaTypeFlags.Contact:
+				case MediaTypeFlags.Contacts:
 					result = Localizer.GetString("ContactsText");
 					break;
-				case MediaTypeFlags.Images:
+				case MediaTypeFlags.Pictures:
 					result = Localizer.GetString("PhotosText");
 					break;
 				case MediaTypeFlags.Video:

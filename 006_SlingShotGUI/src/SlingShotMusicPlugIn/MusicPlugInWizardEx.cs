@@ -607,7 +607,7 @@ namespace SlingShotMusicPlugIn
       bool enough = false;
 
       Exception error = null;
-      ProfileSize profileSize = appEngine.getActiveProfileSize(ref error, false, MediaTypeFlags.AUDIO);
+      ProfileSize profileSize = appEngine.getActiveProfileSize(ref error, false, MediaTypeFlags.Audio);
       Program.CheckError(this, error);
 
       SyncSummaryScreen.DeviceDisplay displayDevice = deviceOptionScreen.GetSelectedDevice();
@@ -779,7 +779,7 @@ namespace SlingShotMusicPlugIn
 
       foreach (MediaDBDisplay mediaDBDisplay in mediaDBDisplayCollection.MediaDBs)
       {
-        if (mediaDBDisplay.supportedMediaTypes == MediaTypeFlags.AUDIO)
+        if (mediaDBDisplay.supportedMediaTypes == MediaTypeFlags.Audio)
         {
           result = mediaDBDisplay;
           break;
@@ -810,7 +810,7 @@ namespace SlingShotMusicPlugIn
 
       foreach (MediaDBDisplay mediaDBDisplay in mediaDBDisplayCollection.MediaDBs)
       {
-        if (mediaDBDisplay.supportedMediaTypes == MediaTypeFlags.AUDIO)
+        if (mediaDBDisplay.supportedMediaTypes == MediaTypeFlags.Audio)
         {
           // Among audio databases only the one with this fixed id is taken. The result stays null
           // if it is absent.
@@ -877,7 +877,7 @@ namespace SlingShotMusicPlugIn
 
       // The target is left null here. sync() fills it once a device is chosen, and
       // onEndSynchronization clears it again.
-      m_PC2DeviceMG = createMediaGroup(individualMediaDBDisplay.mediaDBId, null, "MusicPC2FlashCard", MediaTypeFlags.AUDIO);
+      m_PC2DeviceMG = createMediaGroup(individualMediaDBDisplay.mediaDBId, null, "MusicPC2FlashCard", MediaTypeFlags.Audio);
       m_Device2PCMG = null;
 
       error = null;
@@ -894,18 +894,18 @@ namespace SlingShotMusicPlugIn
         foreach (MediaCollectionItemDisplay item in mediaCollectionDisplay.items)
         {
           if (selectionScreen.GetUserChoice(((PathFileSystem)item.location.nativePath).devicePath))
-            item.userChoice = UserChoice.SELECTED;
+            item.userChoice = UserChoice.selectedToSync;
           else
-            item.userChoice = UserChoice.UNSELECTED;
+            item.userChoice = UserChoice.notSelectedToSync;
 
-          if (item.userChoice == UserChoice.SELECTED)
+          if (item.userChoice == UserChoice.selectedToSync)
             isCollectionSelected = true;
         }
 
         if (isCollectionSelected)
-          mediaCollectionDisplay.userChoice = UserChoice.SELECTED;
+          mediaCollectionDisplay.userChoice = UserChoice.selectedToSync;
         else
-          mediaCollectionDisplay.userChoice = UserChoice.UNSELECTED;
+          mediaCollectionDisplay.userChoice = UserChoice.notSelectedToSync;
       }
 
       updatePrefs(profilePrefs);
@@ -927,7 +927,7 @@ namespace SlingShotMusicPlugIn
       deviceOptionScreen.SongsCount = selectionScreen.GetResultItemsCount();
 
       Exception syncError = null;
-      SortedList devices = AppEngine.instance.getActiveDevices(DeviceType.FLASH_DRIVE, ref syncError, false);
+      SortedList devices = AppEngine.instance.getActiveDevices(DeviceType.FlashDrive, ref syncError, false);
 
       if (syncError != null)
         throw syncError;
@@ -1017,7 +1017,7 @@ namespace SlingShotMusicPlugIn
         }
 
 
-        MediaDBDisplayCollection mediaDBDisplayCollection = appEngine.requestMediaDBs(ref syncError, false, computerId, MediaTypeFlags.AUDIO);
+        MediaDBDisplayCollection mediaDBDisplayCollection = appEngine.requestMediaDBs(ref syncError, false, computerId, MediaTypeFlags.Audio);
 
         // Requires the device to report at least one audio database; the first one becomes the
         // target.
@@ -1025,7 +1025,7 @@ namespace SlingShotMusicPlugIn
 
         if (Device2PCMG != null)
         {
-          Device2PCMG.mediaGroupType = MediaGroupType.DeviceMedia2PCMedia;
+          Device2PCMG.mediaGroupType = MediaGroupType.UserChoiced;
           Device2PCMG.sourceDBId = deviceMediaDBDisplay.mediaDBId;
           appEngine.updateMediaGroup(Device2PCMG, ref syncError, false);
         }
@@ -1163,7 +1163,7 @@ namespace SlingShotMusicPlugIn
       DeviceIdGeneric result = null;
 
       Exception error = null;
-      SortedList devices = AppEngine.instance.getActiveDevices(DeviceType.COMPUTER, ref error, false);
+      SortedList devices = AppEngine.instance.getActiveDevices(DeviceType.Computer, ref error, false);
       if (error != null)
         throw error;
 
@@ -1177,7 +1177,7 @@ namespace SlingShotMusicPlugIn
     {
       Exception error = null;
       // Devices must be listed before active flash drives are queried below.
-      appEngine.listDevices(ref error, false, DeviceType.COMPUTER | DeviceType.FLASH_DRIVE);
+      appEngine.listDevices(ref error, false, DeviceType.Computer | DeviceType.FlashDrive);
       if (error != null)
         throw error;
 
@@ -1188,7 +1188,7 @@ namespace SlingShotMusicPlugIn
         // The program counts as started from a flash card when the first character of its
         // directory matches a flash drive's letter.
         driveLetter = Char.ToLower(directoryPath[0]);
-        SortedList devices = appEngine.getActiveDevices(DeviceType.FLASH_DRIVE, ref error, false);
+        SortedList devices = appEngine.getActiveDevices(DeviceType.FlashDrive, ref error, false);
        
             foreach (DictionaryEntry entry in devices)
             {

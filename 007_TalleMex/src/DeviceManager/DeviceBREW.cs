@@ -69,8 +69,8 @@ namespace TalleMex.DeviceManager
 					mediaDBs.AddMediaDB( newMediaDB2 );					
 				
 					// transfer to default locations configurations to the media DB
-					CreateMediaDBFileSystem("43D5CD3B-E362-446a-8844-4858B16F1C79", MediaTypeFlags.Picture , DeviceCapabilities.PicturesLocations, null, true);
-					CreateMediaDBFileSystem("04238D19-783D-48ff-BD17-FF693B87F1E6", MediaTypeFlags.Music, DeviceCapabilities.MusicLocations, null, true);
+					CreateMediaDBFileSystem("43D5CD3B-E362-446a-8844-4858B16F1C79", MediaTypeFlags.Pictures , DeviceCapabilities.PicturesLocations, null, true);
+					CreateMediaDBFileSystem("04238D19-783D-48ff-BD17-FF693B87F1E6", MediaTypeFlags.Audio, DeviceCapabilities.MusicLocations, null, true);
 					CreateMediaDBFileSystem("F3F19117-9834-4fba-B4BE-E66F6A48F437", MediaTypeFlags.Video, DeviceCapabilities.VideosLocations, null, true);
 				}
 			}	
@@ -143,9 +143,9 @@ namespace TalleMex.DeviceManager
 		public static ArrayList GetSupportedConfigTags()
 		{
 			ArrayList configTags = new ArrayList();
-			configTags.Add(Devices.Tags.DEVICE);
+			configTags.Add(Devices.Tags.Phone);
 			configTags.Add(Devices.Tags.BREW);
-			configTags.Add(Devices.Tags.BLUETOOTH);
+			configTags.Add(Devices.Tags.BREW);
 
 			return configTags;
 		}
@@ -285,7 +285,7 @@ namespace TalleMex.DeviceManager
 				catch (System.Xml.XmlException xmlEx)
 				{	
 					Logger.Write("Exception occurs when getting device client version from xml. \"{0}\"\n{1}", 
-						Logger.LogStyle.NormalLog, xmlEx, xmlEx.StackTrace);
+						Logger.LogStyle.none, xmlEx, xmlEx.StackTrace);
 				}			
 			}
 

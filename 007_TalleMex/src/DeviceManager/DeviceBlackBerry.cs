@@ -56,19 +56,19 @@ namespace TalleMex.DeviceManager
 
             // pictures
             CreateMediaDBFileSystem("43D5CD3B-E362-446a-8844-4858B16F1C79",
-                                    MediaTypeFlags.MediaPicture,
+                                    MediaTypeFlags.Pictures,
                                     DeviceCapabilities.PicturesLocations,
                                     null,
                                     true);
             // music (audio)
             CreateMediaDBFileSystem("04238D19-783D-48ff-BD17-FF693B87F1E6",
-                                    MediaTypeFlags.MediaMusic,
+                                    MediaTypeFlags.Audio,
                                     DeviceCapabilities.MusicLocations,
                                     null,
                                     true);
             // movies (video)
             CreateMediaDBFileSystem("F3F19117-9834-4fba-B4BE-E66F6A48F437",
-                                    MediaTypeFlags.MediaVideo,
+                                    MediaTypeFlags.Video,
                                     DeviceCapabilities.VideosLocations,
                                     null,
                                     true);
@@ -126,8 +126,8 @@ namespace TalleMex.DeviceManager
         public  static ArrayList GetSupportedConfigTags()
         {
             ArrayList tags = new ArrayList();
-            tags.Add(Tags.TalvetraEnabled);
-            tags.Add(Tags.Mobile);
+            tags.Add(Tags.Phone);
+            tags.Add(Tags.Phone);
             tags.Add(Tags.BlackBerry);
             return tags;
         }

@@ -84,7 +84,7 @@ namespace TalleMex.DeviceManager
                     locationsMediaDBiTunes.Add(new UniversalLocation(mediaDBiTunesPath));
 
                     //Create MediaDBs
-                    MediaDBFileSystem mediaDBiTunes = new MediaDBFileSystem(Engine.Resources.STRING_ITUNES_FOLDER_MUSIC, "25674DA7-A3F6-4d30-A30B-BEA2DC4F3064", this.ID, MediaTypeFlags.MUSIC, MediaDBEnvironment.computer, locationsMediaDBiTunes);
+                    MediaDBFileSystem mediaDBiTunes = new MediaDBFileSystem(Engine.Resources.STRING_ITUNES_FOLDER_MUSIC, "25674DA7-A3F6-4d30-A30B-BEA2DC4F3064", this.ID, MediaTypeFlags.Audio, MediaDBEnvironment.computer, locationsMediaDBiTunes);
 
                     if (isLicensedMediaDB(mediaDBiTunes) && mediaDBiTunes.isSupported())
                     {
@@ -113,7 +113,7 @@ namespace TalleMex.DeviceManager
                     }
 
                     //Create MediaDBs
-                    MediaDBFileSystem mediaDBiTunesVideo = new MediaDBFileSystemITunesVideo(Engine.Resources.STRING_ITUNES_FOLDER_VIDEOS, "48F69D26-DEA4-419c-BB90-1AED098E4247", this.ID, MediaTypeFlags.VIDEO, MediaDBEnvironment.computer, locationsITunesVideo, sITunesVideoMediaFolder);
+                    MediaDBFileSystem mediaDBiTunesVideo = new MediaDBFileSystemITunesVideo(Engine.Resources.STRING_ITUNES_FOLDER_VIDEOS, "48F69D26-DEA4-419c-BB90-1AED098E4247", this.ID, MediaTypeFlags.Video, MediaDBEnvironment.computer, locationsITunesVideo, sITunesVideoMediaFolder);
 
                     if (isLicensedMediaDB(mediaDBiTunesVideo) && mediaDBiTunesVideo.isSupported())
                     {
@@ -135,7 +135,7 @@ namespace TalleMex.DeviceManager
                     locationsMyPicturesMediaDB.Add(new UniversalLocation(myPicturesMediaDBPath));
 
                     //Create MediaDBs
-                    MediaDBFileSystem myPicturesMediaDB = new MediaDBFileSystem(Engine.Resources.STRING_WINDOWS_FOLDER_PICTURES, "43D5CD3B-E362-446a-8844-4858B16F1C79", this.ID, MediaTypeFlags.PICTURE, MediaDBEnvironment.computer, locationsMyPicturesMediaDB);
+                    MediaDBFileSystem myPicturesMediaDB = new MediaDBFileSystem(Engine.Resources.STRING_WINDOWS_FOLDER_PICTURES, "43D5CD3B-E362-446a-8844-4858B16F1C79", this.ID, MediaTypeFlags.Pictures, MediaDBEnvironment.computer, locationsMyPicturesMediaDB);
 
                     if (isLicensedMediaDB(myPicturesMediaDB) && myPicturesMediaDB.isSupported())
                     {
@@ -155,7 +155,7 @@ namespace TalleMex.DeviceManager
                     locationsMyMusicMediaDB.Add(new UniversalLocation(myMusicMediaDBPath));
 
                     //Create MediaDBs
-                    MediaDBFileSystem myMusicMediaDB = new MediaDBFileSystem(Engine.Resources.STRING_WINDOWS_FOLDER_MUSIC, "04238D19-783D-48ff-BD17-FF693B87F1E6", this.ID, MediaTypeFlags.MUSIC, MediaDBEnvironment.computer, locationsMyMusicMediaDB);
+                    MediaDBFileSystem myMusicMediaDB = new MediaDBFileSystem(Engine.Resources.STRING_WINDOWS_FOLDER_MUSIC, "04238D19-783D-48ff-BD17-FF693B87F1E6", this.ID, MediaTypeFlags.Audio, MediaDBEnvironment.computer, locationsMyMusicMediaDB);
 
                     if (isLicensedMediaDB(myMusicMediaDB) && myMusicMediaDB.isSupported())
                     {
@@ -175,7 +175,7 @@ namespace TalleMex.DeviceManager
                     locationsMyMuVideosMediaDB.Add(new UniversalLocation(myVideosMediaDBPath));
 
                     //Create MediaDBs
-                    MediaDBFileSystem myVideosMediaDB = new MediaDBFileSystem(Engine.Resources.STRING_WINDOWS_FOLDER_VIDEOS, "F3F19117-9834-4fba-B4BE-E66F6A48F437", this.ID, MediaTypeFlags.VIDEO, MediaDBEnvironment.computer, locationsMyMuVideosMediaDB);
+                    MediaDBFileSystem myVideosMediaDB = new MediaDBFileSystem(Engine.Resources.STRING_WINDOWS_FOLDER_VIDEOS, "F3F19117-9834-4fba-B4BE-E66F6A48F437", this.ID, MediaTypeFlags.Video, MediaDBEnvironment.computer, locationsMyMuVideosMediaDB);
 
                     if (isLicensedMediaDB(myVideosMediaDB) && myVideosMediaDB.isSupported())
                     {
@@ -429,7 +429,7 @@ namespace TalleMex.DeviceManager
         {
             string guid = Guid.NewGuid().ToString(); 
             // Every new profile gets an empty individual music DB, each with a fresh GUID.
-            MediaDBFileSystemIndividual mediaDBfs = new MediaDBFileSystemIndividual(Engine.Resources.STRING_INDIVIDUAL_MUSIC, guid, ID, MediaTypeFlags.MUSIC,
+            MediaDBFileSystemIndividual mediaDBfs = new MediaDBFileSystemIndividual(Engine.Resources.STRING_INDIVIDUAL_MUSIC, guid, ID, MediaTypeFlags.Audio,
                 MediaDBEnvironment.computer, new ArrayList(), newProfile.profileId);
 
             mediaDBs.AddMediaDB(mediaDBfs);
@@ -441,14 +441,14 @@ namespace TalleMex.DeviceManager
             {
                 guid = Guid.NewGuid().ToString(); 
                 MediaDBFileSystemIndividual mediaDBfsPics = new MediaDBFileSystemIndividual(Engine.Resources.STRING_INDIVIDUAL_PICTURES,
-                    guid, ID, MediaTypeFlags.PICTURE, MediaDBEnvironment.computer, new ArrayList(), newProfile.profileId);
+                    guid, ID, MediaTypeFlags.Pictures, MediaDBEnvironment.computer, new ArrayList(), newProfile.profileId);
 
                 mediaDBs.AddMediaDB(mediaDBfsPics);
                 MediaDBsPool.Instance.AddMediaDB(mediaDBfsPics);
 
                 string guid2 = Guid.NewGuid().ToString();
                 MediaDBFileSystemIndividual mediaDBfsVids = new MediaDBFileSystemIndividual(Engine.Resources.STRING_INDIVIDUAL_VIDEOS,
-                    guid2, ID, MediaTypeFlags.VIDEO, MediaDBEnvironment.computer, new ArrayList(), newProfile.profileId);
+                    guid2, ID, MediaTypeFlags.Video, MediaDBEnvironment.computer, new ArrayList(), newProfile.profileId);
 
                 mediaDBs.AddMediaDB(mediaDBfsVids);
                 MediaDBsPool.Instance.AddMediaDB(mediaDBfsVids);
@@ -605,7 +605,7 @@ namespace TalleMex.DeviceManager
                 if (m_configTags == null)
                 {
                     m_configTags = new ArrayList();
-                    m_configTags.Add(Tags.COMPUTER);
+                    m_configTags.Add(Tags.Default);
                 }
 
                 return m_configTags;

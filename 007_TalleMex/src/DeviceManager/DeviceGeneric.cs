@@ -248,12 +248,12 @@ namespace TalleMex.DeviceManager
                     {
                         // A DB supporting several types appears in each matching section, with
                         // only items of that type.
-                        if((mediaDB.getSupportedMediaTypes() & MediaTypeFlags.MediaMusic) != 0)
-                            WriteCollection(doc, musicRootNode, mediaDB, collection, MediaTypeFlags.MediaMusic);
-                        if((mediaDB.getSupportedMediaTypes() & MediaTypeFlags.MediaVideo) != 0)
-                            WriteCollection(doc, videoRootNode, mediaDB, collection, MediaTypeFlags.MediaVideo);
-                        if((mediaDB.getSupportedMediaTypes() & MediaTypeFlags.MediaPicture) != 0)
-                            WriteCollection(doc, pictureRootNode, mediaDB, collection, MediaTypeFlags.MediaPicture);
+                        if((mediaDB.getSupportedMediaTypes() & MediaTypeFlags.Audio) != 0)
+                            WriteCollection(doc, musicRootNode, mediaDB, collection, MediaTypeFlags.Audio);
+                        if((mediaDB.getSupportedMediaTypes() & MediaTypeFlags.Video) != 0)
+                            WriteCollection(doc, videoRootNode, mediaDB, collection, MediaTypeFlags.Video);
+                        if((mediaDB.getSupportedMediaTypes() & MediaTypeFlags.Pictures) != 0)
+                            WriteCollection(doc, pictureRootNode, mediaDB, collection, MediaTypeFlags.Pictures);
                     }
                 }
             }
@@ -324,7 +324,7 @@ namespace TalleMex.DeviceManager
         {
             string linksXmlPath = GetLinksXmlPath();
             PathFileSystem linksXmlFilePath = GetPathFileSystem(ID, linksXmlPath);
-            MediaLocationGeneric linksXmlLocation = new UniversalLocation(linksXmlFilePath);
+            UniversalLocation linksXmlLocation = new UniversalLocation(linksXmlFilePath);
 
             // The XML is written to a temp file, then checked in, so the device file changes only
             // after a full write.
@@ -333,7 +333,7 @@ namespace TalleMex.DeviceManager
             // When checkout fails nothing is written; errors go into errorList.
             if(linksXmlLocation.checkOutForWrite(ref tempFilePathGeneric, false, false, Int32.MaxValue, ref errorList))
             {
-                string tempFilePath = tempFilePathGeneric.devicePath;
+                string tempFilePath = ((PathFileSystem)tempFilePathGeneric).devicePath;
                 CreateLinksXml(tempFilePath);
                 
                 linksXmlLocation.checkIn();
@@ -410,7 +410,7 @@ namespace TalleMex.DeviceManager
                     if(notReadyMediaDBs!=null && mediaDB.notReady())
                     {
                         notReadyMediaDBs.Add(mediaDB);
-                        Logger.VerboseWrite("\"{0} not ready)\"", Logger.LogStyle.Normal, mediaDB.GetType()); 
+                        Logger.VerboseWrite("\"{0} not ready)\"", Logger.LogStyle.none, mediaDB.GetType()); 
                     }
                     else
                         ret &= mediaDB.loadMediaLists(ref errorList);
@@ -418,7 +418,7 @@ namespace TalleMex.DeviceManager
                 catch(Exception e)
                 {
                     errorList = ExceptionList.Merge(errorList, e);
-                    Logger.Write("Exception occurs in DeviceGeneric.LoadMediaLists(). \"{0}\"\n{1}", Logger.LogStyle.Normal, e, e.StackTrace);
+                    Logger.Write("Exception occurs in DeviceGeneric.LoadMediaLists(). \"{0}\"\n{1}", Logger.LogStyle.none, e, e.StackTrace);
                 }
                 catch{
                     Logger.WriteError("Unknown exception in DeviceGeneric::LoadMediaLists");
@@ -495,13 +495,13 @@ namespace TalleMex.DeviceManager
             string mediaFolder = null;
             switch(mediaType)
             {
-                case MediaTypeFlags.MediaMusic:
+                case MediaTypeFlags.Audio:
                     mediaFolder = GetMusicFolderName();
                     break;
-                case MediaTypeFlags.MediaVideo:
+                case MediaTypeFlags.Video:
                     mediaFolder =  GetVideoFolderName();
                     break;
-                case MediaTypeFlags.MediaPicture:
+                case MediaTypeFlags.Pictures:
                     mediaFolder =  GetPicturesFolderName();
                     break;
             }

@@ -39,8 +39,8 @@ namespace TalleMex.DeviceManager
                 if(m_configTags == null)
                 {
                     m_configTags = new ArrayList();
-                    m_configTags.Add(Tags.TalvetraEnabled);
-                    m_configTags.Add(Tags.Mobile);
+                    m_configTags.Add(Tags.Phone);
+                    m_configTags.Add(Tags.Phone);
                     if (deviceCore != null)
                     {
                         Object osVersion = deviceCore.getOperatingSystemVersion();

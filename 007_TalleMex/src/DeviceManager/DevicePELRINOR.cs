@@ -66,11 +66,11 @@ namespace TalleMex.DeviceManager
 				}
 
 				// add path to device pictures 
-				CreateMediaDBFileSystem("43D5CD3B-E362-446a-8844-4858B16F1C79", MediaTypeFlags.Picture, DeviceCapabilities.PicturesLocations
+				CreateMediaDBFileSystem("43D5CD3B-E362-446a-8844-4858B16F1C79", MediaTypeFlags.Pictures, DeviceCapabilities.PicturesLocations
 					, null, true);
 			
 				// add path to device music
-				CreateMediaDBFileSystem("04238D19-783D-48ff-BD17-FF693B87F1E6", MediaTypeFlags.Music, DeviceCapabilities.MusicLocations
+				CreateMediaDBFileSystem("04238D19-783D-48ff-BD17-FF693B87F1E6", MediaTypeFlags.Audio, DeviceCapabilities.MusicLocations
 					, null, true);
 
 				// add folder to device videos
@@ -117,9 +117,9 @@ namespace TalleMex.DeviceManager
 		public static ArrayList GetSupportedConfigTags()
 		{
 			ArrayList tmArray = new ArrayList();
-			tmArray.Add(Tags.nokia);
-			tmArray.Add(Tags.pc);
-			tmArray.Add(Tags.pelrinor3);
+			tmArray.Add(Tags.Phone);
+			tmArray.Add(Tags.Phone);
+			tmArray.Add(Tags.PELRINOR);
 			return tmArray;
 		}
 
@@ -132,10 +132,10 @@ namespace TalleMex.DeviceManager
 				if (m_configTags == null)
 				{
 					m_configTags = new ArrayList();
-					m_configTags.Add(Tags.nokia);
-					m_configTags.Add(Tags.pc);
-					m_configTags.Add(Tags.symbian);
-					m_configTags.Add(Tags.pelrinor3);
+					m_configTags.Add(Tags.Phone);
+					m_configTags.Add(Tags.Phone);
+					m_configTags.Add(Tags.Symbian);
+					m_configTags.Add(Tags.PELRINOR);
 
 					if (deviceCore != null)
 					{

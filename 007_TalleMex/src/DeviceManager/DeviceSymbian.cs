@@ -75,11 +75,11 @@ namespace TalleMex.DeviceManager
 				}
 
 				// add path to device pictures 
-				CreateMediaDBFileSystem("43D5CD3B-E362-446a-8844-4858B16F1C79", MediaTypeFlags.Picture, DeviceCapabilities.PicturesLocations
+				CreateMediaDBFileSystem("43D5CD3B-E362-446a-8844-4858B16F1C79", MediaTypeFlags.Pictures, DeviceCapabilities.PicturesLocations
 					, null, true);
 			
 				// add path to device music
-				CreateMediaDBFileSystem("04238D19-783D-48ff-BD17-FF693B87F1E6", MediaTypeFlags.Music, DeviceCapabilities.MusicLocations
+				CreateMediaDBFileSystem("04238D19-783D-48ff-BD17-FF693B87F1E6", MediaTypeFlags.Audio, DeviceCapabilities.MusicLocations
 					, null, true);
 
 				// add folder to device videos
@@ -131,11 +131,11 @@ namespace TalleMex.DeviceManager
 		public static ArrayList GetSupportedConfigTags()
 		{
 			ArrayList tmArray = new ArrayList();
-			tmArray.Add(Tags.nokia);
-			tmArray.Add(Tags.pc);
-			tmArray.Add(Tags.symbian);
-			tmArray.Add(Tags.version_unknown);
-			tmArray.Add(Tags.version_undefined);
+			tmArray.Add(Tags.Phone);
+			tmArray.Add(Tags.Phone);
+			tmArray.Add(Tags.Symbian);
+			tmArray.Add(Tags.S40);
+			tmArray.Add(Tags.SymbianS60);
 			return tmArray;
 		}
 	}
@@ -169,16 +169,16 @@ namespace TalleMex.DeviceManager
 
 		public override ArrayList ConfigTags
 		{
-			// Tags are built once and cached; if the OS version is unknown the version_unknown tag
+			// Tags are built once and cached; if the OS version is unknown the S40 tag
 			// stands in so configuration matching still has a version tag.
 			get
 			{
 				if (m_configTags == null)
 				{
 					m_configTags = new ArrayList();
-					m_configTags.Add(Tags.nokia);
-					m_configTags.Add(Tags.pc);
-					m_configTags.Add(Tags.symbian);
+					m_configTags.Add(Tags.Phone);
+					m_configTags.Add(Tags.Phone);
+					m_configTags.Add(Tags.Symbian);
 
 					if (deviceCore != null)
 					{
@@ -189,7 +189,7 @@ namespace TalleMex.DeviceManager
 						}
 						else
 						{
-							m_configTags.Add(Tags.version_unknown);
+							m_configTags.Add(Tags.S40);
 						}
 						object model = deviceCore.getPhoneModel();
 						if (model != null)
@@ -199,7 +199,7 @@ namespace TalleMex.DeviceManager
 					}
 					else
 					{
-						m_configTags.Add(Tags.version_unknown);
+						m_configTags.Add(Tags.S40);
 					}
 				}
 				return m_configTags;
@@ -307,14 +307,14 @@ namespace TalleMex.DeviceManager
 				if (m_configTags == null)
 				{
 					m_configTags = new ArrayList();
-					m_configTags.Add(Tags.nokia);
-					m_configTags.Add(Tags.pc);
-					m_configTags.Add(Tags.symbian);
+					m_configTags.Add(Tags.Phone);
+					m_configTags.Add(Tags.Phone);
+					m_configTags.Add(Tags.Symbian);
 
 					if (deviceCore != null)
 					{
 						object osVer = deviceCore.getOperatingSystemVersion();
-						// S60 uses version_undefined rather than version_unknown when the OS
+						// S60 uses the SymbianS60 tag rather than the S40 tag when the OS
 						// version is missing.
 						if (osVer!=null)
 						{
@@ -322,7 +322,7 @@ namespace TalleMex.DeviceManager
 						}
 						else
 						{
-							m_configTags.Add(Tags.version_undefined);
+							m_configTags.Add(Tags.SymbianS60);
 						}
 						object model = deviceCore.getPhoneModel();
 						if (model != null)
@@ -332,7 +332,7 @@ namespace TalleMex.DeviceManager
 					}
 					else
 					{
-						m_configTags.Add(Tags.version_undefined);
+						m_configTags.Add(Tags.SymbianS60);
 					}
 				}
 				return m_configTags;

@@ -79,11 +79,11 @@ namespace TalleMex.DeviceManager
 						, "Windows Mobile File System", false);
 
 					// add path to device music
-					CreateMediaDBFileSystem("04238D19-783D-48ff-BD17-FF693B87F1E6", MediaTypeFlags.Music, DeviceCapabilities.MusicLocations
+					CreateMediaDBFileSystem("04238D19-783D-48ff-BD17-FF693B87F1E6", MediaTypeFlags.Audio, DeviceCapabilities.MusicLocations
 						, "Windows Mobile File System", false);
 
 					// add path to device pictures 
-					CreateMediaDBFileSystem("43D5CD3B-E362-446a-8844-4858B16F1C79", MediaTypeFlags.Picture, DeviceCapabilities.PicturesLocations
+					CreateMediaDBFileSystem("43D5CD3B-E362-446a-8844-4858B16F1C79", MediaTypeFlags.Pictures, DeviceCapabilities.PicturesLocations
 						, null, true);
 				}
 			}
@@ -192,9 +192,9 @@ namespace TalleMex.DeviceManager
 		public static ArrayList GetSupportedConfigTags()
 		{
 			ArrayList	tmArray = new ArrayList();
-			tmArray.Add(Tags.microsoft);
-			tmArray.Add(Tags.pc);
-			tmArray.Add(Tags.windows);
+			tmArray.Add(Tags.WindowsMobile);
+			tmArray.Add(Tags.Phone);
+			tmArray.Add(Tags.WindowsMobile);
 			return tmArray;
 		}
 

@@ -64,7 +64,7 @@ namespace TalleMex.Engine
 
         private void OnError(Exception err)
         {
-            Logger.Write("Exception occurs when executing sync action. \"{0}\"\n{1}", Logger.LogStyle.Error, err, err.StackTrace);
+            Logger.Write("Exception occurs when executing sync action. \"{0}\"\n{1}", Logger.LogStyle.Red, err, err.StackTrace);
         }
 
         private void entryPoint()

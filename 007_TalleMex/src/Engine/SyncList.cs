@@ -250,43 +250,43 @@ namespace TalleMex.Engine
                 CompleteMediaItemId sourceItemID = left as CompleteMediaItemId;
                 if (sourceItemID == null)
                 {
-                    Logger.Write("SyncList.CopyItemLeftToRight(...): sourceItemID is null! Unable to copy item left to right.", Logger.LogStyle.error);
+                    Logger.Write("SyncList.CopyItemLeftToRight(...): sourceItemID is null! Unable to copy item left to right.", Logger.LogStyle.Red);
                     return false;
                 }
 
                 CompleteMediaItemId targetItemID = right as CompleteMediaItemId;
                 if (targetItemID == null)
                 {
-                    Logger.Write("SyncList.CopyItemLeftToRight(...): targetItemID is null! Unable to copy item left to right.", Logger.LogStyle.error);
+                    Logger.Write("SyncList.CopyItemLeftToRight(...): targetItemID is null! Unable to copy item left to right.", Logger.LogStyle.Red);
                     return false;
                 }
                 if (sourceItemID.mediaListId == null)
                 {
-                    Logger.Write("SyncList.CopyItemLeftToRight(...): sourceItemID.mediaListId is null! Unable to copy item left to right.", Logger.LogStyle.error);
+                    Logger.Write("SyncList.CopyItemLeftToRight(...): sourceItemID.mediaListId is null! Unable to copy item left to right.", Logger.LogStyle.Red);
                     return false;
                 }
                 if (sourceItemID.mediaListId.mediaDBId == null)
                 {
-                    Logger.Write("SyncList.CopyItemLeftToRight(...): sourceItemID.mediaListId.mediaDBId is null! Unable to copy item left to right.", Logger.LogStyle.error);
+                    Logger.Write("SyncList.CopyItemLeftToRight(...): sourceItemID.mediaListId.mediaDBId is null! Unable to copy item left to right.", Logger.LogStyle.Red);
                     return false;
                 }
                 MediaDBGeneric sourceMediaDB = DeviceManager.DeviceManager.Instance.GetMediaDB(sourceItemID.mediaListId.mediaDBId);
 
                 if (targetItemID.mediaListId == null)
                 {
-                    Logger.Write("SyncList.CopyItemLeftToRight(...): targetItemID.mediaListId is null! Unable to copy item left to right.", Logger.LogStyle.error);
+                    Logger.Write("SyncList.CopyItemLeftToRight(...): targetItemID.mediaListId is null! Unable to copy item left to right.", Logger.LogStyle.Red);
                     return false;
                 }
                 if (targetItemID.mediaListId.mediaDBId == null)
                 {
-                    Logger.Write("SyncList.CopyItemLeftToRight(...): targetItemID.mediaListId.mediaDBId is null! Unable to copy item left to right.", Logger.LogStyle.error);
+                    Logger.Write("SyncList.CopyItemLeftToRight(...): targetItemID.mediaListId.mediaDBId is null! Unable to copy item left to right.", Logger.LogStyle.Red);
                     return false;
                 }
                 MediaDBGeneric targetMediaDB = DeviceManager.DeviceManager.Instance.GetMediaDB(targetItemID.mediaListId.mediaDBId);
 
                 if (sourceMediaDB == null || targetMediaDB == null)
                 {
-                    Logger.Write("SyncList.CopyItemLeftToRight(...): sourceMediaDB (or targetMediaDB) is null! Unable to copy item left to right.", Logger.LogStyle.error);
+                    Logger.Write("SyncList.CopyItemLeftToRight(...): sourceMediaDB (or targetMediaDB) is null! Unable to copy item left to right.", Logger.LogStyle.Red);
                     return false;
                 }
 
@@ -354,7 +354,7 @@ namespace TalleMex.Engine
                         }
                         else
                         {
-                            Logger.VerboseWrite("FAILED", Logger.LogStyle.error);
+                            Logger.VerboseWrite("FAILED", Logger.LogStyle.Red);
                         }
                     }
                     else
@@ -410,7 +410,7 @@ namespace TalleMex.Engine
                 catch (Exception ex)
                 {
                     success = false;
-                    Logger.Write("Exception occurs in SyncList.CopyItemLeftToRight(...). \"{0}\"\n{1}", Logger.LogStyle.error, ex, ex.StackTrace);
+                    Logger.Write("Exception occurs in SyncList.CopyItemLeftToRight(...). \"{0}\"\n{1}", Logger.LogStyle.Red, ex, ex.StackTrace);
                     errorList = ExceptionList.Merge(errorList, ex);
                 }
                 return success;
@@ -452,7 +452,7 @@ namespace TalleMex.Engine
 
                     if (targetList == null)
                     {
-                        Logger.VerboseWrite("Failed to sync list '{0}'", Logger.LogStyle.error, sourceList.displayName);
+                        Logger.VerboseWrite("Failed to sync list '{0}'", Logger.LogStyle.Red, sourceList.displayName);
                         return false;
                     }
 
@@ -463,13 +463,13 @@ namespace TalleMex.Engine
                     this.right = new CompleteMediaListId(targetMediaDB.ID, targetList.ID);
                     if (targetList.ID == null)
                     {
-                        Logger.VerboseWrite("targetList.ID == null for '{0}'", Logger.LogStyle.error, sourceList.displayName);
+                        Logger.VerboseWrite("targetList.ID == null for '{0}'", Logger.LogStyle.Red, sourceList.displayName);
                     }
                     targetMediaDB.addMediaCollection(targetList);
                 }
                 catch (Exception ex)
                 {
-                    Logger.Write("Exception occurs in SyncList.CopyListLeftToRight(...). \"{0}\"\n{1}", Logger.LogStyle.error, ex, ex.StackTrace);
+                    Logger.Write("Exception occurs in SyncList.CopyListLeftToRight(...). \"{0}\"\n{1}", Logger.LogStyle.Red, ex, ex.StackTrace);
                     errorList = ExceptionList.Merge(errorList, ex);
                     return false;
                 }

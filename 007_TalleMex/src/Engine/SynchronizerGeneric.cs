@@ -16,6 +16,7 @@ namespace TalleMex.Engine
         /// </summary>
         public enum ConflictResolvingType
         {
+            Update_None,
             Update_Right,
             Update_Left,
             Create_Both_Copy

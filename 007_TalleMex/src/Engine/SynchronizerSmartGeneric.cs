@@ -15,6 +15,7 @@ using TalleMex.Engine.MediaGroups;
 using TalleMex.Engine.MediaLists;
 using TalleMex.Engine.MediaItems;
 using TalleMex.Engine.MegaMultiMaps;
+using Pair = TalleMex.Engine.MegaMultiMaps.Pair;
 using TalleMex.Engine.Notifications;
 
 namespace TalleMex.Engine
@@ -106,7 +107,7 @@ namespace TalleMex.Engine
                 // The initial lists hold only mappings that touch the mobile device of the first
                 // complete group; a null device id reaches CompareTo here.
                 constructInitialSyncList(getMobileDeviceId());
-                MediaTypeFlags flagsToSyncFlags = MediaTypeFlags.None;
+                MediaTypeFlags flagsToSyncFlags = MediaTypeFlags.none;
                 foreach (MediaGroupContext mediaGroup in DeviceProfileContext.mediaGroups.MediaGroups.Values)
                 {
                     if (mediaGroup.sourceDBId != null && mediaGroup.targetDBId != null)
@@ -241,7 +242,7 @@ namespace TalleMex.Engine
                 if (leftListId.mediaDBId.deviceId.CompareTo(activeDeviceId) == 0 ||
                     rightListId.mediaDBId.deviceId.CompareTo(activeDeviceId) == 0)
                 {
-                    AddListToCopy(new SyncListItem(currentMapping), MediaTypeFlags.None);
+                    AddListToCopy(new SyncListItem(currentMapping), MediaTypeFlags.none);
                 }
             }
 
@@ -255,7 +256,7 @@ namespace TalleMex.Engine
                 if (leftItemId.mediaListId.mediaDBId.deviceId.CompareTo(activeDeviceId) == 0 ||
                     rightItemId.mediaListId.mediaDBId.deviceId.CompareTo(activeDeviceId) == 0)
                 {
-                    AddItemToCopy(new SyncListItem(currentMapping), MediaTypeFlags.None);
+                    AddItemToCopy(new SyncListItem(currentMapping), MediaTypeFlags.none);
                 }
             }
         }
@@ -292,7 +293,7 @@ namespace TalleMex.Engine
                 else
                 {
                     bool bNeedCopy = true;
-                    SyncListItem oldPair = null;
+                    Pair oldPair = null;
 
                     // построим список пар в которых данный источник является правой частью
                     PairCollection pairList = ItemsToSync.findPairsByRight(mediaItemId1);
@@ -378,7 +379,7 @@ namespace TalleMex.Engine
                             if (mediaList.UserChoice != mediaPref.UserChoice)
                             {
                                 Logger.Write("updateListsFromUserChoice failed for '{0}||{1}'",
-                                    Logger.LogStyle.Info,
+                                    Logger.LogStyle.none,
                                     mediaList.left, mediaList.right);
                             }
                         }
@@ -447,7 +448,7 @@ namespace TalleMex.Engine
             catch (Exception ex)
             {
                 Logger.Write("SynchronizerSmartGeneric()[Critical ERROR]\n{0}\n<------>\n{1}",
-                    Logger.LogStyle.Error, ex.ToString(), ex.StackTrace);
+                    Logger.LogStyle.Red, ex.ToString(), ex.StackTrace);
             }
         }
 
@@ -465,7 +466,7 @@ namespace TalleMex.Engine
 
             foreach (SyncListItem syncMapPair in list)
             {
-                if (syncMapPair.SyncAction != SyncAction.noAction)
+                if (syncMapPair.SyncAction != SyncAction.none)
                 {
                     String text = String.Format("{0}\t{1}\r\n",
                         syncMapPair.ToString(), syncMapPair.SyncAction.ToString());
@@ -584,7 +585,7 @@ namespace TalleMex.Engine
                 errorList = null;
                 onExecuteSyncActionStart(syncItem, false, errorList);
 
-                bool resultSyncAction = syncItem.ExecuteSyncAction(out errorList);
+                bool resultSyncAction = syncItem.ExecuteSyncAction(ref errorList);
 
                 onExecuteSyncActionComplete(syncItem, false, resultSyncAction, errorList);
 
@@ -634,7 +635,7 @@ namespace TalleMex.Engine
                 // принудительно завершим их и дождемся окончания
                 taskQueue.Abort();
                 taskQueue.Wait();
-                Logger.Write("System.Threading.ThreadAbortException occurs in SynchronizerSmartGeneric.SynchronizeItems(...).", Logger.LogStyle.Info);
+                Logger.Write("System.Threading.ThreadAbortException occurs in SynchronizerSmartGeneric.SynchronizeItems(...).", Logger.LogStyle.none);
 
                 SendNotification(new NotificationItemsSyncronizationResult(m_items_synced, m_lists_synced, m_items_synced_to_device, m_items_synced_from_device));
             }

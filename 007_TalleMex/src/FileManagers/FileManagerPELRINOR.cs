@@ -39,11 +39,9 @@ namespace TalleMex.FileManagers
                     return deviceCore.copyDeviceFileToPC(pathFrom.devicePath, pathTo.devicePath);
                 if (pathTo.deviceID == deviceID && pathFrom.deviceID as DeviceIdComputer != null)
                     return deviceCore.copyPCFileToDevice(pathFrom.devicePath, pathTo.devicePath);
-                // The same-device branch only runs when both paths carry this manager's device id
-                // and that id is a DeviceIdPELRINOR; a copy to a different phone falls through and
-                // returns false.
-                if (pathTo.deviceID == deviceID && (pathFrom.deviceID as DeviceIdPELRINOR) != null
-                    && pathFrom.deviceID == deviceID && (pathTo.deviceID as DeviceIdPELRINOR) != null)
+                // Phone to phone: one side is this phone and the other a PELRINOR phone.
+                if ((pathTo.deviceID == deviceID && (pathFrom.deviceID as DeviceIdPELRINOR) != null)
+                    || (pathFrom.deviceID == deviceID && (pathTo.deviceID as DeviceIdPELRINOR) != null))
                 {
                     //copy device to a temporary place
                     PathFileSystem tempPath = PathGenerator.GetTempFileName();

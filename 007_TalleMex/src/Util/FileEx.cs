@@ -57,7 +57,7 @@ namespace TalleMex.Util
             catch (Exception ex)
             {
                 Logger.Write("Exception occurs in FileEx.Copy(...) [src = {0}, dst = {1}, overwrite = {2}]. \"{3}\"\n{4}",
-                    Logger.LogStyle.Debug, src, dst, overwrite, ex, ex.StackTrace);
+                    Logger.LogStyle.none, src, dst, overwrite, ex, ex.StackTrace);
                 // Rethrowing with "throw ex" resets the exception's stack trace, which is why the
                 // original trace is written to the log first.
                 throw ex;
@@ -82,7 +82,7 @@ namespace TalleMex.Util
             }
             catch
             {
-                Logger.Write("Exception occurs in FileEx.Delete(...) [path = {0}].", Logger.LogStyle.Debug, path);
+                Logger.Write("Exception occurs in FileEx.Delete(...) [path = {0}].", Logger.LogStyle.none, path);
             }
         }
 
@@ -103,7 +103,7 @@ namespace TalleMex.Util
             catch (Exception ex)
             {
                 Logger.Write("Exception occurs in FileEx.Move(...) [src = {0}, dst = {1}]. \"{2}\"\n{3}",
-                    Logger.LogStyle.Debug, src, dst, ex, ex.StackTrace);
+                    Logger.LogStyle.none, src, dst, ex, ex.StackTrace);
                 throw ex;
             }
             finally

@@ -515,7 +515,7 @@ namespace TalleMex.Util
 
 		private bool insertMedia(char driveLetter)
 		{
-			DriveInfo driveInfo = DriveInfo.GetDriveInfo(driveLetter);
+			TalleMex.Util.VolumeManagement.DriveInfo driveInfo = TalleMex.Util.VolumeManagement.DriveInfo.GetDriveInfo(driveLetter);
 			// The volume label fills both Label and ShowLabel, and the drive letter is stored with
 			// the same 'A' offset that selectMediaID looks up.
 			return executeQuery(SQLQueryInsertMedia, (int)driveInfo.VolumeInfo.SerialNumber, (int)driveInfo.DriveType, driveInfo.VolumeInfo.VolumeLabel, (short)unchecked(char.ToUpper(driveLetter) - 'A'));

@@ -264,7 +264,7 @@ namespace TalleMex.Util
 		/// <returns></returns>
 		public static string GetDeviceConfigPath()
 		{
-			return GetExecutableDirectory() + @"\devcfg.xml";
+			return Path.Combine(GetExecutableDirectory(), @"devcfg.xml");
 		}
 
 

@@ -40,7 +40,7 @@ namespace WindowsContactsDotNet
     using System.Security.Permissions;
     
     
-    public class CWindowsContacts
+    public partial class CWindowsContacts
     {
         
         public unsafe CWindowsContacts()

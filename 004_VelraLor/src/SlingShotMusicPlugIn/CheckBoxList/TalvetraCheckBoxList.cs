@@ -25,6 +25,8 @@ namespace SlingShotMusicPlugIn.CheckBoxList
 			table.Columns.Add("3", typeof(string));
 			table.Columns.Add("4", typeof(MediaItemDisplay));
 			table.Columns.Add("5", typeof(double));
+			// Songs come in through Add only; the grid offers no row for a new one.
+			table.DefaultView.AllowNew = false;
 
 			grid = new MyDataGrid();
 			grid.Dock = DockStyle.Fill;

@@ -240,14 +240,14 @@ namespace VelraLor.DeviceInfo
 				return;
 			// Layout is suspended so the label updates cause one layout pass instead of several.
 			SuspendLayout();
-			double freeSpace = DeviceGeneric.getDeviceFreeSpaceMB(DeviceStorage.StorageType.STORAGE_TYPE_PHONE_FREE);
-			double internalCapacity = (DeviceGeneric.getDeviceTotalSpaceMB(DeviceStorage.StorageType.STORAGE_TYPE_PHONE_INT_SIZE));
-			double externalCapacity = (DeviceGeneric.getDeviceTotalSpaceMB(DeviceStorage.StorageType.STORAGE_TYPE_PHONE_EXT_SIZE));
-			double totalCapacity = DeviceGeneric.getDeviceTotalSpaceMB(DeviceStorage.StorageType.STORAGE_TYPE_PHONE_FREE);
+			double freeSpace = DeviceGeneric.getDeviceFreeSpaceMB(DeviceStorage.StorageType.All);
+			double internalCapacity = (DeviceGeneric.getDeviceTotalSpaceMB(DeviceStorage.StorageType.Internal));
+			double externalCapacity = (DeviceGeneric.getDeviceTotalSpaceMB(DeviceStorage.StorageType.External));
+			double totalCapacity = DeviceGeneric.getDeviceTotalSpaceMB(DeviceStorage.StorageType.All);
 			DeviceType devType = DeviceGeneric.getDeviceType();
 			// Flash is checked first, so a type with both flash and mobile bits set is shown as a
 			// flash drive.
-			if ((devType & (DeviceType.DEVICE_TYPE_FLASH) ) != 0)
+			if ((devType & (DeviceType.FlashDrive) ) != 0)
 			{
 				pbImageFlash.Visible = true;
 				pbImageMobile.Visible = false;
@@ -259,7 +259,7 @@ namespace VelraLor.DeviceInfo
 				// The localized flash format takes the rounded value as {0} and the unit as {1}.
 				lblTotalCapacity.Text = String.Format(TotalCapacityForFlashFormat, totalCapValue, totalCapUnit);
 			}
-			else if ((devType & (DeviceType.DEVICE_TYPE_GENUINE_MOBILE|DeviceType.DEVICE_TYPE_RK_MOBILE | DeviceType.DEVICE_TYPE_DROID)) != 0)
+			else if ((devType & (DeviceType.Phone | DeviceType.PELRINOR | DeviceType.BREW)) != 0)
 			{
 				pbImageMobile.Visible = true;
 				pbImageFlash.Visible = false;

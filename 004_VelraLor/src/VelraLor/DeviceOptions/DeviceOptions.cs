@@ -10,9 +10,7 @@ using TalleMex.Engine;
 using TalleMex.Util.Licensing;
 using TalleMex.Util.Localization;
 using TalleMex.Util;
-using TalleMex.Configuration;
 using TalleMex.Util.CustomData;
-using TalleMex.ContactIndex;
 
 namespace VelraLor.DeviceOptions
 {
@@ -536,7 +534,7 @@ namespace VelraLor.DeviceOptions
         {
             System.Collections.SortedList toReturn = new System.Collections.SortedList();
 
-            toReturn.Add(MediaTypeFlags.Photo, ddlPhotos);
+            toReturn.Add(MediaTypeFlags.Pictures, ddlPhotos);
             toReturn.Add(MediaTypeFlags.Video, ddlVideos);
             toReturn.Add(MediaTypeFlags.Audio, ddlMusic);
             toReturn.Add(MediaTypeFlags.Contacts, ddlContacts);
@@ -640,7 +638,7 @@ namespace VelraLor.DeviceOptions
                 case MediaTypeFlags.Audio:
                     chb = chbMusic;
                     break;
-                case MediaTypeFlags.Photo:
+                case MediaTypeFlags.Pictures:
                     chb = chbPhotos;
                     break;
                 case MediaTypeFlags.Video:
@@ -663,7 +661,7 @@ namespace VelraLor.DeviceOptions
                 case MediaTypeFlags.Audio:
                     list = ddlMusic;
                     break;
-                case MediaTypeFlags.Photo:
+                case MediaTypeFlags.Pictures:
                     list = ddlPhotos;
                     break;
                 case MediaTypeFlags.Video:
@@ -701,7 +699,7 @@ namespace VelraLor.DeviceOptions
                 {
                     MediaDBDisplayCapabilityFlags mediaDBDisplayCapability = mediaDB.getDisplayCapability();
 
-                    if ((mediaDBDisplayCapability & MediaDBDisplayCapabilityFlags.TargetSelection) != 0)
+                    if ((mediaDBDisplayCapability & MediaDBDisplayCapabilityFlags.canWrite) != 0)
                     {
                         selectedTarget.Items.Add(mediaDB);
 
@@ -752,7 +750,7 @@ namespace VelraLor.DeviceOptions
 
         private void ddlPhotos_Click(object sender, System.EventArgs e)
         {
-            comboBoxX_SelectedIndexChanged(ddlPhotos, MediaTypeFlags.Photo);
+            comboBoxX_SelectedIndexChanged(ddlPhotos, MediaTypeFlags.Pictures);
         }
 
         private void ddlVideos_Click(object sender, System.EventArgs e)
@@ -775,7 +773,7 @@ namespace VelraLor.DeviceOptions
 
         private void chbPhotos_CheckedChanged(object sender, System.EventArgs e)
         {
-            chb_CheckedChanged(chbPhotos, MediaTypeFlags.Photo);
+            chb_CheckedChanged(chbPhotos, MediaTypeFlags.Pictures);
         }
 
         private void chbVideos_CheckedChanged(object sender, System.EventArgs e)

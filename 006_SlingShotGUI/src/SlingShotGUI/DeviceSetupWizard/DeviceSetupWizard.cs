@@ -29,7 +29,7 @@ namespace SlingShotGUI.DeviceSetupWizard
             }
         }
 
-        private Container components = null;
+        private System.ComponentModel.Container components = null;
         private UserControl currentPage = null;
         private PageNewDevice pageNewDevice;
         private PageInstallingDevice pageInstallingDevice;
@@ -163,7 +163,7 @@ namespace SlingShotGUI.DeviceSetupWizard
                 // The page is added only once, so switching back to it does not add it twice.
                 if (!Contains(currentPage))
                 {
-                    Container.Add(currentPage);
+                    Controls.Add(currentPage);
                 }
                 currentPage.Dock = DockStyle.Fill;
                 currentPage.Visible = true;

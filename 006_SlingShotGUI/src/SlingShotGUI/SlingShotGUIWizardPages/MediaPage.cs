@@ -146,7 +146,7 @@ namespace SlingShotGUI.SlingShotGUIWizardPages
 				{
 					MediaDBDisplayCapabilityFlags displayCapa = mdb.getDisplayCapability();
 												
-					if ((displayCapa & MediaDBDisplayCapabilityFlags.Source) != 0)
+					if ((displayCapa & MediaDBDisplayCapabilityFlags.canRead) != 0)
 					{
 						selectedSource.Items.Add(mdb);
 
@@ -154,7 +154,7 @@ namespace SlingShotGUI.SlingShotGUIWizardPages
 							selectedDefaultAutoSync = mdb;
 					}
 
-					if ((displayCapa & MediaDBDisplayCapabilityFlags.Target) != 0)
+					if ((displayCapa & MediaDBDisplayCapabilityFlags.canWrite) != 0)
 					{
 						selectedTarget.Items.Add(mdb);
 
@@ -177,7 +177,7 @@ namespace SlingShotGUI.SlingShotGUIWizardPages
 
 			// Browse is added after the selection is made, so it is never picked by default. It is
 			// not offered for contacts.
-			if (mediaType != MediaTypeFlags.Contact)
+			if (mediaType != MediaTypeFlags.Contacts)
 			{
 				selectedSource.Items.Add(BrowseFolder);
 				selectedTarget.Items.Add(BrowseFolder);
@@ -426,7 +426,7 @@ namespace SlingShotGUI.SlingShotGUIWizardPages
 		{
 			get
 			{
-				return MediaTypeFlags.Color;
+				return MediaTypeFlags.none;
 			}
 		}
 
@@ -559,7 +559,7 @@ namespace SlingShotGUI.SlingShotGUIWizardPages
 				if (mediaItemTreeNode != null)
 				{
 					// An Indeterminate item is saved as Excluded, the same as Unchecked.
-					UserChoice choice = (mediaItemTreeNode.State == CheckState.Checked) ? UserChoice.Included : UserChoice.Excluded;
+					UserChoice choice = (mediaItemTreeNode.State == CheckState.Checked) ? UserChoice.selectedToSync : UserChoice.notSelectedToSync;
 					MediaItemPref mip = new MediaItemPref(mediaItemTreeNode.CompleteId, choice, mediaItemTreeNode.Item.MediaProps.MediaType, mediaItemTreeNode.Size);
 					// When addItemPref returns false, the entry under the same ID is overwritten,
 					// so the latest state wins.
@@ -782,7 +782,7 @@ namespace SlingShotGUI.SlingShotGUIWizardPages
 		private void selectedTarget_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// For contacts, a target change runs none of the browse handling.
-			if (mediaType != MediaTypeFlags.Contact)
+			if (mediaType != MediaTypeFlags.Contacts)
 				comboBoxX_SelectedIndexChanged(selectedTarget);
 		}
 		#endregion

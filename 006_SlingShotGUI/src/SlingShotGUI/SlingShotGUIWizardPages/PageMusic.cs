@@ -202,7 +202,7 @@ namespace SlingShotGUI.SlingShotGUIWizardPages
             get
             {
                 // Identifies this page to the wizard as the Music step.
-                return MediaTypeFlags.Music;
+                return MediaTypeFlags.Audio;
             }
         }
 

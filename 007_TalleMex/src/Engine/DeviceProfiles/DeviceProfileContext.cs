@@ -621,7 +621,7 @@ namespace TalleMex.Engine.DeviceProfiles
 				}
 				else
 				{
-					Logger.Write("Invalid value in item prefs", Logger.LogStyle.Normal);
+					Logger.Write("Invalid value in item prefs", Logger.LogStyle.none);
 				}
 			}
 			// Bytes are turned into MB with 1048576 = 1024*1024, e.g. 5242880 bytes gives 5.0.
@@ -651,7 +651,7 @@ namespace TalleMex.Engine.DeviceProfiles
 					found = true;
 					break;
 				}
-				Logger.Write("Invalid value in item prefs", Logger.LogStyle.Normal);
+				Logger.Write("Invalid value in item prefs", Logger.LogStyle.none);
 			}
 			return found;
 		}

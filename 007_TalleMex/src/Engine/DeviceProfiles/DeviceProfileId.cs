@@ -14,6 +14,14 @@ namespace TalleMex.Engine.DeviceProfiles
             m_GUID = Guid.NewGuid();
         }
 
+        /// <summary>
+        /// Reads back the text that ToString wrote.
+        /// </summary>
+        public DeviceProfileId(string guid)
+        {
+            m_GUID = new Guid(guid);
+        }
+
         public int CompareTo(object obj)
         {
             return m_GUID.CompareTo(((DeviceProfileId)obj).m_GUID);

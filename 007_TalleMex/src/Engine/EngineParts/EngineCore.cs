@@ -54,7 +54,7 @@ namespace TalleMex.Engine.EngineParts
 
         public EngineCore( AppEngine _engine )
         {
-            Logger.Write( "Start Engine Core", Logger.LogStyle.Trace );
+            Logger.Write( "Start Engine Core", Logger.LogStyle.none );
 
             engine = _engine;
 
@@ -164,7 +164,7 @@ namespace TalleMex.Engine.EngineParts
 
         void WriteLog( Exception _ex )
         {
-            Logger.Write( "APPEngine::processQueue()[Critical ERROR]\n{0}\n<------>\n{1}", Logger.LogStyle.Fatal | Logger.LogStyle.Error, ( object ) _ex.ToString(), _ex.StackTrace );
+            Logger.Write( "APPEngine::processQueue()[Critical ERROR]\n{0}\n<------>\n{1}", Logger.LogStyle.Red, ( object ) _ex.ToString(), _ex.StackTrace );
         }
 
         void Kill()

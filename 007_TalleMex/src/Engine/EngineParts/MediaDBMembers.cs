@@ -140,7 +140,7 @@ namespace TalleMex.Engine.EngineParts {
 					}
 					
 					// Filter the resulting MediaDBs so that only the ones matching the MediaType criteria remain
-					if (mediaDBDisplays != null && mediaType != MediaTypeFlags.AllTypes) {
+					if (mediaDBDisplays != null && mediaType != MediaTypeFlags.All) {
 						int removalCount = mediaDBDisplays.MediaDBs.Count;
 						// The loop walks backwards so that RemoveAt does not shift entries that
 						// are still to be visited. For example, with 3 entries, index goes 2, 1,
@@ -150,7 +150,7 @@ namespace TalleMex.Engine.EngineParts {
 							MediaTypeFlags mediaDBMediaTypeFlags = mediaDBDisplay.supportedMediaTypes;
 							
 							// Logical check if the devices supports the desired MediaType = easier than it appears
-							if((mediaDBMediaTypeFlags & mediaType) == MediaTypeFlags.NoMediaType) {
+							if((mediaDBMediaTypeFlags & mediaType) == MediaTypeFlags.none) {
 								mediaDBDisplays.MediaDBs.RemoveAt(index);
 							}
 						}

@@ -62,7 +62,7 @@ namespace TalleMex.Engine.EngineParts
                 {
                     error = xmlSyncException;
                     Logger.Write("Exception occurs in ProfileMembers._loadProfileHeaders(...). \"{0}\"\n{1}",
-                        Logger.LogStyle.Minimal, xmlSyncException, xmlSyncException.StackTrace);
+                        Logger.LogStyle.none, xmlSyncException, xmlSyncException.StackTrace);
                     return false;
                 }
             }
@@ -126,7 +126,7 @@ namespace TalleMex.Engine.EngineParts
                     {
                         error = xmlSyncException;
                         Logger.Write("Exception occurs in ProfileMembers._loadProfile(...). \"{0}\"\n{1}",
-                            Logger.LogStyle.Minimal, xmlSyncException, xmlSyncException.StackTrace);
+                            Logger.LogStyle.none, xmlSyncException, xmlSyncException.StackTrace);
                     }
                 }
             }
@@ -160,7 +160,7 @@ namespace TalleMex.Engine.EngineParts
                     {
                         error = xmlSyncException;
                         Logger.Write("Exception occurs in ProfileMembers._saveProfile(...). \"{0}\"\n{1}",
-                            Logger.LogStyle.Minimal, xmlSyncException, xmlSyncException.StackTrace);
+                            Logger.LogStyle.none, xmlSyncException, xmlSyncException.StackTrace);
                     }
                 }
             }
@@ -187,7 +187,7 @@ namespace TalleMex.Engine.EngineParts
             {
                 error = xmlSyncException;
                 Logger.Write("Exception occurs in ProfileMembers._addProfile(...). \"{0}\"\n{1}",
-                    Logger.LogStyle.Minimal, xmlSyncException, xmlSyncException.StackTrace);
+                    Logger.LogStyle.none, xmlSyncException, xmlSyncException.StackTrace);
                 return null;
             }
 
@@ -239,7 +239,7 @@ namespace TalleMex.Engine.EngineParts
                     {
                         error = xmlSyncException;
                         Logger.Write("Exception occurs in ProfileMembers._removeProfile(...). \"{0}\"\n{1}",
-                            Logger.LogStyle.Minimal, xmlSyncException, xmlSyncException.StackTrace);
+                            Logger.LogStyle.none, xmlSyncException, xmlSyncException.StackTrace);
                     }
                 }
             }
@@ -270,7 +270,7 @@ namespace TalleMex.Engine.EngineParts
                     {
                         error = xmlSyncException;
                         Logger.Write("Exception occurs in ProfileMembers._renameProfile(...). \"{0}\"\n{1}",
-                            Logger.LogStyle.Minimal, xmlSyncException, xmlSyncException.StackTrace);
+                            Logger.LogStyle.none, xmlSyncException, xmlSyncException.StackTrace);
                     }
                 }
             }
@@ -407,7 +407,7 @@ namespace TalleMex.Engine.EngineParts
                     {
                         error = generalException;
                         Logger.Write("Exception occurs in ProfileMembers._unloadProfile(...). \"{0}\"\n{1}",
-                            Logger.LogStyle.Minimal, generalException, generalException.StackTrace);
+                            Logger.LogStyle.none, generalException, generalException.StackTrace);
                     }
                 }
             }

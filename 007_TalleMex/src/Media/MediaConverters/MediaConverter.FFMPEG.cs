@@ -125,7 +125,7 @@ namespace TalleMex.Media.MediaConverters
                             {
                                 //Change codec because M4A can contain AAC and MP4 (that is not playable on the device) and they are detected as the same AAC codec
                                 //So we set it manually
-                                if (mediaInfo.audioStreamInfo.bitRate > 128)
+                                if (mediaInfo.audioStreamInfo.bitRate > 128000)
                                 {
                                     //if mp4 256kbps or others detected as AAC_M4A, than for the device they are MP4
                                     caAudio = new CodecAudio_AAC_restricted();

@@ -131,7 +131,7 @@ namespace TalleMex.Media.MediaListManagers
 
             try
             {
-                foreach (MediaCollectionItem item in items.mediaCollectionItems)
+                foreach (MediaCollectionItem item in items.mediaCollectionItems.Values)
                 {
                     // Uploads with the display name as title and empty description and tags. The
                     // flags make it public, not friends or family.

@@ -29,12 +29,14 @@ namespace TalleMex.Util.Transcoder
                 return false;
 
             info = new MediaInfo();
+            int fileBitRate = 0;
             foreach (Hashtable section in sections)
             {
                 string kind = (string)section["["];
                 if (kind == "FORMAT")
                 {
                     info.duration = getMicroseconds(section, "duration");
+                    fileBitRate = (int)getNumber(section, "bit_rate");
                     info.title = (string)section["TAG:title"];
                     info.author = (string)section["TAG:artist"];
                     info.copyright = (string)section["TAG:copyright"];
@@ -69,7 +71,10 @@ namespace TalleMex.Util.Transcoder
                     info.videoStreamInfo.bits_per_pixel = getBitsPerPixel(info.videoStreamInfo.pixelFormat);
                 }
             }
-            // A stream without its own duration lasts as long as the file.
+            // A stream without its own duration lasts as long as the file; the only stream of a
+            // file without its own bit rate has the file's.
+            if (info.audioStreamInfo.exist && !info.videoStreamInfo.exist && info.audioStreamInfo.bitRate == 0)
+                info.audioStreamInfo.bitRate = fileBitRate;
             if (info.audioStreamInfo.exist && info.audioStreamInfo.duration == 0)
                 info.audioStreamInfo.duration = info.duration;
             if (info.videoStreamInfo.exist && info.videoStreamInfo.duration == 0)
@@ -119,7 +124,7 @@ namespace TalleMex.Util.Transcoder
                     section = null;
                 else if (line.StartsWith("["))
                 {
-                    section = new Hashtable();
+                    section = new Hashtable(StringComparer.OrdinalIgnoreCase);
                     section["["] = line.Trim('[', ']');
                     sections.Add(section);
                 }

@@ -85,6 +85,126 @@ namespace TalleMex.Util.Xml
 
 
         //============================================================
+        // getDeviceCapabilitiesFromConfig
+        //------------------------------------------------------------
+        /// <summary>
+        /// Applies to devCap what the Tag element with the id configTag says: each capability
+        /// value it names replaces the current one, ScreenSize replaces the screen size, and the
+        /// format and location lists join the current ones as their inheritType says. Returns
+        /// false, changing nothing, when the file has no such tag.
+        /// </summary>
+        public static bool getDeviceCapabilitiesFromConfig(object configTag, DeviceCapabilities devCap)
+        {
+            string xpath = string.Format("/{0}/DeviceCapabilities/Tag[@id='{1}']", SLINGSHOT_NODE_NAME, configTag);
+            XmlNode tagNode = xmlDoc.SelectSingleNode(xpath);
+            if (tagNode == null)
+            {
+                return false;
+            }
+
+            XmlNode capNode = tagNode["AudioCapabilities"];
+            if (capNode != null)
+            {
+                if (devCap.AudioCapabilities == null)
+                    devCap.AudioCapabilities = new AudioCapabilities();
+                getAudioCapabilities(capNode, devCap.AudioCapabilities);
+            }
+
+            capNode = tagNode["VideoCapabilities"];
+            if (capNode != null)
+            {
+                if (devCap.VideoCapabilities == null)
+                    devCap.VideoCapabilities = new VideoCapabilities();
+                if (hasCapabilityValue(capNode, "Bpp"))
+                    getCapabilityValue(capNode, "Bpp", devCap.VideoCapabilities.Bpp);
+                if (hasCapabilityValue(capNode, "Fps"))
+                    getCapabilityValue(capNode, "Fps", devCap.VideoCapabilities.Fps);
+                if (hasCapabilityValue(capNode, "Bitrate"))
+                    getCapabilityValue(capNode, "Bitrate", devCap.VideoCapabilities.Bitrate);
+                if (hasCapabilityValue(capNode, "Size"))
+                    getCapabilityValue(capNode, "Size", devCap.VideoCapabilities.Size);
+                XmlNode audioNode = capNode["AudioCapabilities"];
+                if (audioNode != null)
+                {
+                    if (devCap.VideoCapabilities.Audio == null)
+                        devCap.VideoCapabilities.Audio = new AudioCapabilities();
+                    getAudioCapabilities(audioNode, devCap.VideoCapabilities.Audio);
+                }
+            }
+
+            capNode = tagNode["PictureCapabilities"];
+            if (capNode != null)
+            {
+                if (devCap.PictureCapabilities == null)
+                    devCap.PictureCapabilities = new PictureCapabilities();
+                if (hasCapabilityValue(capNode, "Size"))
+                    getCapabilityValue(capNode, "Size", devCap.PictureCapabilities.Size);
+                if (hasCapabilityValue(capNode, "Bpp"))
+                    getCapabilityValue(capNode, "Bpp", devCap.PictureCapabilities.Bpp);
+            }
+
+            capNode = tagNode["ScreenSize"];
+            if (capNode != null)
+            {
+                devCap.ScreenSize = readPictureDimensions(capNode);
+            }
+
+            capNode = tagNode["SupportedMediaFormats"];
+            if (capNode != null)
+            {
+                ArrayList formats = new ArrayList();
+                foreach (XmlNode formatNode in capNode.ChildNodes)
+                {
+                    if (formatNode.NodeType == XmlNodeType.Element)
+                        formats.Add(GenerateObject(formatNode));
+                }
+                ProcessInheritType(capNode.Attributes["inheritType"], ref devCap.SupportedMediaFormats, formats);
+            }
+
+            getLocations(tagNode["MusicLocations"], ref devCap.MusicLocations);
+            getLocations(tagNode["PicturesLocations"], ref devCap.PicturesLocations);
+            getLocations(tagNode["VideosLocations"], ref devCap.VideosLocations);
+
+            return true;
+        }
+
+        private static void getAudioCapabilities(XmlNode capNode, AudioCapabilities value)
+        {
+            if (hasCapabilityValue(capNode, "BitRate"))
+                getCapabilityValue(capNode, "BitRate", value.BitRate);
+            if (hasCapabilityValue(capNode, "Channels"))
+                getCapabilityValue(capNode, "Channels", value.Channels);
+            if (hasCapabilityValue(capNode, "SampleRate"))
+                getCapabilityValue(capNode, "SampleRate", value.SampleRate);
+        }
+
+        /// <summary>
+        /// True when capNode names the value at all, as a list or a minimum, maximum or default.
+        /// </summary>
+        private static bool hasCapabilityValue(XmlNode capNode, String valueName)
+        {
+            return capNode[valueName] != null || capNode["Minimum" + valueName] != null ||
+                capNode["Maximum" + valueName] != null || capNode["Default" + valueName] != null;
+        }
+
+        /// <summary>
+        /// The device folders listed under listNode, one element each.
+        /// </summary>
+        private static void getLocations(XmlNode listNode, ref ArrayList current)
+        {
+            if (listNode != null)
+            {
+                ArrayList locations = new ArrayList();
+                foreach (XmlNode node in listNode.ChildNodes)
+                {
+                    if (node.NodeType == XmlNodeType.Element)
+                        locations.Add(node.InnerText);
+                }
+                ProcessInheritType(listNode.Attributes["inheritType"], ref current, locations);
+            }
+        }
+
+        //============================================================
         // getCapability
         //------------------------------------------------------------
         private static bool getCapability(XmlNode modelNode, String capName, DeviceCapabilities devCap)

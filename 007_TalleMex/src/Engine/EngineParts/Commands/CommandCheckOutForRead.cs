@@ -30,7 +30,7 @@ namespace TalleMex.Engine.EngineParts.Commands
 
 		public override bool doAction(AppEngine engine)
 		{
-			ExceptionList tmpErrorList = error;
+			ExceptionList tmpErrorList = (ExceptionList)error;
 			// accessiblePath goes in as the caller's suggestion and comes out as whatever the file
 			// manager set.
 			result = fileManager.t_checkOutForRead(nativePath, ref accessiblePath, forcePath, waitFor, ref tmpErrorList);

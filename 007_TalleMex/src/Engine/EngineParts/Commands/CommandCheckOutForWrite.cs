@@ -32,7 +32,7 @@ namespace TalleMex.Engine.EngineParts.Commands
 
 		public override bool doAction(AppEngine engine)
 		{
-			ExceptionList tmpErrorList = error;
+			ExceptionList tmpErrorList = (ExceptionList)error;
 			// The constructor takes doCopy before waitFor, but this call passes doCopy, then
 			// waitFor, in the file manager's order.
 			result = fileManager.t_checkOutForWrite(nativePath, ref accessiblePath, forcePath, doCopy, waitFor, ref tmpErrorList);

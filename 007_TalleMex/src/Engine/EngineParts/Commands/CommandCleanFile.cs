@@ -25,7 +25,7 @@ namespace TalleMex.Engine.EngineParts.Commands
 		{
 			// Write the list back after the call, in case the file manager swapped in a new
 			// instance.
-			ExceptionList tmpErrorList = error;
+			ExceptionList tmpErrorList = (ExceptionList)error;
 			result = fileManager.t_CleanFile(nativePath, ref tmpErrorList);
 			m_error = tmpErrorList;
 

@@ -26,7 +26,7 @@ namespace TalleMex.Engine.EngineParts.Commands
 
 		public override bool doAction(AppEngine engine)
 		{
-			ExceptionList tmpErrorList = error;
+			ExceptionList tmpErrorList = (ExceptionList)error;
 			// Failures are reported through result and the error list; the method still returns
 			// true.
 			result = fileManager.t_deleteFile(nativePath, waitFor, ref tmpErrorList);

@@ -25,7 +25,7 @@ namespace TalleMex.Engine.EngineParts.Commands
 		{
 			// Same ref round-trip as the other commands: the file manager may replace the list, so
 			// m_error takes whatever comes back.
-			ExceptionList tmpErrorList = error;
+			ExceptionList tmpErrorList = (ExceptionList)error;
 			result = fileManager.t_flush(nativePath, ref tmpErrorList);
 			m_error = tmpErrorList;
 

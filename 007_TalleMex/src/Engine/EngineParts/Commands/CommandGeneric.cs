@@ -144,11 +144,11 @@ namespace TalleMex.Engine.EngineParts.Commands
 			if ((this.m_notification != null) && 
 				(this.m_notification is NotificationError))
 			{
-				Logger.Write("------------------ERROR OCCURED------------------", Logger.LogStyle.Normal);
-				Logger.Write("{0}", Logger.LogStyle.Error, ((NotificationError)this.m_notification).error.ToString());
-				Logger.Write("------------------ Stack Trace ------------------", Logger.LogStyle.Normal);
-				Logger.Write("{0}", Logger.LogStyle.Error, ((NotificationError)this.m_notification).error.StackTrace);
-				Logger.Write("-----------------END ERROR BLOCK-----------------", Logger.LogStyle.Normal);
+				Logger.Write("------------------ERROR OCCURED------------------", Logger.LogStyle.none);
+				Logger.Write("{0}", Logger.LogStyle.Red, ((NotificationError)this.m_notification).error.ToString());
+				Logger.Write("------------------ Stack Trace ------------------", Logger.LogStyle.none);
+				Logger.Write("{0}", Logger.LogStyle.Red, ((NotificationError)this.m_notification).error.StackTrace);
+				Logger.Write("-----------------END ERROR BLOCK-----------------", Logger.LogStyle.none);
 			}
 			engine._onProgress(this.m_profile, this.m_notification);
 			return true;

@@ -28,7 +28,7 @@ namespace TalleMex.Engine.EngineParts.Commands
 
 		public override bool doAction(AppEngine engine)
 		{
-			ExceptionList tmpErrorList = error;
+			ExceptionList tmpErrorList = (ExceptionList)error;
 			// Source path comes first, then destination; swapping them would move the file the
 			// other way.
 			result = fileManager.t_moveFile(nativePath, newNativePath, waitFor, ref tmpErrorList);

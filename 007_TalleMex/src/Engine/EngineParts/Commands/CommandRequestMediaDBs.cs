@@ -6,12 +6,12 @@ namespace TalleMex.Engine.EngineParts.Commands
 {
 	/// <summary>
 	/// Requests display data for media databases. The parameterless constructor leaves the device
-	/// null and uses MediaDBConstants.AllMediaTypes.
+	/// null and uses MediaTypeFlags.All.
 	/// </summary>
 	public class CommandRequestMediaDBs : CommandGeneric
 	{
 		DeviceIdGeneric m_deviceId = null;
-		MediaTypeFlags m_mediaType = MediaDBConstants.AllMediaTypes;
+		MediaTypeFlags m_mediaType = MediaTypeFlags.All;
 
 		public CommandRequestMediaDBs()
 		{

@@ -122,7 +122,7 @@ namespace TalleMex.Engine.EngineParts.Commands
         {
             m_error = err;
             // The error is logged with its stack before listeners are told.
-            Logger.Write( "Exception occurred in the calculation\"{0}\"\n<----->\n{1}", Logger.LogStyle.Error, ( object ) err, ( object ) err.StackTrace  );
+            Logger.Write( "Exception occurred in the calculation\"{0}\"\n<----->\n{1}", Logger.LogStyle.Red, ( object ) err, ( object ) err.StackTrace  );
 
             if ( sendNotification )
             {

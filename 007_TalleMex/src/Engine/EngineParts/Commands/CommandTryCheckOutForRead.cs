@@ -28,7 +28,7 @@ namespace TalleMex.Engine.EngineParts.Commands
 
 		public override bool doAction(AppEngine engine)
 		{
-			ExceptionList tmpErrorList = error;
+			ExceptionList tmpErrorList = (ExceptionList)error;
 			// accessiblePath is passed by ref and may be replaced; m_error is written back after
 			// the call.
 			result = fileManager.t_tryCheckOutForRead(nativePath, ref accessiblePath, forcePath, ref tmpErrorList);

@@ -30,7 +30,7 @@ namespace TalleMex.Engine.EngineParts.Commands
 
 		public override bool doAction(AppEngine engine)
 		{
-			ExceptionList tmpErrorList = error;
+			ExceptionList tmpErrorList = (ExceptionList)error;
 			// The path and the error list are both ref arguments, so both fields may change after
 			// this call.
 			result = fileManager.t_tryCheckOutForWrite(nativePath, ref accessiblePath, forcePath, doCopy, ref tmpErrorList);

@@ -25,7 +25,7 @@ namespace TalleMex.Engine.EngineParts.Commands
 		{
 			// Errors go through a local because error is a property; m_error is updated from it
 			// afterwards.
-			ExceptionList tmpErrorList = error;
+			ExceptionList tmpErrorList = (ExceptionList)error;
 			result = fileManager.t_tryDeleteFile(nativePath, ref tmpErrorList);
 			m_error = tmpErrorList;
 			

@@ -28,7 +28,7 @@ namespace TalleMex.Engine.EngineParts.Commands
 		{
 			// The error list goes through a local for the ref call, then back into m_error, so
 			// later readers see the list the file manager left.
-			ExceptionList tmpErrorList = error;
+			ExceptionList tmpErrorList = (ExceptionList)error;
 			result = fileManager.t_tryMoveFile(nativePath, newNativePath, ref tmpErrorList);
 			m_error = tmpErrorList;
 

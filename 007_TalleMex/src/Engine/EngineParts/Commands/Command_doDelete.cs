@@ -27,7 +27,7 @@ namespace TalleMex.Engine.EngineParts.Commands
 		{
 			// A property cannot be passed by ref, so the list goes through a local and is written
 			// back afterwards.
-			ExceptionList tmpErrorList = error;
+			ExceptionList tmpErrorList = (ExceptionList)error;
 			result = fileManager.t__doDelete(nativePath, ref tmpErrorList);
 			m_error = tmpErrorList;
 
