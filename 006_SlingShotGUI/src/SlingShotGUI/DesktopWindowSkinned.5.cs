@@ -16,6 +16,7 @@ using TalleMex.Util;
 using TalleMex.Util.Localization;
 
 
+using TreeContainer;
 using SlingShotGUI.Tools.Scale9;
 
 namespace SlingShotGUI

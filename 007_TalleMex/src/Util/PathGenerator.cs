@@ -205,7 +205,7 @@ namespace TalleMex.Util
 					string directoryAppDataRoot = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 					// Each level is created on its own; failures are ignored, so the returned
 					// folder may not exist.
-					directoryAppDataRoot += @"\TalvetraMobile";
+					directoryAppDataRoot = Path.Combine(directoryAppDataRoot, @"TalvetraMobile");
 					try
 					{
 						Directory.CreateDirectory(directoryAppDataRoot);
@@ -216,11 +216,11 @@ namespace TalleMex.Util
 					// separate settings.
 					if (LicensingManager.isFullGui())
 					{
-						directoryAppDataRoot += @"\TalvetraMobile MEDIA";
+						directoryAppDataRoot = Path.Combine(directoryAppDataRoot, @"TalvetraMobile MEDIA");
 					}
 					else
 					{
-						directoryAppDataRoot += @"\MobileTunesExpress";
+						directoryAppDataRoot = Path.Combine(directoryAppDataRoot, @"MobileTunesExpress");
 					}
 
 					try

@@ -92,7 +92,8 @@ namespace TalleMex.Engine.EngineParts {
 		/// <returns>Success.</returns>
 		public bool _initializeComputer(ref Exception error, bool sendNotification){
 			// The error argument is never written here, so callers get back whatever they passed
-			// in.
+			// in. The computer is listed first: nothing else lists it on the full GUI's start.
+			DeviceManager.DeviceManager.Instance.ListComputerDevice();
 			return DeviceManager.DeviceManager.Instance.InitializeComputer();
 		}
 

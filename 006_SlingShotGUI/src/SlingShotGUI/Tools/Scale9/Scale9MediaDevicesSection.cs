@@ -329,7 +329,6 @@ namespace SlingShotGUI.Tools.Scale9
 				if (index < _devices.Count)
 				{
 					button.Caption = _devices[index].ToString();
-					button.ToolTip = button.Caption;
 					button.Data = _devices[index];
 					button.SetState(index == _selectedIndex, index == _activeIndex);
 				}

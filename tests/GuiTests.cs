@@ -1,0 +1,245 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using SlingShotGUI;
+using SlingShotGUI.Tools.Scale9;
+using SlingShotMusicPlugIn;
+using TalleMex.DeviceManager;
+using TalleMex.Engine;
+using TalleMex.Media;
+using TalleMex.Media.MediaDBs;
+using TalleMex.Engine.DeviceProfiles.Preferences;
+using TalleMex.Util.Licensing;
+using Xunit;
+
+namespace LorreRen.Tests
+{
+    // The program's windows as Program.Main joins them, licensed by reflection (the licence
+    // service's stand-in refuses): the engine, a phone folder and a music folder made here.
+    public class GuiSetup : IDisposable
+    {
+        public readonly string Root = Path.Combine(Path.GetTempPath(), "gui-" + Guid.NewGuid().ToString("N"));
+        public readonly string Phone;
+
+        static GuiSetup()
+        {
+            // The profiles are kept in the user's settings folder.
+            if (Environment.GetEnvironmentVariable("XDG_CONFIG_HOME") == null)
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "gui-settings-" + Guid.NewGuid().ToString("N")));
+        }
+
+        public GuiSetup(FeatureFlag features)
+        {
+            typeof(LicensingManager).GetField("features", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, features);
+            typeof(LicensingManager).GetField("deviceKinds", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, DeviceType.All);
+            Phone = Path.Combine(Root, "phones", "symbian", "3543210");
+            Directory.CreateDirectory(Path.Combine(Phone, "files"));
+            File.WriteAllText(Path.Combine(Phone, "device.ini"), "name=Nokia N95\n");
+            Directory.CreateDirectory(Path.Combine(Root, "music"));
+            // Half a second of silent MP3 frames (MPEG-1 layer III, 128 kbit/s, 44.1 kHz).
+            byte[] frame = new byte[417];
+            frame[0] = 0xFF; frame[1] = 0xFB; frame[2] = 0x90; frame[3] = 0x64;
+            using (FileStream song = File.Create(Path.Combine(Root, "music", "Song One.mp3")))
+                for (int i = 0; i < 20; i++)
+                    song.Write(frame, 0, frame.Length);
+            Environment.SetEnvironmentVariable("LORREREN_PHONES", Path.Combine(Root, "phones"));
+            Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", Path.Combine(Root, "music"));
+            // expand.exe, which unpacks the skin, is looked up in the working folder.
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            // The program finds its files beside its entry assembly, which the test host lacks;
+            // running the small expand.exe from this folder gives it one here.
+            if (System.Reflection.Assembly.GetEntryAssembly() == null)
+                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "expand.exe"));
+            AppEngine.createInstance();
+        }
+
+        public virtual void Dispose()
+        {
+            AppEngine.closeInstance();
+            Environment.SetEnvironmentVariable("LORREREN_PHONES", null);
+            Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", null);
+            Directory.Delete(Root, true);
+        }
+
+        public static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 600 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        // Runs act on the first shown form of type T, from the modal loop that shows it.
+        public static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                    if (form is T && form.Visible)
+                    {
+                        timer.Stop();
+                        act((T)form);
+                        return;
+                    }
+            };
+            timer.Start();
+        }
+    }
+
+    public class MainWindowSetup : GuiSetup
+    {
+        public readonly DesktopWindowSkinned Window;
+        private string musicProfile;
+
+        public MainWindowSetup() : base(FeatureFlag.FULL_GUI | FeatureFlag.AUDIO | FeatureFlag.VIDEO | FeatureFlag.PICTURES | FeatureFlag.CONTACTS)
+        {
+            AppEngine.instance.requestProfilesN();
+            AppEngine.instance.initializeComputerN();
+            Exception error = null;
+            AppEngine.instance.addProfile("Road", ref error, false);
+            Scale9Factory factory = new Scale9Factory();
+            factory.LoadSkin(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DefaultSkin.cab"));
+            Window = (DesktopWindowSkinned)factory.MainForm;
+            Window.Show();
+            WaitFor(() => Buttons.AddProfileButton.Enabled && Devices.Count > 0);
+        }
+
+        public override void Dispose()
+        {
+            Window.Close();
+            base.Dispose();
+        }
+
+        public Scale9ButtonListSection Buttons { get { return (Scale9ButtonListSection)Window.GetSection(Scale9Section.ScaleSection.TopLeft); } }
+        public Scale9ProfileListSection Profiles { get { return (Scale9ProfileListSection)Window.GetSection(Scale9Section.ScaleSection.TopMid); } }
+        public Scale9MediaDevicesSection Devices { get { return (Scale9MediaDevicesSection)Window.GetSection(Scale9Section.ScaleSection.MidLeft); } }
+
+        // Adds a profile of the music folder through the Add button and the profile wizard, once.
+        public string MusicProfile()
+        {
+            if (musicProfile == null)
+            {
+                WhenShown<ComputerProfileWizard>(wizard =>
+                {
+                    Gui.Wizard.Wizard pages = Field<Gui.Wizard.Wizard>(wizard, "wizard1");
+                    Control types = wizard.PageStart.mediaGroupsCheckedListBoxEx;
+                    // A click on the second row (Music) of the media type list.
+                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(types,
+                        new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, types.Height / 4 + 2, 0) });
+                    pages.btnNext.PerformClick();
+                    pages.btnNext.PerformClick();
+                    // The summary page counts the profile's items on a thread of its own.
+                    WaitFor(() => !Field<Thread>(wizard, "calculateSizes").IsAlive);
+                    musicProfile = wizard.GetProfileName();
+                    pages.btnFinish.PerformClick();
+                });
+                Click(Buttons.AddProfileButton);
+            }
+            return musicProfile;
+        }
+    }
+
+    [Collection("Engine")]
+    public class GuiTests : IClassFixture<MainWindowSetup>
+    {
+        private readonly MainWindowSetup setup;
+
+        public GuiTests(MainWindowSetup setup)
+        {
+            this.setup = setup;
+        }
+
+        [Fact]
+        public void MainWindowIsBuiltFromTheSkinAndListsTheProfilesAndThePhone()
+        {
+            bool road = false;
+            for (int i = 0; i < setup.Profiles.Count; i++)
+                road |= setup.Profiles.GetProfile(i).ToString() == "Road";
+
+            Assert.True(road);
+            Assert.Equal(1, setup.Devices.Count);
+            Assert.Equal("Nokia N95", setup.Devices.GetDevice(0).ToString());
+            Assert.Equal(0, setup.Devices.ActiveIndex);
+            Assert.True(setup.Profiles.CloseButton.Enabled);
+        }
+
+        [Fact]
+        public void ProfileWizardAddsAProfileOfTheMusicFolder()
+        {
+            string name = setup.MusicProfile();
+
+            Assert.Equal(name, setup.Profiles.SelectedProfile.ToString());
+            Exception error = null;
+            MediaDBGeneric music = null;
+            foreach (MediaDBGeneric db in AppEngine.instance.listComputerMediaDBs(ref error, false).MediaDBs)
+                if (db is MediaDBFileSystem && db.defaultForMediaTypes() == MediaTypeFlags.Audio)
+                    music = db;
+            MediaDBPref pref = (MediaDBPref)AppEngine.instance.requestActiveProfilePreferences(ref error, false).dbPrefs[music.ID];
+            Assert.Equal(UserChoice.selectedToSync, pref.userChoice);
+        }
+
+        [Fact]
+        public void SyncDialogCopiesTheProfileToThePhone()
+        {
+            setup.MusicProfile();
+            Assert.True(setup.Profiles.SyncButton.Enabled);
+
+            GuiSetup.WhenShown<SyncDialog>(dialog =>
+            {
+                Control finish = GuiSetup.Field<Control>(dialog, "bitmapButtonFinish");
+                GuiSetup.WaitFor(() => finish.Visible);
+                GuiSetup.WhenShown<MessageBoxOK>(result => result.Close());
+                GuiSetup.Click(finish);
+            });
+            GuiSetup.Click(setup.Profiles.SyncButton);
+
+            Assert.Single(Directory.GetFiles(Path.Combine(setup.Phone, "files"), "Song One.mp3", SearchOption.AllDirectories));
+        }
+    }
+
+    [Collection("Engine")]
+    public class MusicPlugInTests
+    {
+        [Fact]
+        public void MusicPlugInScansTheMusicFolderAndListsItsSongs()
+        {
+            using (GuiSetup setup = new GuiSetup(FeatureFlag.AUDIO))
+            {
+                File.WriteAllText(Path.Combine(setup.Root, "music", "notes.txt"), "not a song");
+                Directory.CreateDirectory(Path.Combine(setup.Root, "music", "Album"));
+                File.WriteAllText(Path.Combine(setup.Root, "music", "Album", "Song Two.ogg"), "not really music");
+                MusicPlugInWizardEx plugIn = new MusicPlugInWizardEx();
+                plugIn.Show();
+                Control welcome = GuiSetup.Field<Control>(plugIn, "welcomeScreen");
+                Control first = GuiSetup.Field<Control>(plugIn, "firstScreen");
+                GuiSetup.WaitFor(() => welcome.Visible || first.Visible);
+
+                GuiSetup.Click(GuiSetup.Field<Control>(welcome, "bitmapButtonOK"));
+                GuiSetup.Click(GuiSetup.Field<Control>(first, "bitmapButtonAutoScan"));
+                Control selection = GuiSetup.Field<Control>(plugIn, "selectionScreen");
+                GuiSetup.WaitFor(() => selection.Visible);
+
+                SlingShotMusicPlugIn.CheckBoxList.TalvetraCheckBoxList songs = GuiSetup.Field<SlingShotMusicPlugIn.CheckBoxList.TalvetraCheckBoxList>(selection, "talvetraCheckBoxList");
+                Assert.Equal(2, songs.Count);
+                Assert.Equal(new[] { "Song One", "Song Two" }, new[] { songs[0].Name, songs[1].Name });
+                MusicPlugInWizardEx.ConfirmExit = false;
+                plugIn.Close();
+            }
+        }
+    }
+}

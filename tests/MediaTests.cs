@@ -1,0 +1,239 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using TalleMex.DeviceManager;
+using TalleMex.Engine;
+using TalleMex.FileManagers;
+using TalleMex.Media;
+using TalleMex.Media.ContactItems;
+using TalleMex.Media.Exceptions;
+using TalleMex.Media.Formats.Codecs;
+using TalleMex.Media.Formats.MediaFormats;
+using TalleMex.Media.MediaDBs;
+using TalleMex.Media.MediaListManagers;
+using TalleMex.Media.MediaLocations;
+using TalleMex.Media.MediaProps;
+using TalleMex.Media.Pathes;
+using TalleMex.Util.Licensing;
+using Xunit;
+
+namespace LorreRen.Tests
+{
+    // The media layer as the engine joins it: the engine thread runs the file managers' commands,
+    // the computer and a phone (the phone stand-in) hold the files.
+    [Collection("Engine")]
+    public class MediaTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "media-" + Guid.NewGuid().ToString("N"));
+        private readonly DeviceIdGeneric pc;
+        private ExceptionList errors = null;
+
+        public MediaTests()
+        {
+            Directory.CreateDirectory(Path.Combine(folder, "phones"));
+            Environment.SetEnvironmentVariable("LORREREN_PHONES", Path.Combine(folder, "phones"));
+            typeof(LicensingManager).GetField("features", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null,
+                FeatureFlag.FULL_GUI | FeatureFlag.AUDIO | FeatureFlag.VIDEO | FeatureFlag.PICTURES | FeatureFlag.CONTACTS);
+            typeof(LicensingManager).GetField("deviceKinds", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, DeviceType.All);
+            MediaManager.initializeConverters(false);
+            AppEngine.createInstance();
+            Exception error = null;
+            AppEngine.instance.listDevices(ref error, false, DeviceType.Computer);
+            pc = TalleMex.DeviceManager.DeviceManager.Instance.Computer.ID;
+            FileManagersPool.Instance.addFileManager(new FileManagerComputer((DeviceIdComputer)pc));
+            FileManagersPool.Instance.addFileManager(new FileManagerUniversalContacts(pc));
+        }
+
+        public void Dispose()
+        {
+            Exception error = null;
+            Directory.Delete(Path.Combine(folder, "phones"), true);
+            AppEngine.instance.listDevices(ref error, false, DeviceType.WinMobile);
+            FileManagersPool.Instance.removeFileManagers(pc);
+            AppEngine.closeInstance();
+            Environment.SetEnvironmentVariable("LORREREN_PHONES", null);
+            Directory.Delete(folder, true);
+        }
+
+        private string Make(string name, string ffmpegInput)
+        {
+            string path = Path.Combine(folder, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            Process ffmpeg = Process.Start(new ProcessStartInfo("ffmpeg", "-v quiet -f lavfi -i " + ffmpegInput + " -y \"" + path + "\"") { UseShellExecute = false });
+            ffmpeg.WaitForExit();
+            return path;
+        }
+
+        private MediaCollectionItem Item(DeviceIdGeneric device, string path)
+        {
+            MediaCollectionItem item = new MediaCollectionItem();
+            item.location = new UniversalLocation(new PathFileSystem(device, path));
+            return item;
+        }
+
+        private static string Probe(string file)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("ffprobe", "-v error -show_entries stream=codec_name,sample_rate,channels,bit_rate -of compact=p=0:nk=1 \"" + file + "\"");
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            Process ffprobe = Process.Start(psi);
+            string text = ffprobe.StandardOutput.ReadToEnd().Trim();
+            ffprobe.WaitForExit();
+            return text;
+        }
+
+        private DeviceGeneric PlugWinMobilePhone()
+        {
+            string id = Guid.NewGuid().ToString();
+            Directory.CreateDirectory(Path.Combine(folder, "phones", "winmobile", id, "files"));
+            Directory.CreateDirectory(Path.Combine(folder, "phones", "winmobile", id, "contacts"));
+            File.WriteAllText(Path.Combine(folder, "phones", "winmobile", id, "device.ini"), "name=Phone\nscreen=240x320\n");
+            Exception error = null;
+            AppEngine.instance.listDevices(ref error, false, DeviceType.WinMobile);
+            DeviceIdWinMobile phone = new DeviceIdWinMobile(id);
+            AppEngine.instance.initializeDevice(phone, ref error, false);
+            return AppEngine.instance.getDevice(phone, ref error, false);
+        }
+
+        private string PhoneFile(DeviceGeneric phone, string path)
+        {
+            return Path.Combine(folder, "phones", "winmobile", ((DeviceIdWinMobile)phone.ID).ID.ToString(), "files", path);
+        }
+
+        [Fact]
+        public void FolderLibraryListsItsFoldersAndFiles()
+        {
+            Make("Music/one.mp3", "sine=duration=1");
+            Make("Music/Rock/two.mp3", "sine=duration=1");
+            ArrayList locations = new ArrayList();
+            locations.Add(new UniversalLocation(new PathFileSystem(pc, Path.Combine(folder, "Music"))));
+            MediaDBFileSystem library = new MediaDBFileSystem("Music", pc, MediaTypeFlags.Audio, MediaDBEnvironment.computer, locations);
+
+            Assert.True(library.loadMediaLists(ref errors));
+
+            SortedDictionary<string, string> lists = new SortedDictionary<string, string>();
+            foreach (MediaCollection list in library.mediaLists.Values)
+            {
+                List<string> items = new List<string>();
+                foreach (MediaCollectionItem item in list.mediaCollectionItems.Values)
+                    items.Add(item.displayName + (item.MediaProps is MediaPropsAudio ? " (audio)" : ""));
+                items.Sort();
+                lists[list.displayName] = string.Join(", ", items.ToArray());
+            }
+            Assert.Equal(new SortedDictionary<string, string> { { "Music", "one (audio)" }, { "Rock", "two (audio)" } }, lists);
+        }
+
+        [Fact]
+        public void PlaylistOfEachKindReadsAndWritesBack()
+        {
+            string one = Make("one.mp3", "sine=duration=1"), two = Make("two.mp3", "sine=duration=1");
+            File.WriteAllText(Path.Combine(folder, "list.m3u"), "#EXTM3U\none.mp3\n" + two + "\n");
+            File.WriteAllText(Path.Combine(folder, "list.wpl"), "<?wpl version=\"1.0\"?><smil><body><seq><media src=\"one.mp3\"/><media src=\"" + two + "\"/></seq></body></smil>");
+            File.WriteAllText(Path.Combine(folder, "list.asx"), "<asx version=\"3.0\"><entry><ref href=\"one.mp3\"/></entry><entry><ref href=\"" + two + "\"/></entry></asx>");
+            foreach (MediaListManagerGeneric manager in new MediaListManagerGeneric[] { new MediaListManagerM3UAnsi(), new MediaListManagerWPL(), new MediaListManagerASX() })
+            {
+                string extension = manager is MediaListManagerM3U ? "m3u" : manager is MediaListManagerWPL ? "wpl" : "asx";
+                MediaCollection read = new MediaCollection(null);
+                Assert.True(manager.tryLoad(new UniversalLocation(new PathFileSystem(pc, Path.Combine(folder, "list." + extension))), read, ref errors, false));
+                Assert.True(manager.save(new UniversalLocation(new PathFileSystem(pc, Path.Combine(folder, "copy." + extension))), read, ref errors));
+                MediaCollection again = new MediaCollection(null);
+                Assert.True(manager.load(new UniversalLocation(new PathFileSystem(pc, Path.Combine(folder, "copy." + extension))), again, ref errors));
+
+                List<string> files = new List<string>();
+                foreach (MediaCollectionItem item in again.mediaCollectionItems.Values)
+                    files.Add(((PathFileSystem)item.location.nativePath).devicePath);
+                files.Sort();
+                Assert.Equal(new List<string> { one, two }, files);
+            }
+        }
+
+        [Fact]
+        public void FormatAndCodecAreRecognisedFromTheFile()
+        {
+            MediaCollectionItem item = Item(pc, Make("tone.mp3", "sine=duration=2 -ab 96k -ar 22050"));
+
+            Assert.True(MediaManager.loadMediaFormat(item));
+
+            MediaPropsAudio props = Assert.IsType<MediaPropsAudio>(item.MediaProps);
+            Assert.IsType<FormatAudio_MP3>(props.MediaFormat);
+            Assert.IsType<CodecAudio_MP3>(((IFormatAudio)props.MediaFormat).CodecAudio);
+            Assert.Equal(new uint[] { 96000, 22050, 1 }, new uint[] { props.BitRate, props.SampleRate, props.Channels });
+            Assert.InRange(props.Duration, 1900000UL, 2200000UL);
+        }
+
+        [Fact]
+        public void AudioIsConvertedToWhatThePhoneCanPlay()
+        {
+            DeviceGeneric phone = PlugWinMobilePhone();
+            MediaDBGeneric phoneMusic = null;
+            foreach (MediaDBGeneric db in phone.getMediaDBs().MediaDBs)
+                if (db.getSupportedMediaTypes() == MediaTypeFlags.Audio)
+                    phoneMusic = db;
+            MediaCollectionItem wav = Item(pc, Make("tone.wav", "sine=duration=1:sample_rate=96000 -ac 2"));
+            Assert.True(MediaManager.loadMediaFormat(wav));
+
+            MediaCollectionItem onPhone = Item(phone.ID, @"\My Documents\My Music\tone.mp3");
+            onPhone.MediaProps = phoneMusic.calculateTargetMediaProps(wav);
+            Assert.True(MediaManager.convert(wav, onPhone, ref errors));
+            Assert.True(onPhone.location.flush(ref errors));
+
+            Assert.Equal("mp3|48000|2|192000", Probe(PhoneFile(phone, "My Documents/My Music/tone.mp3")));
+        }
+
+        [Fact]
+        public void ContactGoesToAPhoneAndComesBack()
+        {
+            DeviceGeneric phone = PlugWinMobilePhone();
+            MediaCollectionItem desktop = new MediaCollectionItem();
+            desktop.location = new UniversalLocation(new PathUniversalContact(pc));
+            desktop.MediaProps = new MediaPropsContact("Ann Lee", "555 0101", "ann@example.org");
+            desktop.MediaProps.MediaFormat = new FormatContact_Universal();
+            ContactItemMBOX ann = new ContactItemMBOX();
+            ann.setField((int)ContactItemMBOX.FieldTypes.FIRST_NAME, "Ann");
+            ann.setField((int)ContactItemMBOX.FieldTypes.LAST_NAME, "Lee");
+            ann.setField((int)ContactItemMBOX.FieldTypes.EMAIL_ADDRESS, "ann@example.org");
+            ann.setField((int)ContactItemMBOX.FieldTypes.CELLULAR_TELEPHONE_NUMBER, "555 0101");
+            VirtualSpace.SetAt(((PathUniversalContact)desktop.location.nativePath).FileID, ann);
+
+            MediaCollectionItem onPhone = new MediaCollectionItem();
+            onPhone.location = new UniversalLocation(FileManagersPool.Instance.createUniqueFileName(new PathWinMobileContactItem(phone.ID, -1)));
+            onPhone.MediaProps = new MediaPropsContact("", "", "");
+            onPhone.MediaProps.MediaFormat = new FormatContact_WinMobileContacts();
+            Assert.True(MediaManager.convert(desktop, onPhone, ref errors));
+
+            MediaCollectionItem back = new MediaCollectionItem();
+            back.location = new UniversalLocation(new PathUniversalContact(pc));
+            back.MediaProps = new MediaPropsContact("", "", "");
+            back.MediaProps.MediaFormat = new FormatContact_Universal();
+            VirtualSpace.SetAt(((PathUniversalContact)back.location.nativePath).FileID, new ContactItemMBOX());
+            Assert.True(MediaManager.convert(onPhone, back, ref errors));
+
+            ContactItemMBOX again = (ContactItemMBOX)VirtualSpace.GetObject(((PathUniversalContact)back.location.nativePath).FileID);
+            Assert.Equal(new object[] { "Ann", "Lee", "ann@example.org", "555 0101" }, new object[] {
+                again.getField((int)ContactItemMBOX.FieldTypes.FIRST_NAME), again.getField((int)ContactItemMBOX.FieldTypes.LAST_NAME),
+                again.getField((int)ContactItemMBOX.FieldTypes.EMAIL_ADDRESS), again.getField((int)ContactItemMBOX.FieldTypes.CELLULAR_TELEPHONE_NUMBER) });
+        }
+
+        [Fact]
+        public void FileIsCheckedOutWrittenAndCheckedInWhileOthersWait()
+        {
+            DeviceGeneric phone = PlugWinMobilePhone();
+            UniversalLocation note = new UniversalLocation(new PathFileSystem(phone.ID, @"\My Documents\note.txt"));
+            PathGeneric copy = new PathFileSystem(pc, Path.Combine(folder, "note.txt"));
+            Assert.True(note.checkOutForWrite(ref copy, true, false, int.MaxValue, ref errors));
+            File.WriteAllText(((PathFileSystem)copy).devicePath, "written on the PC");
+
+            PathGeneric other = new PathFileSystem(pc, Path.Combine(folder, "other.txt"));
+            Assert.False(note.tryCheckOutForWrite(ref other, true, false, ref errors));
+            Assert.True(note.checkIn());
+            Assert.True(note.flush(ref errors));
+            Assert.True(note.tryCheckOutForRead(ref other, true, ref errors));
+            Assert.True(note.checkIn());
+
+            Assert.Equal("written on the PC", File.ReadAllText(PhoneFile(phone, "My Documents/note.txt")));
+        }
+    }
+}
