@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using SlingShotGUI;
@@ -63,6 +64,30 @@ namespace LorreRen.Tests
             Directory.Delete(Root, true);
         }
 
+        private static Form ui;
+
+        // Runs act on the windows' thread: one thread with a message loop, as in the program.
+        public static void OnUi(Action act)
+        {
+            if (ui == null)
+            {
+                ManualResetEvent ready = new ManualResetEvent(false);
+                Thread thread = new Thread(() => { ui = new Form(); ui.Handle.ToString(); ready.Set(); Application.Run(); });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.IsBackground = true;
+                thread.Start();
+                ready.WaitOne();
+            }
+            Exception error = null;
+            ui.Invoke((MethodInvoker)delegate
+            {
+                try { act(); }
+                catch (Exception e) { error = e; }
+            });
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
         public static void WaitFor(Func<bool> done)
         {
             for (int i = 0; i < 600 && !done(); i++)
@@ -103,7 +128,7 @@ namespace LorreRen.Tests
 
     public class MainWindowSetup : GuiSetup
     {
-        public readonly DesktopWindowSkinned Window;
+        public DesktopWindowSkinned Window;
         private string musicProfile;
 
         public MainWindowSetup() : base(FeatureFlag.FULL_GUI | FeatureFlag.AUDIO | FeatureFlag.VIDEO | FeatureFlag.PICTURES | FeatureFlag.CONTACTS)
@@ -112,16 +137,19 @@ namespace LorreRen.Tests
             AppEngine.instance.initializeComputerN();
             Exception error = null;
             AppEngine.instance.addProfile("Road", ref error, false);
-            Scale9Factory factory = new Scale9Factory();
-            factory.LoadSkin(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DefaultSkin.cab"));
-            Window = (DesktopWindowSkinned)factory.MainForm;
-            Window.Show();
-            WaitFor(() => Buttons.AddProfileButton.Enabled && Devices.Count > 0);
+            OnUi(() =>
+            {
+                Scale9Factory factory = new Scale9Factory();
+                factory.LoadSkin(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DefaultSkin.cab"));
+                Window = (DesktopWindowSkinned)factory.MainForm;
+                Window.Show();
+                WaitFor(() => Buttons.AddProfileButton.Enabled && Devices.Count > 0);
+            });
         }
 
         public override void Dispose()
         {
-            Window.Close();
+            OnUi(() => Window.Close());
             base.Dispose();
         }
 
@@ -167,48 +195,57 @@ namespace LorreRen.Tests
         [Fact]
         public void MainWindowIsBuiltFromTheSkinAndListsTheProfilesAndThePhone()
         {
-            bool road = false;
-            for (int i = 0; i < setup.Profiles.Count; i++)
-                road |= setup.Profiles.GetProfile(i).ToString() == "Road";
+            GuiSetup.OnUi(() =>
+            {
+                bool road = false;
+                for (int i = 0; i < setup.Profiles.Count; i++)
+                    road |= setup.Profiles.GetProfile(i).ToString() == "Road";
 
-            Assert.True(road);
-            Assert.Equal(1, setup.Devices.Count);
-            Assert.Equal("Nokia N95", setup.Devices.GetDevice(0).ToString());
-            Assert.Equal(0, setup.Devices.ActiveIndex);
-            Assert.True(setup.Profiles.CloseButton.Enabled);
+                Assert.True(road);
+                Assert.Equal(1, setup.Devices.Count);
+                Assert.Equal("Nokia N95", setup.Devices.GetDevice(0).ToString());
+                Assert.Equal(0, setup.Devices.ActiveIndex);
+                Assert.True(setup.Profiles.CloseButton.Enabled);
+            });
         }
 
         [Fact]
         public void ProfileWizardAddsAProfileOfTheMusicFolder()
         {
-            string name = setup.MusicProfile();
+            GuiSetup.OnUi(() =>
+            {
+                string name = setup.MusicProfile();
 
-            Assert.Equal(name, setup.Profiles.SelectedProfile.ToString());
-            Exception error = null;
-            MediaDBGeneric music = null;
-            foreach (MediaDBGeneric db in AppEngine.instance.listComputerMediaDBs(ref error, false).MediaDBs)
-                if (db is MediaDBFileSystem && db.defaultForMediaTypes() == MediaTypeFlags.Audio)
-                    music = db;
-            MediaDBPref pref = (MediaDBPref)AppEngine.instance.requestActiveProfilePreferences(ref error, false).dbPrefs[music.ID];
-            Assert.Equal(UserChoice.selectedToSync, pref.userChoice);
+                Assert.Equal(name, setup.Profiles.SelectedProfile.ToString());
+                Exception error = null;
+                MediaDBGeneric music = null;
+                foreach (MediaDBGeneric db in AppEngine.instance.listComputerMediaDBs(ref error, false).MediaDBs)
+                    if (db is MediaDBFileSystem && db.defaultForMediaTypes() == MediaTypeFlags.Audio)
+                        music = db;
+                MediaDBPref pref = (MediaDBPref)AppEngine.instance.requestActiveProfilePreferences(ref error, false).dbPrefs[music.ID];
+                Assert.Equal(UserChoice.selectedToSync, pref.userChoice);
+            });
         }
 
         [Fact]
         public void SyncDialogCopiesTheProfileToThePhone()
         {
-            setup.MusicProfile();
-            Assert.True(setup.Profiles.SyncButton.Enabled);
-
-            GuiSetup.WhenShown<SyncDialog>(dialog =>
+            GuiSetup.OnUi(() =>
             {
-                Control finish = GuiSetup.Field<Control>(dialog, "bitmapButtonFinish");
-                GuiSetup.WaitFor(() => finish.Visible);
-                GuiSetup.WhenShown<MessageBoxOK>(result => result.Close());
-                GuiSetup.Click(finish);
-            });
-            GuiSetup.Click(setup.Profiles.SyncButton);
+                setup.MusicProfile();
+                Assert.True(setup.Profiles.SyncButton.Enabled);
 
-            Assert.Single(Directory.GetFiles(Path.Combine(setup.Phone, "files"), "Song One.mp3", SearchOption.AllDirectories));
+                GuiSetup.WhenShown<SyncDialog>(dialog =>
+                {
+                    Control finish = GuiSetup.Field<Control>(dialog, "bitmapButtonFinish");
+                    GuiSetup.WaitFor(() => finish.Visible);
+                    GuiSetup.WhenShown<MessageBoxOK>(result => result.Close());
+                    GuiSetup.Click(finish);
+                });
+                GuiSetup.Click(setup.Profiles.SyncButton);
+
+                Assert.Single(Directory.GetFiles(Path.Combine(setup.Phone, "files"), "Song One.mp3", SearchOption.AllDirectories));
+            });
         }
     }
 
@@ -223,22 +260,25 @@ namespace LorreRen.Tests
                 File.WriteAllText(Path.Combine(setup.Root, "music", "notes.txt"), "not a song");
                 Directory.CreateDirectory(Path.Combine(setup.Root, "music", "Album"));
                 File.WriteAllText(Path.Combine(setup.Root, "music", "Album", "Song Two.ogg"), "not really music");
-                MusicPlugInWizardEx plugIn = new MusicPlugInWizardEx();
-                plugIn.Show();
-                Control welcome = GuiSetup.Field<Control>(plugIn, "welcomeScreen");
-                Control first = GuiSetup.Field<Control>(plugIn, "firstScreen");
-                GuiSetup.WaitFor(() => welcome.Visible || first.Visible);
+                GuiSetup.OnUi(() =>
+                {
+                    MusicPlugInWizardEx plugIn = new MusicPlugInWizardEx();
+                    plugIn.Show();
+                    Control welcome = GuiSetup.Field<Control>(plugIn, "welcomeScreen");
+                    Control first = GuiSetup.Field<Control>(plugIn, "firstScreen");
+                    Control selection = GuiSetup.Field<Control>(plugIn, "selectionScreen");
+                    GuiSetup.WaitFor(() => welcome.Visible || first.Visible);
 
-                GuiSetup.Click(GuiSetup.Field<Control>(welcome, "bitmapButtonOK"));
-                GuiSetup.Click(GuiSetup.Field<Control>(first, "bitmapButtonAutoScan"));
-                Control selection = GuiSetup.Field<Control>(plugIn, "selectionScreen");
-                GuiSetup.WaitFor(() => selection.Visible);
+                    GuiSetup.Click(GuiSetup.Field<Control>(welcome, "bitmapButtonOK"));
+                    GuiSetup.Click(GuiSetup.Field<Control>(first, "bitmapButtonAutoScan"));
+                    GuiSetup.WaitFor(() => selection.Visible);
 
-                SlingShotMusicPlugIn.CheckBoxList.TalvetraCheckBoxList songs = GuiSetup.Field<SlingShotMusicPlugIn.CheckBoxList.TalvetraCheckBoxList>(selection, "talvetraCheckBoxList");
-                Assert.Equal(2, songs.Count);
-                Assert.Equal(new[] { "Song One", "Song Two" }, new[] { songs[0].Name, songs[1].Name });
-                MusicPlugInWizardEx.ConfirmExit = false;
-                plugIn.Close();
+                    SlingShotMusicPlugIn.CheckBoxList.TalvetraCheckBoxList songs = GuiSetup.Field<SlingShotMusicPlugIn.CheckBoxList.TalvetraCheckBoxList>(selection, "talvetraCheckBoxList");
+                    Assert.Equal(2, songs.Count);
+                    Assert.Equal(new[] { "Song One", "Song Two" }, new[] { songs[0].Name, songs[1].Name });
+                    MusicPlugInWizardEx.ConfirmExit = false;
+                    plugIn.Close();
+                });
             }
         }
     }

@@ -45,7 +45,7 @@ namespace LorreRen.Tests
         {
             FileManagersPool.Instance.removeFileManagers(pc);
             AppEngine.closeInstance();
-            foreach (string store in new string[] { "WMP_LIBRARY_DIR", "WINDOWS_CONTACTS_DIR", "MAPI_STORE_DIR" })
+            foreach (string store in new string[] { "ITUNES_LIBRARY_DIR", "WMP_LIBRARY_DIR", "WINDOWS_CONTACTS_DIR", "MAPI_STORE_DIR" })
                 Environment.SetEnvironmentVariable(store, null);
             Directory.Delete(folder, true);
         }
@@ -64,6 +64,18 @@ namespace LorreRen.Tests
                 connection.Open();
                 new SqliteCommand(sql, connection).ExecuteNonQuery();
             }
+        }
+
+        /// <summary>The listed computer, which only a licensed one is; temporary copies and the
+        /// player's lists are made on it.</summary>
+        private static DeviceIdComputer Computer()
+        {
+            FieldInfo deviceKinds = typeof(LicensingManager).GetField("deviceKinds", BindingFlags.NonPublic | BindingFlags.Static);
+            object licensed = deviceKinds.GetValue(null);
+            deviceKinds.SetValue(null, DeviceType.Computer);
+            TalleMex.DeviceManager.DeviceManager.Instance.ListComputerDevice();
+            deviceKinds.SetValue(null, licensed);
+            return (DeviceIdComputer)TalleMex.DeviceManager.DeviceManager.Instance.Computer.ID;
         }
 
         private static List<string> Names(MediaDBGeneric db)
@@ -97,6 +109,46 @@ namespace LorreRen.Tests
             Assert.True(new MediaListManagerWMPLibrary().save(new UniversalLocation(new PathWMPLibrary(pc, "audio")), tracks, ref errors));
             PathWMPLibrary audio = new PathWMPLibrary(pc, "audio");
             Assert.Equal(added, audio.playlist[1].sourceURL);
+        }
+
+        [Fact]
+        public void iTunesLibraryListsItsPlaylistsAndTakesANewTrack()
+        {
+            // The player counts as installed by its uninstall entry, as its set-up (or the stand-in host) leaves it.
+            const string entry = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\iTunes";
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(entry))
+                key.SetValue("DisplayName", "iTunes");
+            DeviceIdComputer computer = Computer();
+            try
+            {
+                Environment.SetEnvironmentVariable("ITUNES_LIBRARY_DIR", folder);
+                string song = Write("song.mp3", "x");
+                Write("Library.m3u", song + "\n");
+                Write("Road.m3u", "song.mp3\n");
+                Write("Home.m3u", "song.mp3\n");
+                FileManagersPool.Instance.addFileManager(new FileManageriTunesPlaylist(computer));
+                FileManagersPool.Instance.addFileManager(new FileManagerComputer(computer));
+                MediaDBiTunes db = new MediaDBiTunes(computer);
+
+                Assert.True(db.loadMediaLists(ref errors));
+                Assert.Contains("Road", Names(db));
+                Assert.Contains("Home", Names(db));
+
+                string added = Write("Added.mp3", "y");
+                MediaCollectionItem item = new MediaCollectionItem();
+                item.location = new UniversalLocation(new PathFileSystem(computer, added));
+                item.action = MediaAction.store;
+                foreach (MediaCollection list in db.mediaLists.Values)
+                    if (list.displayName == "Road")
+                        list.AddItem(item);
+                Assert.True(db.saveMediaLists(ref errors));
+                Assert.Equal(new string[] { song, added }, File.ReadAllLines(Path.Combine(folder, "Library.m3u")));
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(entry, false);
+                FileManagersPool.Instance.removeFileManagers(computer);
+            }
         }
 
         [Fact]
@@ -237,13 +289,7 @@ namespace LorreRen.Tests
         [Fact]
         public void FileConvertedThroughEachConverterPlaysBackInTheAskedFormat()
         {
-            // Temporary copies are made on the listed computer, which only a licensed one is.
-            FieldInfo deviceKinds = typeof(LicensingManager).GetField("deviceKinds", BindingFlags.NonPublic | BindingFlags.Static);
-            object licensed = deviceKinds.GetValue(null);
-            deviceKinds.SetValue(null, DeviceType.Computer);
-            TalleMex.DeviceManager.DeviceManager.Instance.ListComputerDevice();
-            deviceKinds.SetValue(null, licensed);
-            DeviceIdComputer computer = (DeviceIdComputer)TalleMex.DeviceManager.DeviceManager.Instance.Computer.ID;
+            DeviceIdComputer computer = Computer();
             FileManagersPool.Instance.addFileManager(new FileManagerComputer(computer));
             object installed = null;
             try
