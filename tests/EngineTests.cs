@@ -35,9 +35,10 @@ namespace LorreRen.Tests
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(settings, "config"));
             // The engine finds devcfg.xml beside its entry assembly, which the test host lacks;
-            // running the small expand.exe from the output folder gives it one there.
+            // running a small program of the output folder (a converter's stand-in, which only
+            // reports that it has no input) gives it one there.
             if (Assembly.GetEntryAssembly() == null)
-                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "expand.exe"));
+                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WM8EUTIL.EXE"));
             Directory.CreateDirectory(music);
             for (int i = 0; i < 12; i++)
                 Process.Start(new ProcessStartInfo("ffmpeg", "-loglevel error -y -f lavfi -i sine=frequency=" + (300 + i * 50) + ":duration=1 -b:a 64k song" + i + ".mp3") { WorkingDirectory = music, UseShellExecute = false }).WaitForExit();

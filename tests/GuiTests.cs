@@ -35,6 +35,8 @@ namespace LorreRen.Tests
         {
             typeof(LicensingManager).GetField("features", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, features);
             typeof(LicensingManager).GetField("deviceKinds", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, DeviceType.All);
+            // The converters that the licence selects when the program starts.
+            MediaManager.initializeConverters(true);
             Phone = Path.Combine(Root, "phones", "symbian", "3543210");
             Directory.CreateDirectory(Path.Combine(Phone, "files"));
             File.WriteAllText(Path.Combine(Phone, "device.ini"), "name=Nokia N95\n");

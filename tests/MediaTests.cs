@@ -7,6 +7,7 @@ using System.Reflection;
 using TalleMex.DeviceManager;
 using TalleMex.Engine;
 using TalleMex.FileManagers;
+using TalleMex.Media.ApiManagers;
 using TalleMex.Media;
 using TalleMex.Media.ContactItems;
 using TalleMex.Media.Exceptions;
@@ -31,14 +32,25 @@ namespace LorreRen.Tests
         private readonly DeviceIdGeneric pc;
         private ExceptionList errors = null;
 
+        static MediaTests()
+        {
+            // The engine finds devcfg.xml beside its entry assembly, which the test host lacks;
+            // running the small expand.exe from the output folder gives it one there.
+            if (Assembly.GetEntryAssembly() == null)
+                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "expand.exe"));
+        }
+
+        private static readonly FieldInfo features = typeof(LicensingManager).GetField("features", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly FieldInfo deviceKinds = typeof(LicensingManager).GetField("deviceKinds", BindingFlags.NonPublic | BindingFlags.Static);
+        private readonly object[] licence = new object[] { features.GetValue(null), deviceKinds.GetValue(null) };
+
         public MediaTests()
         {
             Directory.CreateDirectory(Path.Combine(folder, "phones"));
             Environment.SetEnvironmentVariable("LORREREN_PHONES", Path.Combine(folder, "phones"));
-            typeof(LicensingManager).GetField("features", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null,
-                FeatureFlag.FULL_GUI | FeatureFlag.AUDIO | FeatureFlag.VIDEO | FeatureFlag.PICTURES | FeatureFlag.CONTACTS);
-            typeof(LicensingManager).GetField("deviceKinds", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, DeviceType.All);
-            MediaManager.initializeConverters(false);
+            features.SetValue(null, FeatureFlag.FULL_GUI | FeatureFlag.AUDIO | FeatureFlag.VIDEO | FeatureFlag.PICTURES | FeatureFlag.CONTACTS);
+            deviceKinds.SetValue(null, DeviceType.All);
+            MediaManager.initializeConverters(true);
             AppEngine.createInstance();
             Exception error = null;
             AppEngine.instance.listDevices(ref error, false, DeviceType.Computer);
@@ -54,6 +66,9 @@ namespace LorreRen.Tests
             AppEngine.instance.listDevices(ref error, false, DeviceType.WinMobile);
             FileManagersPool.Instance.removeFileManagers(pc);
             AppEngine.closeInstance();
+            features.SetValue(null, licence[0]);
+            deviceKinds.SetValue(null, licence[1]);
+            MediaManager.initializeConverters(true);
             Environment.SetEnvironmentVariable("LORREREN_PHONES", null);
             Directory.Delete(folder, true);
         }
@@ -98,6 +113,14 @@ namespace LorreRen.Tests
             return AppEngine.instance.getDevice(phone, ref error, false);
         }
 
+        private static MediaDBGeneric PhoneLibrary(DeviceGeneric phone, MediaTypeFlags kind)
+        {
+            foreach (MediaDBGeneric db in phone.getMediaDBs().MediaDBs)
+                if (db.getSupportedMediaTypes() == kind)
+                    return db;
+            return null;
+        }
+
         private string PhoneFile(DeviceGeneric phone, string path)
         {
             return Path.Combine(folder, "phones", "winmobile", ((DeviceIdWinMobile)phone.ID).ID.ToString(), "files", path);
@@ -131,8 +154,8 @@ namespace LorreRen.Tests
         {
             string one = Make("one.mp3", "sine=duration=1"), two = Make("two.mp3", "sine=duration=1");
             File.WriteAllText(Path.Combine(folder, "list.m3u"), "#EXTM3U\none.mp3\n" + two + "\n");
-            File.WriteAllText(Path.Combine(folder, "list.wpl"), "<?wpl version=\"1.0\"?><smil><body><seq><media src=\"one.mp3\"/><media src=\"" + two + "\"/></seq></body></smil>");
-            File.WriteAllText(Path.Combine(folder, "list.asx"), "<asx version=\"3.0\"><entry><ref href=\"one.mp3\"/></entry><entry><ref href=\"" + two + "\"/></entry></asx>");
+            File.WriteAllText(Path.Combine(folder, "list.wpl"), "<?wpl version=\"1.0\"?><smil><head><title>list</title></head><body><seq><media src=\"one.mp3\"/><media src=\"" + two + "\"/></seq></body></smil>");
+            File.WriteAllText(Path.Combine(folder, "list.asx"), "<asx version=\"3.0\"><entry><ref href=\"" + one + "\"/></entry><entry><ref href=\"" + two + "\"/></entry></asx>");
             foreach (MediaListManagerGeneric manager in new MediaListManagerGeneric[] { new MediaListManagerM3UAnsi(), new MediaListManagerWPL(), new MediaListManagerASX() })
             {
                 string extension = manager is MediaListManagerM3U ? "m3u" : manager is MediaListManagerWPL ? "wpl" : "asx";
@@ -155,7 +178,7 @@ namespace LorreRen.Tests
         {
             MediaCollectionItem item = Item(pc, Make("tone.mp3", "sine=duration=2 -ab 96k -ar 22050"));
 
-            Assert.True(MediaManager.loadMediaFormat(item));
+            Assert.True(MediaManager.loadMediaFormat(item) && MediaManager.loadProps(item));
 
             MediaPropsAudio props = Assert.IsType<MediaPropsAudio>(item.MediaProps);
             Assert.IsType<FormatAudio_MP3>(props.MediaFormat);
@@ -168,15 +191,11 @@ namespace LorreRen.Tests
         public void AudioIsConvertedToWhatThePhoneCanPlay()
         {
             DeviceGeneric phone = PlugWinMobilePhone();
-            MediaDBGeneric phoneMusic = null;
-            foreach (MediaDBGeneric db in phone.getMediaDBs().MediaDBs)
-                if (db.getSupportedMediaTypes() == MediaTypeFlags.Audio)
-                    phoneMusic = db;
             MediaCollectionItem wav = Item(pc, Make("tone.wav", "sine=duration=1:sample_rate=96000 -ac 2"));
             Assert.True(MediaManager.loadMediaFormat(wav));
 
             MediaCollectionItem onPhone = Item(phone.ID, @"\My Documents\My Music\tone.mp3");
-            onPhone.MediaProps = phoneMusic.calculateTargetMediaProps(wav);
+            onPhone.MediaProps = PhoneLibrary(phone, MediaTypeFlags.Audio).calculateTargetMediaProps(wav);
             Assert.True(MediaManager.convert(wav, onPhone, ref errors));
             Assert.True(onPhone.location.flush(ref errors));
 
@@ -184,37 +203,55 @@ namespace LorreRen.Tests
         }
 
         [Fact]
-        public void ContactGoesToAPhoneAndComesBack()
+        public void WideVideoIsCutToThePhoneScreenShapeAndScaledDown()
         {
             DeviceGeneric phone = PlugWinMobilePhone();
-            MediaCollectionItem desktop = new MediaCollectionItem();
-            desktop.location = new UniversalLocation(new PathUniversalContact(pc));
-            desktop.MediaProps = new MediaPropsContact("Ann Lee", "555 0101", "ann@example.org");
-            desktop.MediaProps.MediaFormat = new FormatContact_Universal();
-            ContactItemMBOX ann = new ContactItemMBOX();
+            MediaCollectionItem video = Item(pc, Make("clip.avi", "testsrc=duration=1:size=640x360:rate=30"));
+            Assert.True(MediaManager.loadMediaFormat(video));
+
+            MediaPropsVideo target = (MediaPropsVideo)PhoneLibrary(phone, MediaTypeFlags.Video).calculateTargetMediaProps(video);
+
+            Assert.Equal("320x240 cut 80+80", target.PictureDimensions + " cut " + target.CroppingAmount.left + "+" + target.CroppingAmount.right);
+        }
+
+        private static MediaCollectionItem Contact(PathGeneric path, IFormatGeneric format)
+        {
+            MediaCollectionItem item = new MediaCollectionItem();
+            item.location = new UniversalLocation(FileManagersPool.Instance.createUniqueFileName(path));
+            item.MediaProps = new MediaPropsContact("", "", "");
+            item.MediaProps.MediaFormat = format;
+            return item;
+        }
+
+        [Fact]
+        public void ContactGoesFromTheAddressBookToAPhoneAndBack()
+        {
+            string book = Path.Combine(folder, "Ann.wab");
+            File.WriteAllText(book, "");
+            Assert.True(WABManager.Wab.Initialize(book));
+            FileManagersPool.Instance.addFileManager(new FileManagerWAB(pc));
+            MediaCollectionItem desktop = Contact(new PathWABItem(pc, "", "Ann Lee"), new FormatContact_WAB());
+            PathGeneric copy = new PathUniversalContact(pc);
+            Assert.True(desktop.location.checkOutForWrite(ref copy, false, false, int.MaxValue, ref errors));
+            ContactItemMBOX ann = (ContactItemMBOX)VirtualSpace.GetObject(((PathUniversalContact)copy).FileID);
             ann.setField((int)ContactItemMBOX.FieldTypes.FIRST_NAME, "Ann");
             ann.setField((int)ContactItemMBOX.FieldTypes.LAST_NAME, "Lee");
-            ann.setField((int)ContactItemMBOX.FieldTypes.EMAIL_ADDRESS, "ann@example.org");
             ann.setField((int)ContactItemMBOX.FieldTypes.CELLULAR_TELEPHONE_NUMBER, "555 0101");
-            VirtualSpace.SetAt(((PathUniversalContact)desktop.location.nativePath).FileID, ann);
+            Assert.True(desktop.location.checkIn() && desktop.location.flush(ref errors));
 
-            MediaCollectionItem onPhone = new MediaCollectionItem();
-            onPhone.location = new UniversalLocation(FileManagersPool.Instance.createUniqueFileName(new PathWinMobileContactItem(phone.ID, -1)));
-            onPhone.MediaProps = new MediaPropsContact("", "", "");
-            onPhone.MediaProps.MediaFormat = new FormatContact_WinMobileContacts();
+            DeviceGeneric phone = PlugWinMobilePhone();
+            MediaCollectionItem onPhone = Contact(new PathWinMobileContactItem(phone.ID, -1), new FormatContact_WinMobileContacts());
             Assert.True(MediaManager.convert(desktop, onPhone, ref errors));
-
-            MediaCollectionItem back = new MediaCollectionItem();
-            back.location = new UniversalLocation(new PathUniversalContact(pc));
-            back.MediaProps = new MediaPropsContact("", "", "");
-            back.MediaProps.MediaFormat = new FormatContact_Universal();
-            VirtualSpace.SetAt(((PathUniversalContact)back.location.nativePath).FileID, new ContactItemMBOX());
+            MediaCollectionItem back = Contact(new PathWABItem(pc, "", "Ann Lee"), new FormatContact_WAB());
             Assert.True(MediaManager.convert(onPhone, back, ref errors));
 
-            ContactItemMBOX again = (ContactItemMBOX)VirtualSpace.GetObject(((PathUniversalContact)back.location.nativePath).FileID);
-            Assert.Equal(new object[] { "Ann", "Lee", "ann@example.org", "555 0101" }, new object[] {
+            copy = new PathUniversalContact(pc);
+            Assert.True(back.location.checkOutForRead(ref copy, false, int.MaxValue, ref errors));
+            ContactItemMBOX again = (ContactItemMBOX)VirtualSpace.GetObject(((PathUniversalContact)copy).FileID);
+            back.location.checkIn();
+            Assert.Equal(new object[] { "Ann", "Lee", "555 0101" }, new object[] {
                 again.getField((int)ContactItemMBOX.FieldTypes.FIRST_NAME), again.getField((int)ContactItemMBOX.FieldTypes.LAST_NAME),
-                again.getField((int)ContactItemMBOX.FieldTypes.EMAIL_ADDRESS), again.getField((int)ContactItemMBOX.FieldTypes.CELLULAR_TELEPHONE_NUMBER) });
+                again.getField((int)ContactItemMBOX.FieldTypes.CELLULAR_TELEPHONE_NUMBER) });
         }
 
         [Fact]

@@ -277,18 +277,17 @@ namespace TalleMex.Capabilities
 
         /// <summary>
         /// Scales down to fit MaxValue, or up to reach MinValue, keeping the aspect ratio where
-        /// the bounds allow it.
+        /// the bounds allow it; an unknown (zero) size stays unknown.
         /// </summary>
         protected override PictureDimensions FitRange(PictureDimensions value)
         {
+            if (value.width == 0 || value.height == 0)
+                return value;
             double w = value.width, h = value.height;
-            if (w > 0 && h > 0)
-            {
-                double scale = Math.Min(1.0, Math.Min(MaxValue.width / w, MaxValue.height / h));
-                scale = Math.Max(scale, Math.Max(MinValue.width / w, MinValue.height / h));
-                w *= scale;
-                h *= scale;
-            }
+            double scale = Math.Min(1.0, Math.Min(MaxValue.width / w, MaxValue.height / h));
+            scale = Math.Max(scale, Math.Max(MinValue.width / w, MinValue.height / h));
+            w *= scale;
+            h *= scale;
             uint m = value.multiplicity == 0 ? 1 : value.multiplicity;
             PictureDimensions dim = new PictureDimensions((uint)w / m * m, (uint)h / m * m, value.multiplicity);
             return base.FitRange(dim);

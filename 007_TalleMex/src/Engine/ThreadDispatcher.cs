@@ -23,6 +23,7 @@ namespace TalleMex.Engine
             public bool scheduled;
             public int nonAbortSections = 0;
             public bool abortRequested = false;
+            public bool suspended = false;
             public bool entryEnded = false;
             public bool ended = false;
         }
@@ -34,7 +35,6 @@ namespace TalleMex.Engine
         private SortedList m_tasks = new SortedList();
         private ArrayList m_scheduledQueue = new ArrayList();
         private int m_scheduledRunning = 0;
-        private bool m_suspended = false;
 
         [ThreadStatic]
         private static TaskState m_current;
@@ -129,13 +129,17 @@ namespace TalleMex.Engine
         }
 
         /// <summary>
-        /// Tasks pause at their next section boundary until ResumeAll.
+        /// The tasks there are now, queued ones too, pause at their next section boundary until
+        /// ResumeAll; tasks started later run.
         /// </summary>
         public void SuspendAll()
         {
             lock (m_CS)
             {
-                m_suspended = true;
+                foreach (TaskState state in m_tasks.Values)
+                {
+                    state.suspended = true;
+                }
             }
         }
 
@@ -143,7 +147,10 @@ namespace TalleMex.Engine
         {
             lock (m_CS)
             {
-                m_suspended = false;
+                foreach (TaskState state in m_tasks.Values)
+                {
+                    state.suspended = false;
+                }
                 Monitor.PulseAll(m_CS);
             }
         }
@@ -214,7 +221,7 @@ namespace TalleMex.Engine
 
         private void pause(TaskState state)
         {
-            while (m_suspended && !state.abortRequested && !state.entryEnded)
+            while (state.suspended && !state.abortRequested && !state.entryEnded)
             {
                 Monitor.Wait(m_CS);
             }

@@ -96,7 +96,7 @@ namespace TalleMex.FileManagers
             {
                 // The new empty contact is stored under the given path's id, but the returned path
                 // is newly built for the same device and does not reuse that id.
-                ContactItemMBOX contact = new ContactItemMBOX();
+                UniversalContactItem contact = new UniversalContactItem();
                 VirtualSpace.SetAt(path.FileID, contact);
                 return new PathUniversalContact(path.deviceID);
             }
@@ -110,7 +110,7 @@ namespace TalleMex.FileManagers
             // must return 0 for a match.
             if (path == null || nativePath.deviceID.CompareTo(deviceID) != 0) return false;
 
-            ContactItemMBOX item = new ContactItemMBOX();
+            UniversalContactItem item = new UniversalContactItem();
             VirtualSpace.SetAt(path.FileID, item);
             return path.FileID != null;
         }

@@ -127,7 +127,7 @@ namespace TalleMex.Media.MediaListManagers
                             // "\Music\a.mp3" becomes "C:\Music\a.mp3".
                             if (songPath.Length > 2 && songPath[1] != ':' && songPath[1] != '\\')
                             {
-                                string songPathRoot = Path.GetPathRoot(filePathName).Trim("\\".ToCharArray());// e.g. "C:"
+                                string songPathRoot = Path.GetPathRoot(filePathName).Trim("\\/".ToCharArray());// e.g. "C:"
                                 songPath = string.Format("{0}{1}", songPathRoot, songPath);
                             }
 
