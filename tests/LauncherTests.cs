@@ -25,6 +25,8 @@ namespace LorreRen.Tests
 
         public LauncherTests()
         {
+            // The stand-in notices phones on pool threads, which earlier tests may have kept busy.
+            ThreadPool.SetMinThreads(64, 64);
             phones = Path.Combine(folder, "phones");
             Directory.CreateDirectory(phones);
             Environment.SetEnvironmentVariable("LORREREN_PHONES", phones);

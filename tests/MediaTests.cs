@@ -68,7 +68,6 @@ namespace LorreRen.Tests
             AppEngine.closeInstance();
             features.SetValue(null, licence[0]);
             deviceKinds.SetValue(null, licence[1]);
-            MediaManager.initializeConverters(true);
             Environment.SetEnvironmentVariable("LORREREN_PHONES", null);
             Directory.Delete(folder, true);
         }

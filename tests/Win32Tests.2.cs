@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using TalleMex.Util;
 using TalleMex.Util.VolumeManagement;
 using Xunit;
@@ -42,6 +44,17 @@ namespace LorreRen.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void TheScaleOfAControlIsTheScreensDpiOver96()
+        {
+            GuiSetup.OnUi(() =>
+            {
+                using (Control control = new Control())
+                using (Graphics graphics = control.CreateGraphics())
+                    Assert.Equal(graphics.DpiX / 96, SlingShot.Program.GetScale(control));
+            });
         }
     }
 }

@@ -12,8 +12,8 @@ namespace Gui
 	/// </summary>
 	public class MediaGroupsCheckedListBoxScroll : System.Windows.Forms.UserControl
 	{
-        private TalvetraTool.ButtonBitmap buttonBitmapUp;
-        private TalvetraTool.ButtonBitmap buttonBitmapDown;
+        private ButtonsEx.BitmapButton buttonBitmapUp;
+        private ButtonsEx.BitmapButton buttonBitmapDown;
         private MediaGroupsCheckedListBox mediaGroupsCheckedListBox;
 
         /// <summary>
@@ -68,8 +68,8 @@ namespace Gui
 		{
             System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(MediaGroupsCheckedListBoxScroll));
             this.mediaGroupsCheckedListBox = new Gui.MediaGroupsCheckedListBox();
-            this.buttonBitmapUp = new TalvetraTool.ButtonBitmap();
-            this.buttonBitmapDown = new TalvetraTool.ButtonBitmap();
+            this.buttonBitmapUp = new ButtonsEx.BitmapButton();
+            this.buttonBitmapDown = new ButtonsEx.BitmapButton();
             this.SuspendLayout();
             // 
             // mediaGroupsCheckedListBox
@@ -102,10 +102,10 @@ namespace Gui
             // 
             this.buttonBitmapUp.Enabled = false;
             this.buttonBitmapUp.Image = ((System.Drawing.Image)(resources.GetObject("buttonBitmapUp.Image")));
-            this.buttonBitmapUp.ImageDisable = ((System.Drawing.Image)(resources.GetObject("buttonBitmapUp.ImageDisable")));
-            this.buttonBitmapUp.ImageMouseDown = ((System.Drawing.Image)(resources.GetObject("buttonBitmapUp.ImageMouseDown")));
-            this.buttonBitmapUp.ImageMouseEnter = ((System.Drawing.Image)(resources.GetObject("buttonBitmapUp.ImageMouseEnter")));
-            this.buttonBitmapUp.ImageNormal = ((System.Drawing.Image)(resources.GetObject("buttonBitmapUp.ImageNormal")));
+            this.buttonBitmapUp.ImageButtonDisabled = ((System.Drawing.Image)(resources.GetObject("buttonBitmapUp.ImageDisable")));
+            this.buttonBitmapUp.ImageButtonMouseDown = ((System.Drawing.Image)(resources.GetObject("buttonBitmapUp.ImageMouseDown")));
+            this.buttonBitmapUp.ImageButtonMouseEnter = ((System.Drawing.Image)(resources.GetObject("buttonBitmapUp.ImageMouseEnter")));
+            this.buttonBitmapUp.ImageButtonNormal = ((System.Drawing.Image)(resources.GetObject("buttonBitmapUp.ImageNormal")));
             this.buttonBitmapUp.Location = new System.Drawing.Point(185, 5);
             this.buttonBitmapUp.Name = "buttonBitmapUp";
             this.buttonBitmapUp.Size = new System.Drawing.Size(24, 23);
@@ -115,10 +115,10 @@ namespace Gui
             // buttonBitmapDown
             // 
             this.buttonBitmapDown.Image = ((System.Drawing.Image)(resources.GetObject("buttonBitmapDown.Image")));
-            this.buttonBitmapDown.ImageDisable = ((System.Drawing.Image)(resources.GetObject("buttonBitmapDown.ImageDisable")));
-            this.buttonBitmapDown.ImageMouseDown = ((System.Drawing.Image)(resources.GetObject("buttonBitmapDown.ImageMouseDown")));
-            this.buttonBitmapDown.ImageMouseEnter = ((System.Drawing.Image)(resources.GetObject("buttonBitmapDown.ImageMouseEnter")));
-            this.buttonBitmapDown.ImageNormal = ((System.Drawing.Image)(resources.GetObject("buttonBitmapDown.ImageNormal")));
+            this.buttonBitmapDown.ImageButtonDisabled = ((System.Drawing.Image)(resources.GetObject("buttonBitmapDown.ImageDisable")));
+            this.buttonBitmapDown.ImageButtonMouseDown = ((System.Drawing.Image)(resources.GetObject("buttonBitmapDown.ImageMouseDown")));
+            this.buttonBitmapDown.ImageButtonMouseEnter = ((System.Drawing.Image)(resources.GetObject("buttonBitmapDown.ImageMouseEnter")));
+            this.buttonBitmapDown.ImageButtonNormal = ((System.Drawing.Image)(resources.GetObject("buttonBitmapDown.ImageNormal")));
             this.buttonBitmapDown.Location = new System.Drawing.Point(185, 262);
             this.buttonBitmapDown.Name = "buttonBitmapDown";
             this.buttonBitmapDown.Size = new System.Drawing.Size(24, 23);

@@ -107,6 +107,7 @@ namespace SlingShotGUI.SlingShotGUIWizardPages
             // treeView
             // 
             this.treeView.Name = "treeView";
+            this.treeView.MouseUp += new System.Windows.Forms.MouseEventHandler(this.treeView_MouseUp);
             // 
             // selectedSource
             // 
