@@ -210,22 +210,39 @@ namespace LorreRen.Tests
             Assert.Equal(new object[] { Path.Combine(music, "song0.mp3") }, items.ToArray());
         }
 
-        [Fact]
-        public void SyncCopiesTheFolderLibraryToAPhone()
+        // Runs the planned sync of the music folder and finds every song among the target's files.
+        private static void SyncMusicAndFindItIn(DeviceIdGeneric target, Func<string[]> files)
         {
-            Exception error = null;
-            DeviceIdWinMobile phone = PlugPhone();
-            AppEngine.instance.listDevices(ref error, false, DeviceType.WinMobile);
             ActivateNewProfile();
-            PlanSyncOfMusicTo(phone);
+            PlanSyncOfMusicTo(target);
             ManualResetEvent ended = new ManualResetEvent(false);
             AppEngine.instance.onEndSynchronization += delegate(DeviceProfile profile, Exception e) { ended.Set(); };
 
             AppEngine.instance.startSynchronizationForActiveProfileN();
 
             Assert.True(ended.WaitOne(60000));
-            Assert.Equal(12, PhoneMusic(phone).Length);
-            Assert.Equal(File.ReadAllBytes(Path.Combine(music, "song3.mp3")), File.ReadAllBytes(Array.Find(PhoneMusic(phone), f => f.EndsWith("song3.mp3"))));
+            Assert.Equal(12, files().Length);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(music, "song3.mp3")), File.ReadAllBytes(Array.Find(files(), f => f.EndsWith("song3.mp3"))));
+        }
+
+        [Fact]
+        public void SyncCopiesTheFolderLibraryToAPhone()
+        {
+            Exception error = null;
+            DeviceIdWinMobile phone = PlugPhone();
+            AppEngine.instance.listDevices(ref error, false, DeviceType.WinMobile);
+            SyncMusicAndFindItIn(phone, () => PhoneMusic(phone));
+        }
+
+        [Fact]
+        public void SyncCopiesTheFolderLibraryToAMemoryCard()
+        {
+            Exception error = null;
+            string card = Path.Combine(phones, "flash", "card");
+            Directory.CreateDirectory(card);
+            AppEngine.instance.listDevices(ref error, false, DeviceType.FlashDrive);
+            DeviceIdGeneric cardId = (DeviceIdGeneric)AppEngine.instance.getActiveDevices(DeviceType.FlashDrive, ref error, false).GetKey(0);
+            SyncMusicAndFindItIn(cardId, () => Directory.GetFiles(Path.Combine(card, "My Music")));
         }
 
         [Fact]

@@ -9,7 +9,8 @@
  * Window handles and window DCs have 32 significant bits, as on 64-bit Windows (callers keep some
  * of them in an int). Windows Forms windows are Mono's: their messages and standard scroll bars are
  * reached through Mono's embedding API, other programs' windows through X11; GDI objects are the
- * libgdiplus objects Mono's System.Drawing takes for them.
+ * libgdiplus objects Mono's System.Drawing takes for them. Preloaded (LD_PRELOAD), it also gives
+ * the program's own file access the memory cards' drive letters (end of this file).
  */
 #define _GNU_SOURCE
 #include <ctype.h>
@@ -21,6 +22,7 @@
 #include <malloc.h>
 #include <stddef.h>
 #include <pthread.h>
+#include <stdarg.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -28,7 +30,9 @@
 #include <sys/mman.h>
 #include <sys/stat.h>
 #include <sys/statvfs.h>
+#include <sys/time.h>
 #include <unistd.h>
+#include <utime.h>
 
 typedef int32_t BOOL;
 typedef uint32_t DWORD;
@@ -48,13 +52,42 @@ typedef uint16_t WCHAR;
 
 /* ---------- helpers: paths, strings, INI files ---------- */
 
-/* A Windows path names a file here with its drive dropped ("C:\a\b" is /a/b, and the "/:\" the
-   project builds from the first character of a Linux path is /) and backslashes as slashes. */
+/* The memory cards in the card reader are the phone stand-in's folders $LORREREN_PHONES/flash/<name>/
+   (stubs/IxvaRex); the k-th of them by name is drive 'D' + k. */
+static int card_root(int k, char *out, size_t n)
+{
+	const char *root = getenv("LORREREN_PHONES");
+	char dir[PATH_MAX];
+	struct dirent **list = NULL;
+	struct stat st;
+	int found = 0, count;
+	if (!root || !*root || k < 0 || k > 'Z' - 'D')
+		return 0;
+	snprintf(dir, sizeof dir, "%s/flash", root);
+	count = scandir(dir, &list, NULL, alphasort);
+	for (int i = 0; i < count; i++) {
+		if (!found && list[i]->d_name[0] != '.') {
+			snprintf(out, n, "%.2048s/%.1024s", dir, list[i]->d_name);
+			if (!stat(out, &st) && S_ISDIR(st.st_mode) && k-- == 0)
+				found = 1;
+		}
+		free(list[i]);
+	}
+	free(list);
+	return found;
+}
+
+/* A Windows path names a file here with backslashes as slashes; a memory card's drive stands for
+   its folder, any other drive for / ("C:\a\b" is /a/b, and the "/:\" the project builds from the
+   first character of a Linux path is /). */
 static void unix_path(const char *in, char *out, size_t n)
 {
 	size_t i = 0;
-	if (in[0] && in[1] == ':')
+	if (in[0] && in[1] == ':') {
+		if (isalpha((unsigned char)in[0]) && card_root(toupper((unsigned char)in[0]) - 'D', out, n))
+			i = strlen(out);
 		in += 2;
+	}
 	for (; *in && i + 1 < n; in++)
 		out[i++] = *in == '\\' ? '/' : *in;
 	if (i == 0)
@@ -258,39 +291,18 @@ BOOL GetVolumeInformationA(const char *root, char *label, DWORD labelSize, DWORD
 	return 1;
 }
 
-/* This machine's drives: the fixed drive / and, as removable drives, the memory cards in the card
-   reader, which are the phone stand-in's folders $LORREREN_PHONES/flash/<name>/ (stubs/IxvaRex).
-   A drive's root is its folder, ending in a slash. */
-static int cards(char *dir, size_t n, struct dirent ***list)
-{
-	const char *root = getenv("LORREREN_PHONES");
-	if (!root || !*root)
-		return 0;
-	snprintf(dir, n, "%s/flash", root);
-	int count = scandir(dir, list, NULL, alphasort);
-	return count < 0 ? 0 : count;
-}
-
+/* This machine's drives: the fixed drive / and, as removable drives D:\, E:\ ..., the memory cards
+   (card_root). */
 DWORD GetLogicalDriveStringsA(DWORD size, char *buf)
 {
-	char dir[PATH_MAX], root[PATH_MAX];
-	struct dirent **list = NULL;
-	struct stat st;
+	char root[PATH_MAX];
 	DWORD used = 0;
-	int n = cards(dir, sizeof dir, &list);
-	for (int i = -1; i < n; i++) {
-		if (i >= 0)
-			snprintf(root, sizeof root, "%.2048s/%.1024s/", dir, list[i]->d_name);
-		if (i < 0 || (list[i]->d_name[0] != '.' && !stat(root, &st) && S_ISDIR(st.st_mode))) {
-			const char *r = i < 0 ? "/" : root;
-			if (used + strlen(r) + 2 <= size)
-				strcpy(buf + used, r);
-			used += strlen(r) + 1;
-		}
-		if (i >= 0)
-			free(list[i]);
+	for (int k = -1; k < 0 || card_root(k, root, sizeof root); k++) {
+		const char *r = k < 0 ? "/" : (snprintf(root, sizeof root, "%c:\\", 'D' + k), root);
+		if (used + strlen(r) + 2 <= size)
+			strcpy(buf + used, r);
+		used += strlen(r) + 1;
 	}
-	free(list);
 	if (used + 1 > size)
 		return used + 1;
 	buf[used] = 0;
@@ -1018,4 +1030,86 @@ int32_t LoadStringW(void *module, uint32_t id, WCHAR *buf, int32_t size)
 		*buf = 0;
 	errno = ERROR_RESOURCE_NAME_NOT_FOUND;
 	return 0;
+}
+
+/* ---------- drive letters in the program's own file access ---------- */
+
+/* With this library in LD_PRELOAD (README, tests/Tests.csproj), the C library's file calls below
+   reach a memory card through its drive letter: Mono passes "E:\Music\a.mp3" on as
+   "<current folder>/E:\Music\a.mp3", which is the card's folder + /Music/a.mp3 here. Other paths
+   pass unchanged. */
+static const char *drive_path(const char *path, char *buf)
+{
+	char root[PATH_MAX];
+	for (const char *c = path; c && *c; c++)
+		if ((c == path || c[-1] == '/') && isalpha((unsigned char)c[0]) && c[1] == ':' &&
+		    (c[2] == '\\' || c[2] == '/' || !c[2]))
+			return card_root(toupper((unsigned char)c[0]) - 'D', root, sizeof root) ?
+				(unix_path(c, buf, PATH_MAX), buf) : path;
+	return path;
+}
+
+#define NEXT(name) static __typeof__(name) *next; if (!next) next = (__typeof__(name) *)dlsym(RTLD_NEXT, #name)
+#define ON_DRIVES(ret, name, params, ...) \
+	ret name params \
+	{ \
+		char buf[PATH_MAX]; \
+		NEXT(name); \
+		return next(__VA_ARGS__); \
+	}
+
+ON_DRIVES(int, stat, (const char *path, struct stat *st), drive_path(path, buf), st)
+ON_DRIVES(int, lstat, (const char *path, struct stat *st), drive_path(path, buf), st)
+ON_DRIVES(int, access, (const char *path, int mode), drive_path(path, buf), mode)
+ON_DRIVES(int, rmdir, (const char *path), drive_path(path, buf))
+ON_DRIVES(int, unlink, (const char *path), drive_path(path, buf))
+ON_DRIVES(int, remove, (const char *path), drive_path(path, buf))
+ON_DRIVES(int, chmod, (const char *path, mode_t mode), drive_path(path, buf), mode)
+ON_DRIVES(int, utime, (const char *path, const struct utimbuf *times), drive_path(path, buf), times)
+ON_DRIVES(int, utimes, (const char *path, const struct timeval times[2]), drive_path(path, buf), times)
+ON_DRIVES(DIR *, opendir, (const char *path), drive_path(path, buf))
+ON_DRIVES(FILE *, fopen, (const char *path, const char *mode), drive_path(path, buf), mode)
+
+/* Mono's Path and Directory split a path at slashes only, so the program's own making of the
+   folders above "E:\a\b" (one name to Mono) before it creates a folder or a file there does not
+   reach them: they are made here. */
+static void card_parents(const char *path, char *buf)
+{
+	NEXT(mkdir);
+	if (drive_path(path, buf) == buf)
+		for (char *c = strchr(buf + 1, '/'); c; c = strchr(c + 1, '/'))
+			*c = 0, next(buf, 0777), *c = '/';
+}
+
+int mkdir(const char *path, mode_t mode)
+{
+	char buf[PATH_MAX];
+	NEXT(mkdir);
+	card_parents(path, buf);
+	return next(drive_path(path, buf), mode);
+}
+
+#define ON_DRIVES2(name) \
+	int name(const char *from, const char *to) \
+	{ \
+		char buf[PATH_MAX], buf2[PATH_MAX]; \
+		NEXT(name); \
+		return next(drive_path(from, buf), drive_path(to, buf2)); \
+	}
+ON_DRIVES2(rename)
+ON_DRIVES2(link)
+
+int open(const char *path, int flags, ...)
+{
+	char buf[PATH_MAX];
+	mode_t mode = 0;
+	NEXT(open);
+	if (flags & (O_CREAT | O_TMPFILE)) {
+		va_list ap;
+		card_parents(path, buf);
+		va_start(ap, flags);
+		mode = va_arg(ap, int);
+		va_end(ap);
+	}
+	return next(drive_path(path, buf), flags, mode);
 }

@@ -93,7 +93,9 @@ namespace TalleMex.FileManagers
 			}
 			else
 			{
-                if (IsCorrectPath(SrcPath.devicePath))
+                // A computer's path is full as it stands: it begins with its drive, or with "/"
+                // on a machine without drive letters.
+                if (IsCorrectPath(SrcPath.devicePath) || SrcPath.devicePath.StartsWith("/"))
                 {
                     return SrcPath.devicePath;
                 }
