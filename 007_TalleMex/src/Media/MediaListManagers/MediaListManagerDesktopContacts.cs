@@ -111,5 +111,26 @@ namespace TalleMex.Media.MediaListManagers
 
             return res;
         }
+
+        /// <summary>
+        /// Adds the contact at itemPath, named itemName or, when that is blank, by the contact's own
+        /// name, with its phone and e-mail.
+        /// </summary>
+        protected void addContactItem(PathGeneric itemPath, string itemName, MediaCollection items, ref ExceptionList errorList)
+        {
+            MediaCollectionItem mediaCollectionItem = new MediaCollectionItem();
+            mediaCollectionItem.location = new UniversalLocation(itemPath);
+
+            string email = string.Empty;
+            string phone = string.Empty;
+            string name = string.Empty;
+            getContactAdditionalInfo(mediaCollectionItem.location, ref email, ref phone, ref name, ref errorList);
+
+            mediaCollectionItem.displayName = (itemName != null && itemName.Trim().Length > 0) ? itemName : name;
+            mediaCollectionItem.MediaProps = new MediaPropsContact(mediaCollectionItem.displayName, phone, email);
+            mediaCollectionItem.MediaProps.MediaType = MediaTypeFlags.Contacts;
+
+            items.AddItem(ref mediaCollectionItem);
+        }
 	}
 }

@@ -2,7 +2,6 @@ using MapiDotNet;
 
 using TalleMex.Media.MediaLocations;
 using TalleMex.Media.Pathes;
-using TalleMex.Media.MediaProps;
 using TalleMex.Media.Exceptions;
 using System.Collections;
 
@@ -51,20 +50,7 @@ namespace TalleMex.Media.MediaListManagers
             foreach (_WabItemInfo wabItemInfo in wabItemInfos)
             {
                 PathWABItem pathWABItem = new PathWABItem(pathWAB.deviceID, wabItemInfo);
-
-                MediaCollectionItem mediaCollectionItem = new MediaCollectionItem();
-                mediaCollectionItem.location = new UniversalLocation(pathWABItem);
-
-                string email = string.Empty;
-                string phone = string.Empty;
-                string name = string.Empty;
-                base.getContactAdditionalInfo(mediaCollectionItem.location, ref email, ref phone, ref name, ref errorList);
-
-                mediaCollectionItem.displayName = (pathWABItem.ItemName != null && pathWABItem.ItemName.Trim().Length > 0) ? pathWABItem.ItemName : name;
-                mediaCollectionItem.MediaProps = new MediaPropsContact(mediaCollectionItem.displayName, phone, email);
-                mediaCollectionItem.MediaProps.MediaType = MediaTypeFlags.Contacts;
-
-                items.AddItem(ref mediaCollectionItem);
+                addContactItem(pathWABItem, pathWABItem.ItemName, items, ref errorList);
             }
 
             return true;

@@ -2,7 +2,6 @@ using WindowsContactsDotNet;
 
 using TalleMex.Media.MediaLocations;
 using TalleMex.Media.Pathes;
-using TalleMex.Media.MediaProps;
 using TalleMex.Media.Exceptions;
 using System.Collections;
 
@@ -51,20 +50,7 @@ namespace TalleMex.Media.MediaListManagers
             foreach (_WindowsContactInfo contactInfo in contactInfos)
             {
                 PathWindowsContactItem pathItem = new PathWindowsContactItem(pathContacts.deviceID, contactInfo);
-
-                MediaCollectionItem mediaCollectionItem = new MediaCollectionItem();
-                mediaCollectionItem.location = new UniversalLocation(pathItem);
-
-                string email = string.Empty;
-                string phone = string.Empty;
-                string name = string.Empty;
-                base.getContactAdditionalInfo(mediaCollectionItem.location, ref email, ref phone, ref name, ref errorList);
-
-                mediaCollectionItem.displayName = (pathItem.ItemName != null && pathItem.ItemName.Trim().Length > 0) ? pathItem.ItemName : name;
-                mediaCollectionItem.MediaProps = new MediaPropsContact(mediaCollectionItem.displayName, phone, email);
-                mediaCollectionItem.MediaProps.MediaType = MediaTypeFlags.Contacts;
-
-                items.AddItem(ref mediaCollectionItem);
+                addContactItem(pathItem, pathItem.ItemName, items, ref errorList);
             }
 
             return true;
