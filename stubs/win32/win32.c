@@ -1073,20 +1073,21 @@ ON_DRIVES(FILE *, fopen, (const char *path, const char *mode), drive_path(path, 
 /* Mono's Path and Directory split a path at slashes only, so the program's own making of the
    folders above "E:\a\b" (one name to Mono) before it creates a folder or a file there does not
    reach them: they are made here. */
-static void card_parents(const char *path, char *buf)
+static const char *card_parents(const char *path, char *buf)
 {
 	NEXT(mkdir);
-	if (drive_path(path, buf) == buf)
+	const char *mapped = drive_path(path, buf);
+	if (mapped == buf)
 		for (char *c = strchr(buf + 1, '/'); c; c = strchr(c + 1, '/'))
 			*c = 0, next(buf, 0777), *c = '/';
+	return mapped;
 }
 
 int mkdir(const char *path, mode_t mode)
 {
 	char buf[PATH_MAX];
 	NEXT(mkdir);
-	card_parents(path, buf);
-	return next(drive_path(path, buf), mode);
+	return next(card_parents(path, buf), mode);
 }
 
 #define ON_DRIVES2(name) \
@@ -1104,12 +1105,11 @@ int open(const char *path, int flags, ...)
 	char buf[PATH_MAX];
 	mode_t mode = 0;
 	NEXT(open);
-	if (flags & (O_CREAT | O_TMPFILE)) {
-		va_list ap;
-		card_parents(path, buf);
-		va_start(ap, flags);
-		mode = va_arg(ap, int);
-		va_end(ap);
-	}
-	return next(drive_path(path, buf), flags, mode);
+	if (!(flags & (O_CREAT | O_TMPFILE)))
+		return next(drive_path(path, buf), flags, mode);
+	va_list ap;
+	va_start(ap, flags);
+	mode = va_arg(ap, int);
+	va_end(ap);
+	return next(card_parents(path, buf), flags, mode);
 }
