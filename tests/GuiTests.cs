@@ -81,11 +81,24 @@ namespace LorreRen.Tests
                 ready.WaitOne();
             }
             Exception error = null;
-            ui.Invoke((MethodInvoker)delegate
+            IAsyncResult done = ui.BeginInvoke((MethodInvoker)delegate
             {
                 try { act(); }
                 catch (Exception e) { error = e; }
             });
+            if (!done.AsyncWaitHandle.WaitOne(120000))
+            {
+                // A window that the test does not answer (a message box it did not expect) would
+                // wait for ever; it is closed, so that the test fails and the next ones run.
+                ui.BeginInvoke((MethodInvoker)delegate
+                {
+                    foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                        if (form.Modal)
+                            form.Close();
+                });
+                done.AsyncWaitHandle.WaitOne(10000);
+                throw new TimeoutException("The windows were still busy after two minutes.");
+            }
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
         }

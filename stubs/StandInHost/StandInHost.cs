@@ -1,7 +1,8 @@
 // Installs the stand-ins of the outside programs as their own set-ups would, so that TalleMex finds
 // them where it looks: WM8EUTIL.EXE (beside this program), the iTunes and Windows Media Player
-// players, the mail program's version (Outlook 2007) and the address book file (created empty,
-// $WAB_FILE, else <Application Data>/Microsoft/Address Book/<user>.wab). Run it once from the output
+// players, the mail program's version (Outlook 2007), the address book file (created empty,
+// $WAB_FILE, else <Application Data>/Microsoft/Address Book/<user>.wab) and the current user's Run key,
+// which Windows always has (the launcher opens it without creating it). Run it once from the output
 // folder: mono StandInHost.exe. Mono keeps HKEY_CURRENT_USER in ~/.mono/registry, and
 // HKEY_LOCAL_MACHINE in $MONO_REGISTRY_PATH, else in Mono's own folder (writable by root only).
 using System;
@@ -24,6 +25,7 @@ namespace StandInHost
 				Set(Registry.CurrentUser, @"Software\Microsoft\WMV8EncUtil", "InstallDir", AppDomain.CurrentDomain.BaseDirectory);
 				Set(Registry.CurrentUser, @"SOFTWARE\Classes\Outlook.Application\CurVer", null, "Outlook.Application.12");
 				Set(Registry.CurrentUser, @"Software\Microsoft\WAB\WAB4\Wab File Name", null, wab);
+				Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run").Close();
 				Set(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\Uninstall\iTunes", "DisplayName", "iTunes");
 				Registry.LocalMachine.CreateSubKey(@"Software\Microsoft\Multimedia\WMPlayer").Close();
 			}
