@@ -11,7 +11,7 @@
 //        [-v_bitrate <bit/s> -v_framerate <fps> -v_width <n> -v_height <n> -v_quality <0..100> [-v_clip <left> <top> <right> <bottom>]]
 //        encodes to Windows Media (ASF with WMA 2 audio and, with the video settings, WMV 8 video),
 //        clipping the source to that rectangle first; the bit rate sets the quality.
-// A failure prints a first line "ERROR: ..." and exits 1.
+// The files are Windows paths, read by WindowsPath. A failure prints a first line "ERROR: ..." and exits 1.
 using System;
 using System.Collections;
 using System.Diagnostics;
@@ -28,7 +28,8 @@ namespace WM8EUtil
 			Hashtable options = new Hashtable();
 			for (int i = 0; i + 1 < args.Length; i++)
 				if (args[i].StartsWith("-"))
-					options[args[i]] = args[i] == "-v_clip" && i + 4 < args.Length ? string.Join(" ", args, i + 1, 4) : args[i + 1];
+					options[args[i]] = args[i] == "-v_clip" && i + 4 < args.Length ? string.Join(" ", args, i + 1, 4) :
+						args[i] == "-input" || args[i] == "-output" ? WindowsPath.Local(args[i + 1]) : args[i + 1];
 			string input = (string)options["-input"];
 			if (input == null || !File.Exists(input))
 				return Fail("cannot open the input file " + input);

@@ -1,6 +1,6 @@
 // Stand-in for expand.exe, the Windows tool that unpacks a cabinet file, as the skin loader
-// (Scale9Factory.ExtractFiles) calls it: expand "<cab>" -F:<files> "<folder>". It hands the
-// work to Debian's cabextract and returns its exit code.
+// (Scale9Factory.ExtractFiles) calls it: expand "<cab>" -F:<files> "<folder>", with Windows paths
+// (read by WindowsPath). It hands the work to Debian's cabextract and returns its exit code.
 using System;
 using System.Diagnostics;
 
@@ -18,9 +18,9 @@ namespace Expand
 				if (arg.StartsWith("-F:", StringComparison.OrdinalIgnoreCase))
 					pattern = arg.Substring(3);
 				else if (cab == null)
-					cab = arg;
+					cab = WindowsPath.Local(arg);
 				else
-					folder = arg;
+					folder = WindowsPath.Local(arg);
 			}
 			if (cab == null)
 			{

@@ -3,7 +3,8 @@
 // ffmpeg, taking the arguments as the code writes them for the old ffmpeg it shipped with: the
 // crop options -cropleft/-cropright/-croptop/-cropbottom become a crop filter, -b and -ab are the
 // video and audio bit rates, and encoders that ffmpeg no longer has are replaced by the ones that
-// took their place (libfaac by aac, the experimental vorbis by libvorbis). Returns ffmpeg's exit code.
+// took their place (libfaac by aac, the experimental vorbis by libvorbis). The input (-i) and the
+// output (the last argument) are Windows paths, read by WindowsPath. Returns ffmpeg's exit code.
 using System;
 using System.Collections;
 using System.Diagnostics;
@@ -32,7 +33,9 @@ namespace FFmpeg
 						cropAt = real.Count;
 					continue;
 				}
-				if (arg == "-b")
+				if (i == args.Length - 1 || i > 0 && args[i - 1] == "-i")
+					arg = WindowsPath.Local(arg);
+				else if (arg == "-b")
 					arg = "-b:v";
 				else if (arg == "-ab")
 					arg = "-b:a";
