@@ -187,6 +187,17 @@ namespace LorreRen.Tests
         }
 
         [Fact]
+        public void SongOnAPhoneIsRecognisedFromItsTemporaryCopy()
+        {
+            DeviceGeneric phone = PlugWinMobilePhone();
+            File.Move(Make("tone.mp3", "sine=duration=1"), PhoneFile(phone, "tone.mp3"));
+            MediaCollectionItem onPhone = Item(phone.ID, @"\tone.mp3");
+
+            Assert.True(MediaManager.loadMediaFormat(onPhone) && MediaManager.loadProps(onPhone));
+            Assert.InRange(((MediaPropsAudio)onPhone.MediaProps).Duration, 900000UL, 1100000UL);
+        }
+
+        [Fact]
         public void AudioIsConvertedToWhatThePhoneCanPlay()
         {
             DeviceGeneric phone = PlugWinMobilePhone();

@@ -7,8 +7,9 @@ using System.IO;
 namespace TalleMex.Util.Transcoder
 {
     /// <summary>
-    /// Reads a media file's streams and tags with the ffprobe program. Durations are in
-    /// microseconds, bit rates in bits per second.
+    /// Reads a media file's streams and tags with the ffprobe program, which gets the file's
+    /// Windows path as WindowsPath reads it. Durations are in microseconds, bit rates in bits per
+    /// second.
     /// </summary>
     public class TranscoderWrapper
     {
@@ -92,7 +93,7 @@ namespace TalleMex.Util.Transcoder
                 return null;
             Process process = new Process();
             process.StartInfo.FileName = FFPROBE_EXE;
-            process.StartInfo.Arguments = String.Format("-v quiet -show_format -show_streams \"{0}\"", path);
+            process.StartInfo.Arguments = String.Format("-v quiet -show_format -show_streams \"{0}\"", WindowsPath.Local(path));
             process.StartInfo.UseShellExecute = false;
             process.StartInfo.CreateNoWindow = true;
             process.StartInfo.RedirectStandardOutput = true;
