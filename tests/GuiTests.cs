@@ -142,7 +142,8 @@ namespace LorreRen.Tests
             OnUi(() =>
             {
                 Scale9Factory factory = new Scale9Factory();
-                factory.LoadSkin(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DefaultSkin.cab"));
+                // The skin's path as Program.Main builds it.
+                factory.LoadSkin(Path.GetDirectoryName(typeof(SlingShot.Program).Assembly.Location) + "\\DefaultSkin.cab");
                 Window = (DesktopWindowSkinned)factory.MainForm;
                 Window.Show();
                 WaitFor(() => Buttons.AddProfileButton.Enabled && Devices.Count > 0);

@@ -186,8 +186,9 @@ namespace LorreRen.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(folder, "config"));
             try
             {
-                // The program names the database with backslashes, which stay part of the file name here.
-                Sql(Path.Combine(folder, "config") + @"\Shutterfly\Studio\mm_1_1.odb", "CREATE TABLE keywords (id INTEGER PRIMARY KEY, keyword TEXT);" +
+                // The program names the database with backslashes, which are folders here as on Windows.
+                Directory.CreateDirectory(Path.Combine(folder, "config", "Shutterfly", "Studio"));
+                Sql(Path.Combine(folder, "config", "Shutterfly", "Studio", "mm_1_1.odb"), "CREATE TABLE keywords (id INTEGER PRIMARY KEY, keyword TEXT);" +
                     "CREATE TABLE keyword_images (keyword_id INT, path TEXT);" +
                     "INSERT INTO keywords VALUES (1, 'Holidays'), (2, 'Family');");
                 FileManagersPool.Instance.addFileManager(new FileManagerShutterFlyPlaylist(pc));
