@@ -71,16 +71,22 @@ namespace LorreRen.Tests
         // Runs act on the windows' thread: one thread with a message loop, as in the program.
         public static void OnUi(Action act)
         {
+            Exception error = null;
             if (ui == null)
             {
                 ManualResetEvent ready = new ManualResetEvent(false);
-                Thread thread = new Thread(() => { ui = new Form(); ui.Handle.ToString(); ready.Set(); Application.Run(); });
+                Form form = null;
+                // A window that cannot be made (no X connection) fails the test instead of leaving
+                // it waiting.
+                Thread thread = new Thread(() => { try { form = new Form(); form.Handle.ToString(); } catch (Exception e) { error = e; } ready.Set(); if (error == null) Application.Run(); });
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.IsBackground = true;
                 thread.Start();
                 ready.WaitOne();
+                if (error != null)
+                    ExceptionDispatchInfo.Capture(error).Throw();
+                ui = form;
             }
-            Exception error = null;
             IAsyncResult done = ui.BeginInvoke((MethodInvoker)delegate
             {
                 try { act(); }

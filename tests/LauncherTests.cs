@@ -25,6 +25,9 @@ namespace LorreRen.Tests
 
         public LauncherTests()
         {
+            // The X server resets itself whenever its last client leaves, refusing connections
+            // meanwhile; the test host's own window keeps it up from one launcher to the next.
+            GuiSetup.OnUi(() => { });
             phones = Path.Combine(folder, "phones");
             Directory.CreateDirectory(phones);
             File.Copy(Path.Combine(Bin, "LorreRenLauncher.exe"), Path.Combine(folder, "LorreRenLauncher.exe"));
@@ -186,7 +189,7 @@ namespace LorreRen.Tests
 
         public bool WaitForForm()
         {
-            for (int i = 0; i < 100 && (Application.OpenForms.Count == 0 || !Application.OpenForms[0].IsHandleCreated); i++)
+            for (int i = 0; i < 300 && (Application.OpenForms.Count == 0 || !Application.OpenForms[0].IsHandleCreated); i++)
                 Thread.Sleep(100);
             return Application.OpenForms.Count > 0 && Invoke(() => true) != null;
         }
