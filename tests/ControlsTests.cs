@@ -141,6 +141,8 @@ namespace LorreRen.Tests
                     Raise(dropDown, "OnClick", EventArgs.Empty);
                     DropList popup = Application.OpenForms.OfType<DropList>().Single();
                     Assert.True(popup.Visible);
+                    ListBox rows = popup.Controls.OfType<ListBox>().Single();
+                    Assert.NotEqual(rows.ForeColor.ToArgb(), rows.BackColor.ToArgb());
                     popup.SelectedIndex = 1;
 
                     Assert.Equal("/home/music", dropDown.SelectedItem);

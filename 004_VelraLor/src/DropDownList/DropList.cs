@@ -61,6 +61,7 @@ namespace DropDownList {
 			// 
 			// listBox1
 			// 
+			this.listBox1.BackColor = System.Drawing.SystemColors.Window;
 			this.listBox1.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.listBox1.Location = new System.Drawing.Point(1, 1);
 			this.listBox1.Name = "listBox1";
