@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -226,6 +227,33 @@ namespace LorreRen.Tests
                         music = db;
                 MediaDBPref pref = (MediaDBPref)AppEngine.instance.requestActiveProfilePreferences(ref error, false).dbPrefs[music.ID];
                 Assert.Equal(UserChoice.selectedToSync, pref.userChoice);
+            });
+        }
+
+        [Fact]
+        public void MainWindowLaysOutTheProfileContentsAsShownAndAfterAResize()
+        {
+            GuiSetup.OnUi(() =>
+            {
+                setup.MusicProfile();
+                Control panel = GuiSetup.Field<Control>(setup.Window, "panelMusic");
+                Control tree = GuiSetup.Field<Control>(setup.Window, "talvetraTreeGridMusic");
+                Splitter splitter = GuiSetup.Field<Splitter>(setup.Window, "talvetraSplitterMusic");
+                Control files = GuiSetup.Field<Control>(setup.Window, "fileManagerMusic");
+                Action laidOut = () =>
+                {
+                    Assert.Equal(GuiSetup.Field<Control>(setup.Window, "profileContentsContainer").Size, panel.Size);
+                    Assert.Equal(new Rectangle(0, 0, 258, panel.Height), tree.Bounds);
+                    Assert.Equal(new Rectangle(258, 0, 10, panel.Height), splitter.Bounds);
+                    Assert.Equal(new Rectangle(268, 0, panel.Width - 268, panel.Height), files.Bounds);
+                };
+                laidOut();
+
+                // The splitter dragged, then the window made larger: the tree is put back to its width.
+                splitter.SplitPosition = 300;
+                setup.Window.Size = new Size(setup.Window.Width + 100, setup.Window.Height + 50);
+                GuiSetup.WaitFor(() => files.Left == 268);
+                laidOut();
             });
         }
 

@@ -642,10 +642,12 @@ namespace SlingShotGUI
 
 		private void SizeAndPlacePanel_Photos()
 		{
-			// The tree grid takes the left 258 pixels; the splitter starts at the same offset and
-			// overlaps the file manager's first 10 pixels.
+			// The tree grid takes the left 258 pixels. The panel docks its children once, when its
+			// layout resumes, so the splitter follows the tree at that width and the file manager
+			// fills the rest.
 			int explorerXoffset = 258;
 
+			panelPicture.SuspendLayout();
 			panelPicture.Location = new Point( 0, 0 );
 			panelPicture.Size = profileContentsContainer.Size;
 
@@ -658,12 +660,14 @@ namespace SlingShotGUI
 			
 			talvetraTreeGridPicture.Location = new Point( 0, 0 );
 			talvetraTreeGridPicture.Size = new Size( explorerXoffset, profileContentsContainer.Size.Height );
+			panelPicture.ResumeLayout();
 		}//SizeAndPlacePanel_Photos
 
 		private void SizeAndPlacePanel_Music()
 		{
 			int explorerXoffset = 258;
 
+			panelMusic.SuspendLayout();
 			panelMusic.Location = new Point( 0, 0 );
 			panelMusic.Size = profileContentsContainer.Size;
 
@@ -675,12 +679,14 @@ namespace SlingShotGUI
 			
 			talvetraTreeGridMusic.Location = new Point( 0, 0 );
 			talvetraTreeGridMusic.Size = new Size( explorerXoffset, profileContentsContainer.Size.Height );
+			panelMusic.ResumeLayout();
 		}//SizeAndPlacePanel_Music
 
 		private void SizeAndPlacePanel_Videos()
 		{
 			int explorerXoffset = 258;
 
+			panelVideo.SuspendLayout();
 			panelVideo.Location = new Point( 0, 0 );
 			panelVideo.Size = profileContentsContainer.Size;
 
@@ -693,12 +699,14 @@ namespace SlingShotGUI
 			
 			talvetraTreeGridVideo.Location = new Point( 0, 0 );
 			talvetraTreeGridVideo.Size = new Size( explorerXoffset, profileContentsContainer.Size.Height );
+			panelVideo.ResumeLayout();
 		}//SizeAndPlacePanel_Videos
 
 		private void SizeAndPlacePanel_Contacts()
 		{
 			int explorerXoffset = 258;
 
+			panelContact.SuspendLayout();
 			panelContact.Location = new Point( 0, 0 );
 			panelContact.Size = profileContentsContainer.Size;
 
@@ -711,6 +719,7 @@ namespace SlingShotGUI
 			
 			talvetraTreeGridContact.Location = new Point( 0, 0 );
 			talvetraTreeGridContact.Size = new Size( explorerXoffset, profileContentsContainer.Size.Height );
+			panelContact.ResumeLayout();
 		}//SizeAndPlacePanel_Contacts
 		#endregion
 

@@ -250,7 +250,9 @@ namespace SlingShotGUI
         {
             // Load is raised once, just before the form is first shown and after its handle
             // exists. Work that needs a live window belongs here rather than in
-            // InitializeFromXmlNode.
+            // InitializeFromXmlNode. The panels added after the skin's sections are laid out here
+            // at the window's size; OnSizeChanged lays them out again only when the size changes.
+            ResizeWindow();
             postInitialize();
         }
     }
