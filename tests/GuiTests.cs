@@ -249,6 +249,47 @@ namespace LorreRen.Tests
                 Assert.Single(Directory.GetFiles(Path.Combine(setup.Phone, "files"), "Song One.mp3", SearchOption.AllDirectories));
             });
         }
+
+        [Fact]
+        public void HelpButtonHandsTheHelpDocumentToTheDocumentOpener()
+        {
+            // xdg-open, which opens a document with the program registered for its type, is played
+            // by a script that keeps a copy of what it is given.
+            string opener = Path.Combine(setup.Root, "opener", "xdg-open");
+            Directory.CreateDirectory(Path.GetDirectoryName(opener));
+            File.WriteAllText(opener, "#!/bin/sh\ncp \"$1\" \"$0.opened\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + opener).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.GetDirectoryName(opener) + ":" + path);
+            // A message box (the help file not found) is closed, so that the test goes on.
+            System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer { Interval = 100 };
+            dismiss.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        form.Close();
+                        return;
+                    }
+            };
+            try
+            {
+                GuiSetup.OnUi(() =>
+                {
+                    dismiss.Start();
+                    GuiSetup.Click(setup.Profiles.HelpButton);
+                    GuiSetup.WaitFor(() => File.Exists(opener + ".opened"));
+                    dismiss.Stop();
+                });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+
+            Assert.True(File.Exists(opener + ".opened"));
+            Assert.Equal("ITSF", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(opener + ".opened"), 0, 4));
+        }
     }
 
     [Collection("Engine")]

@@ -10,7 +10,8 @@
  * of them in an int). Windows Forms windows are Mono's: their messages and standard scroll bars are
  * reached through Mono's embedding API, other programs' windows through X11; GDI objects are the
  * libgdiplus objects Mono's System.Drawing takes for them. Preloaded (LD_PRELOAD), it also gives
- * the program's own file access the memory cards' drive letters (end of this file).
+ * the program's own file access the memory cards' drive letters and opens the documents it starts
+ * with the program registered for them (end of this file).
  */
 #define _GNU_SOURCE
 #include <ctype.h>
@@ -1112,4 +1113,20 @@ int open(const char *path, int flags, ...)
 	mode = va_arg(ap, int);
 	va_end(ap);
 	return next(card_parents(path, buf), flags, mode);
+}
+
+/* ---------- documents started as programs ---------- */
+
+/* Process.Start of a document (Windows' ShellExecute) opens it with the program registered for its
+   type. Mono 6.8 only tries to run the file itself; its fallback to xdg-open never runs
+   (mono/mono#17204). A file that Mono runs and that is no program (ENOEXEC) is handed to xdg-open
+   here. Mono runs only files marked executable, as the build marks the help (LorreRen.csproj). */
+int execve(const char *path, char *const argv[], char *const envp[])
+{
+	NEXT(execve);
+	next(path, argv, envp);
+	if (errno != ENOEXEC)
+		return -1;
+	char *const args[] = { "xdg-open", (char *)path, NULL };
+	return execvpe("xdg-open", args, envp);
 }
