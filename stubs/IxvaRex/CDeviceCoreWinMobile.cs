@@ -34,9 +34,10 @@ namespace IxvaRex
 			return InstallApp(cabPath);
 		}
 
+		/// <summary>The contacts DLL is there once a cabinet is installed (names on the phone ignore case).</summary>
 		public bool checkContactsDll()
 		{
-			return Directory.Exists(PhonePath("apps")) && Directory.GetFiles(PhonePath("apps"), "*.cab").Length > 0;
+			return Directory.Exists(PhonePath("apps")) && Array.Exists(Directory.GetFiles(PhonePath("apps")), app => app.EndsWith(".cab", StringComparison.OrdinalIgnoreCase));
 		}
 
 		public bool getContacts(ArrayList list)

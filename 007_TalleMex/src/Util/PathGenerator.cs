@@ -442,8 +442,9 @@ namespace TalleMex.Util
 		/// <returns></returns>
 		public static ArrayList GetLorreRenBREWDistrFiles()
 		{
-			// The list holds four paths in the order xml, mif, mod, sig, all under GetAppDirectory
-			// and joined with "/".
+			// The list holds four paths joined with "/", in the order xml, mif, mod, sig: the
+			// configuration file that DeviceBREW writes under GetAppDirectory, then the service's
+			// files beside the executable.
 			ArrayList distr = new ArrayList();
 
 			string fext_mod = ".mod";
@@ -455,10 +456,10 @@ namespace TalleMex.Util
 			string appname = GetAppName().ToLower();
 			string serfile = GetBREWAddressBookServiceName().ToLower();
 
-			string executableDir = GetAppDirectory();
+			string executableDir = GetExecutableDirectory();
 			
 			// add to array
-			distr.Add(string.Format(@"{0}/{1}{2}", executableDir, serfile, fext_xml));
+			distr.Add(string.Format(@"{0}/{1}{2}", GetAppDirectory(), serfile, fext_xml));
 			distr.Add(string.Format(@"{0}/{1}{2}", executableDir, serfile, fext_mif));
 			distr.Add(string.Format(@"{0}/{1}{2}", executableDir, serfile, fext_mod));
 			distr.Add(string.Format(@"{0}/{1}{2}", executableDir, serfile, fext_sig));
