@@ -85,7 +85,7 @@ namespace SlingShotMusicPlugIn
 
     private double scanPositionArg;
     private Scanner scanner;
-    private Point mousePosition = new Point();
+    private Point mousePosition = new Point(-1, -1);
     private BitmapButton bitmapButtonMenu;
     private ContextMenu contextMenu;
     private MenuItem menuItemHelp;
@@ -713,8 +713,11 @@ namespace SlingShotMusicPlugIn
     private void scan(ArrayList scanneredLocations)
     {
       scanner = new Scanner();
-      scanner.OnUpdateUI += new Scanner.UpdateUIDelegate(scanner_OnUpdateUI);
-      scanner.OnScanComplete += new Scanner.ScanCompleteDelegate(scanner_OnScanComplete);
+      // The scanner raises its events on its own thread; the pages are updated on the form's.
+      scanner.OnUpdateUI += delegate(string currentDirectory)
+        { BeginInvoke(new Scanner.UpdateUIDelegate(scanner_OnUpdateUI), currentDirectory); };
+      scanner.OnScanComplete += delegate(MediaItemCollectionDisplay items)
+        { BeginInvoke(new Scanner.ScanCompleteDelegate(scanner_OnScanComplete), items); };
       scanPositionArg = 0;
 
       scanningScreen.UpdateProgressBarPosition(0);
