@@ -155,7 +155,7 @@ namespace SlingShotMusicPlugIn.MusicPlugInWizardPages
             // 
             // _pathTree
             // 
-            this._pathTree.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this._pathTree.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this._pathTree.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(204)));
             this._pathTree.Location = new System.Drawing.Point(32, 128);
             this._pathTree.Name = "_pathTree";
