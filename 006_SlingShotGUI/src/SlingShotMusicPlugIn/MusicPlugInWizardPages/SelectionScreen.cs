@@ -301,8 +301,9 @@ namespace SlingShotMusicPlugIn.MusicPlugInWizardPages
 		private void init()
 		{
 			// The Graphics created here is kept for the control's lifetime and is used only by
-			// trimText for measuring.
-			graphics = this.CreateGraphics();
+			// trimText for measuring. A throwaway button supplies it: this page's own window,
+			// made now while the page has no parent, would stay where Mono parks it, off the form.
+			graphics = new Button().CreateGraphics();
 			talvetraCheckBoxList = new TalvetraCheckBoxList();
 			this.Controls.Add(talvetraCheckBoxList);
 			this.talvetraCheckBoxList.Location = new System.Drawing.Point(30, 140);
