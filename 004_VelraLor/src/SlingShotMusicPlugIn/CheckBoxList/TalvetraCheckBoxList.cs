@@ -31,7 +31,6 @@ namespace SlingShotMusicPlugIn.CheckBoxList
 			grid = new MyDataGrid();
 			grid.Dock = DockStyle.Fill;
 			this.Controls.Add(grid);
-			grid.DataSource = table;
 			checkChange = new CheckedChangeInformer(this);
 			grid.Informer = checkChange;
 			grid.CurrentCellChanged += new EventHandler(grid_CurrentCellChanged);
@@ -60,10 +59,15 @@ namespace SlingShotMusicPlugIn.CheckBoxList
 		public void Add(MediaItemDisplay item)
 		{
 			table.Rows.Add(new object[] { false, item.Name, String.Format("{0:0.0} MB", item.FileSizeMB), item, item.FileSizeMB });
+			// The grid is bound to the table once it holds a song: Mono's read-only DataGrid, when
+			// its list gets a first row, moves to that row before it has made room for it.
+			if (grid.DataSource == null)
+				grid.DataSource = table;
 		}
 
 		public void Clear()
 		{
+			grid.DataSource = null;
 			table.Rows.Clear();
 		}
 
