@@ -6,6 +6,8 @@ using TalleMex.Media;
 using TalleMex.Media.MediaLocations;
 using TalleMex.Media.MediaProps;
 using TalleMex.Media.Pathes;
+using TalleMex.Util;
+using TalleMex.Util.Transcoder;
 
 namespace SlingShotMusicPlugIn
 {
@@ -122,6 +124,13 @@ namespace SlingShotMusicPlugIn
 			if (MediaManager.loadMediaFormat(item) && MediaManager.loadProps(item))
 			{
 				props = item.MediaProps as MediaPropsAudio;
+			}
+			// The copier, the only converter of the plug-in's licence, reads no tags; an MP3's are
+			// read by Mp3MediaInfoReader.
+			MediaInfo info = new MediaInfo();
+			if (props != null && Mp3MediaInfoReader.GetMediaInfo(file.FullName, ref info))
+			{
+				props.SetMediaInfo(info);
 			}
 			if (props != null)
 			{
