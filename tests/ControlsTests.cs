@@ -18,7 +18,7 @@ namespace LorreRen.Tests
     public class ControlsTests
     {
         // The controls' own handlers are protected; a test raises them as the window would.
-        private static void Raise(Control control, string handler, EventArgs e)
+        internal static void Raise(Control control, string handler, EventArgs e)
         {
             typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new Type[] { e.GetType() }, null)
                 .Invoke(control, new object[] { e });

@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -7,12 +9,14 @@ using System.Windows.Forms;
 using SlingShotGUI;
 using SlingShotGUI.Tools.Scale9;
 using SlingShotMusicPlugIn;
+using SlingShotMusicPlugIn.CheckBoxList;
 using TalleMex.DeviceManager;
 using TalleMex.Engine;
 using TalleMex.Media;
 using TalleMex.Media.MediaDBs;
 using TalleMex.Engine.DeviceProfiles.Preferences;
 using TalleMex.Util.Licensing;
+using TreeContainer;
 using Xunit;
 
 namespace LorreRen.Tests
@@ -35,8 +39,10 @@ namespace LorreRen.Tests
         {
             typeof(LicensingManager).GetField("features", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, features);
             typeof(LicensingManager).GetField("deviceKinds", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, DeviceType.All);
-            // The converters that the licence selects when the program starts.
+            // The converters that the licence selects when the program starts, and no conversion
+            // table yet (it is built from the converters of the first conversion, then kept).
             MediaManager.initializeConverters(true);
+            typeof(MediaManager).GetField("ConversionTable", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Phone = Path.Combine(Root, "phones", "symbian", "3543210");
             Directory.CreateDirectory(Path.Combine(Phone, "files"));
             File.WriteAllText(Path.Combine(Phone, "device.ini"), "name=Nokia N95\n");
@@ -254,33 +260,113 @@ namespace LorreRen.Tests
     [Collection("Engine")]
     public class MusicPlugInTests
     {
+        // The plug-in as Program.Main opens it, taken past its welcome page to the choice of scan.
+        private static MusicPlugInWizardEx Open()
+        {
+            MusicPlugInWizardEx plugIn = new MusicPlugInWizardEx();
+            plugIn.Show();
+            Control welcome = GuiSetup.Field<Control>(plugIn, "welcomeScreen");
+            GuiSetup.WaitFor(() => welcome.Visible || GuiSetup.Field<Control>(plugIn, "firstScreen").Visible);
+            GuiSetup.Click(GuiSetup.Field<Control>(welcome, "bitmapButtonOK"));
+            return plugIn;
+        }
+
         [Fact]
-        public void MusicPlugInScansTheMusicFolderAndListsItsSongs()
+        public void MusicPlugInScansTheMusicFolderAndSyncsTheTickedSongToTheCard()
         {
             using (GuiSetup setup = new GuiSetup(FeatureFlag.AUDIO))
             {
                 File.WriteAllText(Path.Combine(setup.Root, "music", "notes.txt"), "not a song");
                 Directory.CreateDirectory(Path.Combine(setup.Root, "music", "Album"));
-                File.WriteAllText(Path.Combine(setup.Root, "music", "Album", "Song Two.ogg"), "not really music");
+                File.Copy(Path.Combine(setup.Root, "music", "Song One.mp3"), Path.Combine(setup.Root, "music", "Album", "Song Two.mp3"));
+                using (TagLib.File tags = TagLib.File.Create(Path.Combine(setup.Root, "music", "Song One.mp3")))
+                {
+                    tags.Tag.Title = "First Song";
+                    tags.Tag.Performers = new[] { "The Band" };
+                    tags.Tag.Album = "The Album";
+                    tags.Save();
+                }
+                string card = Path.Combine(setup.Root, "phones", "flash", "CARD");
+                Directory.CreateDirectory(card);
                 GuiSetup.OnUi(() =>
                 {
-                    MusicPlugInWizardEx plugIn = new MusicPlugInWizardEx();
-                    plugIn.Show();
-                    Control welcome = GuiSetup.Field<Control>(plugIn, "welcomeScreen");
-                    Control first = GuiSetup.Field<Control>(plugIn, "firstScreen");
+                    MusicPlugInWizardEx plugIn = Open();
+                    Control scanning = GuiSetup.Field<Control>(plugIn, "scanningScreen");
                     Control selection = GuiSetup.Field<Control>(plugIn, "selectionScreen");
-                    GuiSetup.WaitFor(() => welcome.Visible || first.Visible);
 
-                    GuiSetup.Click(GuiSetup.Field<Control>(welcome, "bitmapButtonOK"));
-                    GuiSetup.Click(GuiSetup.Field<Control>(first, "bitmapButtonAutoScan"));
+                    // The pointer crossing the title strip, no button pressed, leaves the window where it is.
+                    Point at = plugIn.Location;
+                    ControlsTests.Raise(GuiSetup.Field<Control>(plugIn, "panelUp"), "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 300, 10, 0));
+                    Assert.Equal(at, plugIn.Location);
+
+                    // The pages' texts are set on the windows' thread only, also while the scanner runs.
+                    bool offThread = false;
+                    EventHandler onText = delegate (object sender, EventArgs e) { offThread |= ((Control)sender).InvokeRequired; };
+                    GuiSetup.Field<Control>(scanning, "labelScanFilesInfo").TextChanged += onText;
+                    GuiSetup.Field<Control>(selection, "labelTotalInfo").TextChanged += onText;
+                    GuiSetup.Click(GuiSetup.Field<Control>(GuiSetup.Field<Control>(plugIn, "firstScreen"), "bitmapButtonAutoScan"));
                     GuiSetup.WaitFor(() => selection.Visible);
+                    Assert.False(offThread);
+                    // The song page is drawn in the window, where the form places it.
+                    Assert.Equal(plugIn.PointToScreen(selection.Location), selection.PointToScreen(Point.Empty));
 
-                    SlingShotMusicPlugIn.CheckBoxList.TalvetraCheckBoxList songs = GuiSetup.Field<SlingShotMusicPlugIn.CheckBoxList.TalvetraCheckBoxList>(selection, "talvetraCheckBoxList");
-                    Assert.Equal(2, songs.Count);
-                    Assert.Equal(new[] { "Song One", "Song Two" }, new[] { songs[0].Name, songs[1].Name });
+                    TalvetraCheckBoxList songs = GuiSetup.Field<TalvetraCheckBoxList>(selection, "talvetraCheckBoxList");
+                    Assert.Equal(new[] { "First Song", "Song Two" }, new[] { songs[0].Name, songs[1].Name });
+                    Assert.Equal(new[] { "The Band", "The Album" }, new[] { songs[0].Author, songs[0].Album });
+
+                    // A click on the second song's box selects and ticks it.
+                    MyDataGrid grid = songs.Controls.OfType<MyDataGrid>().Single();
+                    Rectangle box = grid.GetCellBounds(1, 0);
+                    Point middle = new Point(box.X + box.Width / 2, box.Y + box.Height / 2);
+                    Cursor.Position = grid.PointToScreen(middle);
+                    ControlsTests.Raise(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, middle.X, middle.Y, 0));
+                    ControlsTests.Raise(grid, "OnClick", EventArgs.Empty);
+                    Assert.Same(songs[1], songs.SelectedItem);
+                    Assert.True(songs.GetItemChecked(1));
+
+                    // The card is the summary page's device; Sync copies the ticked song onto it.
+                    Control summary = GuiSetup.Field<Control>(plugIn, "deviceOptionScreen");
+                    GuiSetup.Click(GuiSetup.Field<Control>(selection, "bitmapButtonContinue"));
+                    GuiSetup.Click(GuiSetup.Field<Control>(summary, "bitmapButtonSync"));
+                    GuiSetup.WaitFor(() => GuiSetup.Field<Control>(plugIn, "completeScreen").Visible);
+                    Assert.Equal(new[] { "Song Two.mp3" }, Directory.GetFiles(card, "*", SearchOption.AllDirectories).Select(Path.GetFileName));
                     MusicPlugInWizardEx.ConfirmExit = false;
                     plugIn.Close();
                 });
+            }
+        }
+
+        [Fact]
+        public void MusicPlugInScansTheFolderTickedInItsTree()
+        {
+            using (GuiSetup setup = new GuiSetup(FeatureFlag.AUDIO))
+            {
+                // The tree's first folders are the drives and the desktop, here the music folder.
+                Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.Combine(setup.Root, "music"));
+                GuiSetup.OnUi(() =>
+                {
+                    MusicPlugInWizardEx plugIn = Open();
+                    Control browsing = GuiSetup.Field<Control>(plugIn, "browsingScreen");
+                    Control selection = GuiSetup.Field<Control>(plugIn, "selectionScreen");
+                    GuiSetup.Click(GuiSetup.Field<Control>(GuiSetup.Field<Control>(plugIn, "firstScreen"), "bitmapButtonManual"));
+
+                    // A click on the desktop's name selects it; its box ticks it. The tree lies within its
+                    // page, where its boxes can be reached.
+                    TalvetraTreeGrid tree = GuiSetup.Field<TalvetraTreeGrid>(browsing, "_pathTree");
+                    ShowedItem desktop = tree.Controls.OfType<ShowedItem>().Single(r => r.Visible && r.Controls.OfType<InnerPanel>().Single().Text == "music");
+                    GuiSetup.Click(desktop.Controls.OfType<InnerPanel>().Single());
+                    Assert.True(browsing.ClientRectangle.Contains(tree.Bounds));
+                    desktop.Controls.OfType<CheckBox>().Single().Checked = true;
+                    GuiSetup.Click(GuiSetup.Field<Control>(browsing, "bitmapButtonContinue"));
+                    GuiSetup.WaitFor(() => selection.Visible);
+
+                    TalvetraCheckBoxList songs = GuiSetup.Field<TalvetraCheckBoxList>(selection, "talvetraCheckBoxList");
+                    Assert.Equal(1, songs.Count);
+                    Assert.Equal("Song One", songs[0].Name);
+                    MusicPlugInWizardEx.ConfirmExit = false;
+                    plugIn.Close();
+                });
+                Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null);
             }
         }
     }
