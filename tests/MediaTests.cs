@@ -184,6 +184,8 @@ namespace LorreRen.Tests
             Assert.IsType<CodecAudio_MP3>(((IFormatAudio)props.MediaFormat).CodecAudio);
             Assert.Equal(new uint[] { 96000, 22050, 1 }, new uint[] { props.BitRate, props.SampleRate, props.Channels });
             Assert.InRange(props.Duration, 1900000UL, 2200000UL);
+            // The file has no title tag: its title is empty, which the song lists read.
+            Assert.Equal("", props.Title);
         }
 
         [Fact]

@@ -38,12 +38,13 @@ namespace TalleMex.Util.Transcoder
                 {
                     info.duration = getMicroseconds(section, "duration");
                     fileBitRate = (int)getNumber(section, "bit_rate");
-                    info.title = (string)section["TAG:title"];
-                    info.author = (string)section["TAG:artist"];
-                    info.copyright = (string)section["TAG:copyright"];
-                    info.comment = (string)section["TAG:comment"];
-                    info.album = (string)section["TAG:album"];
-                    info.genre = (string)section["TAG:genre"];
+                    // A tag the file lacks is empty, as the lists that show it expect.
+                    info.title = (string)section["TAG:title"] ?? "";
+                    info.author = (string)section["TAG:artist"] ?? "";
+                    info.copyright = (string)section["TAG:copyright"] ?? "";
+                    info.comment = (string)section["TAG:comment"] ?? "";
+                    info.album = (string)section["TAG:album"] ?? "";
+                    info.genre = (string)section["TAG:genre"] ?? "";
                     info.year = (int)getNumber(section, "TAG:date");
                     info.track = (int)getNumber(section, "TAG:track");
                 }
