@@ -25,9 +25,6 @@ namespace LorreRen.Tests
 
         public LauncherTests()
         {
-            // The X server resets itself whenever its last client leaves, refusing connections
-            // meanwhile; the test host's own window keeps it up from one launcher to the next.
-            GuiSetup.OnUi(() => { });
             phones = Path.Combine(folder, "phones");
             Directory.CreateDirectory(phones);
             File.Copy(Path.Combine(Bin, "LorreRenLauncher.exe"), Path.Combine(folder, "LorreRenLauncher.exe"));
