@@ -15,7 +15,7 @@ namespace LorreRen.Tests
     public class DeviceClientTests
     {
         [Theory]
-        [InlineData("winmobile", "0a1b2c3d-4e5f-6071-8293-a4b5c6d7e8f9", "", "LorreRen.CAB")]
+        [InlineData("winmobile", "0a1b2c3d-4e5f-6071-8293-a4b5c6d7e8f9", "name=HTC Touch\nos=5.2", "LorreRen.CAB")]
         [InlineData("symbian", "3500040", "type=SERIES40_DEVICE", "LorreRen.jad")]
         [InlineData("symbian", "3500060", "type=SERIES60_3ED_DEVICE", "LorreRen.sis")]
         [InlineData("pelrinor", "358001", "", "LorreRenPELRINOR.sis")]
@@ -53,6 +53,13 @@ namespace LorreRen.Tests
 
                 bool installed = File.Exists(Path.Combine(phone, "apps", package));
                 bool reported = AppEngine.instance.checkDeviceClient(device, ref error, false);
+                // Set up, the phone is shown: its libraries, contacts among them, are made (here,
+                // not on the engine's thread, where a failure waits on a message box).
+                DeviceGeneric shown = AppEngine.instance.getDevice(device, ref error, false);
+                shown.initializeDevice();
+                bool contacts = false;
+                foreach (TalleMex.Media.MediaDBs.MediaDBGeneric db in shown.getMediaDBs().MediaDBs)
+                    contacts |= db.getSupportedMediaTypes() == TalleMex.Media.MediaTypeFlags.Contacts;
                 // Unplugged, the phone leaves the device list, which outlives the engine.
                 Directory.Delete(phone, true);
                 AppEngine.instance.listDevices(ref error, false, DeviceType.All);
@@ -60,6 +67,7 @@ namespace LorreRen.Tests
                 Assert.True(setUp);
                 Assert.True(installed);
                 Assert.True(reported);
+                Assert.True(contacts);
             }
         }
     }

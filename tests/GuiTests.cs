@@ -367,6 +367,8 @@ namespace LorreRen.Tests
                 File.WriteAllText(Path.Combine(setup.Root, "music", "notes.txt"), "not a song");
                 Directory.CreateDirectory(Path.Combine(setup.Root, "music", "Album"));
                 File.Copy(Path.Combine(setup.Root, "music", "Song One.mp3"), Path.Combine(setup.Root, "music", "Album", "Song Two.mp3"));
+                // A link to the folder above, as /proc and many homes hold, is passed over.
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ln", "-s .. \"" + Path.Combine(setup.Root, "music", "Album", "Up") + "\"") { UseShellExecute = false }).WaitForExit();
                 using (TagLib.File tags = TagLib.File.Create(Path.Combine(setup.Root, "music", "Song One.mp3")))
                 {
                     tags.Tag.Title = "First Song";
@@ -399,6 +401,7 @@ namespace LorreRen.Tests
                     Assert.Equal(plugIn.PointToScreen(selection.Location), selection.PointToScreen(Point.Empty));
 
                     TalvetraCheckBoxList songs = GuiSetup.Field<TalvetraCheckBoxList>(selection, "talvetraCheckBoxList");
+                    Assert.Equal(2, songs.Count);
                     Assert.Equal(new[] { "First Song", "Song Two" }, new[] { songs[0].Name, songs[1].Name });
                     Assert.Equal(new[] { "The Band", "The Album" }, new[] { songs[0].Author, songs[0].Album });
 

@@ -63,7 +63,7 @@ namespace LorreRen.Tests
         {
             Exception error = null;
             Directory.Delete(Path.Combine(folder, "phones"), true);
-            AppEngine.instance.listDevices(ref error, false, DeviceType.WinMobile);
+            AppEngine.instance.listDevices(ref error, false, DeviceType.WinMobile | DeviceType.BlackBerry);
             FileManagersPool.Instance.removeFileManagers(pc);
             AppEngine.closeInstance();
             features.SetValue(null, licence[0]);
@@ -252,18 +252,31 @@ namespace LorreRen.Tests
             Assert.True(desktop.location.checkIn() && desktop.location.flush(ref errors));
 
             DeviceGeneric phone = PlugWinMobilePhone();
-            MediaCollectionItem onPhone = Contact(new PathWinMobileContactItem(phone.ID, -1), new FormatContact_WinMobileContacts());
-            Assert.True(MediaManager.convert(desktop, onPhone, ref errors));
-            MediaCollectionItem back = Contact(new PathWABItem(pc, "", "Ann Lee"), new FormatContact_WAB());
-            Assert.True(MediaManager.convert(onPhone, back, ref errors));
+            // A BlackBerry beside it, made as the README says: its address book has no contacts yet.
+            Directory.CreateDirectory(Path.Combine(folder, "phones", "blackberry", "BB1"));
+            File.WriteAllText(Path.Combine(folder, "phones", "blackberry", "BB1", "device.ini"), "name=BlackBerry Curve\n");
+            Exception error = null;
+            AppEngine.instance.listDevices(ref error, false, DeviceType.BlackBerry);
+            AppEngine.instance.initializeDevice(new DeviceIdBlackBerry("BB1"), ref error, false);
+            DeviceGeneric blackBerry = AppEngine.instance.getDevice(new DeviceIdBlackBerry("BB1"), ref error, false);
+            Assert.NotNull(PhoneLibrary(blackBerry, MediaTypeFlags.Contacts));
 
-            copy = new PathUniversalContact(pc);
-            Assert.True(back.location.checkOutForRead(ref copy, false, int.MaxValue, ref errors));
-            ContactItemMBOX again = (ContactItemMBOX)VirtualSpace.GetObject(((PathUniversalContact)copy).FileID);
-            back.location.checkIn();
-            Assert.Equal(new object[] { "Ann", "Lee", "555 0101" }, new object[] {
-                again.getField((int)ContactItemMBOX.FieldTypes.FIRST_NAME), again.getField((int)ContactItemMBOX.FieldTypes.LAST_NAME),
-                again.getField((int)ContactItemMBOX.FieldTypes.CELLULAR_TELEPHONE_NUMBER) });
+            foreach (MediaCollectionItem onPhone in new MediaCollectionItem[] {
+                Contact(new PathWinMobileContactItem(phone.ID, -1), new FormatContact_WinMobileContacts()),
+                Contact(new PathBlackberryContactsItem(blackBerry.ID, 0), new FormatContact_BlackberryContacts()) })
+            {
+                Assert.True(MediaManager.convert(desktop, onPhone, ref errors));
+                MediaCollectionItem back = Contact(new PathWABItem(pc, "", "Ann Lee"), new FormatContact_WAB());
+                Assert.True(MediaManager.convert(onPhone, back, ref errors));
+
+                copy = new PathUniversalContact(pc);
+                Assert.True(back.location.checkOutForRead(ref copy, false, int.MaxValue, ref errors));
+                ContactItemMBOX again = (ContactItemMBOX)VirtualSpace.GetObject(((PathUniversalContact)copy).FileID);
+                back.location.checkIn();
+                Assert.Equal(new object[] { "Ann", "Lee", "555 0101" }, new object[] {
+                    again.getField((int)ContactItemMBOX.FieldTypes.FIRST_NAME), again.getField((int)ContactItemMBOX.FieldTypes.LAST_NAME),
+                    again.getField((int)ContactItemMBOX.FieldTypes.CELLULAR_TELEPHONE_NUMBER) });
+            }
         }
 
         [Fact]

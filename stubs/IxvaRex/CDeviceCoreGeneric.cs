@@ -156,16 +156,13 @@ namespace IxvaRex
 			return IniValue("os");
 		}
 
+		/// <summary>Every phone has a screen: 240x320 when device.ini names none.</summary>
 		public virtual TalleMex.Size.Size getScreenSize()
 		{
 			TalleMex.Size.Size size = default(TalleMex.Size.Size);
-			string screen = IniValue("screen");
-			if (screen != null)
-			{
-				string[] wh = screen.Split('x');
-				size.width = uint.Parse(wh[0]);
-				size.height = uint.Parse(wh[1]);
-			}
+			string[] wh = (IniValue("screen") ?? "240x320").Split('x');
+			size.width = uint.Parse(wh[0]);
+			size.height = uint.Parse(wh[1]);
 			return size;
 		}
 
@@ -185,11 +182,21 @@ namespace IxvaRex
 			return File.Exists(Path.Combine(PhonePath("apps"), Path.GetFileName(packagePath)));
 		}
 
-		private static bool CopyFile(string from, string to)
+		/// <summary>Makes a folder on the phone; fails, making nothing, once the phone is unplugged (its folder gone).</summary>
+		protected bool MakeFolder(string folder)
+		{
+			if (!Directory.Exists(m_phoneFolder))
+				return false;
+			Directory.CreateDirectory(folder);
+			return true;
+		}
+
+		private bool CopyFile(string from, string to)
 		{
 			try
 			{
-				Directory.CreateDirectory(Path.GetDirectoryName(to));
+				if (!MakeFolder(Path.GetDirectoryName(to)))
+					return false;
 				File.Copy(from, to, true);
 				return true;
 			}

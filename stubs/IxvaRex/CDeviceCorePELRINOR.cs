@@ -23,7 +23,8 @@ namespace IxvaRex
 		/// <summary>Drive letters, as chars: the one-letter folders under files/ (C when there is none).</summary>
 		public override bool enumStorages(ArrayList storages)
 		{
-			Directory.CreateDirectory(ToFolderPath("C:"));
+			if (!MakeFolder(ToFolderPath("C:")))
+				return false;
 			foreach (string drive in Directory.GetDirectories(PhonePath("files")))
 				if (Path.GetFileName(drive).Length == 1)
 					storages.Add(Path.GetFileName(drive)[0]);
@@ -32,9 +33,8 @@ namespace IxvaRex
 
 		public bool installApplication(string jarPath)
 		{
-			if (!InstallApp(jarPath))
+			if (!InstallApp(jarPath) || !MakeFolder(Path.GetDirectoryName(ToFolderPath(m_DeviceInstalledClientFlagFile))))
 				return false;
-			Directory.CreateDirectory(Path.GetDirectoryName(ToFolderPath(m_DeviceInstalledClientFlagFile)));
 			File.WriteAllText(ToFolderPath(m_DeviceInstalledClientFlagFile), Path.GetFileName(jarPath));
 			return true;
 		}

@@ -29,7 +29,8 @@ namespace IxvaRex
 		/// <summary>Drives as "\\C:\": the one-letter folders under files/ (C when there is none).</summary>
 		public override bool enumStorages(ArrayList storages)
 		{
-			Directory.CreateDirectory(ToFolderPath("C:"));
+			if (!MakeFolder(ToFolderPath("C:")))
+				return false;
 			foreach (string drive in Directory.GetDirectories(PhonePath("files")))
 				if (Path.GetFileName(drive).Length == 1)
 					storages.Add(@"\\" + Path.GetFileName(drive) + @":\");
@@ -73,7 +74,8 @@ namespace IxvaRex
 
 		private bool createContact(CSymbianContactId aContactId, DeviceType type)
 		{
-			Directory.CreateDirectory(PhonePath("contacts"));
+			if (!MakeFolder(PhonePath("contacts")))
+				return false;
 			int number = 1;
 			while (File.Exists(Path.Combine(PhonePath("contacts"), number.ToString())))
 				number++;

@@ -23,10 +23,10 @@ namespace IxvaRex
 			return true;
 		}
 
-		/// <summary>Pocket Outlook is there when the phone has an address book (contacts/).</summary>
+		/// <summary>Pocket Outlook is reached once the contacts DLL is installed, or when the phone already has an address book (contacts/).</summary>
 		public bool CanInitializePOOM()
 		{
-			return Directory.Exists(PhonePath("contacts"));
+			return Directory.Exists(PhonePath("contacts")) || checkContactsDll();
 		}
 
 		public bool uploadContactsDll(string cabPath)

@@ -27,10 +27,12 @@ namespace IxvaRex
 			return true;
 		}
 
-		/// <summary>Creates an empty contact and returns its new id.</summary>
+		/// <summary>Creates an empty contact and returns its new id; -1 once the phone (the folder above) is gone.</summary>
 		public static int Create(string contactsFolder)
 		{
 			ArrayList ids = new ArrayList();
+			if (!Directory.Exists(Path.GetDirectoryName(contactsFolder)))
+				return -1;
 			Directory.CreateDirectory(contactsFolder);
 			ListIds(contactsFolder, ids);
 			int id = ids.Count == 0 ? 1 : (int)ids[ids.Count - 1] + 1;

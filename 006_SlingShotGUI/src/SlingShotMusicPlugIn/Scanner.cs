@@ -73,7 +73,8 @@ namespace SlingShotMusicPlugIn
 		}
 
 		/// <summary>
-		/// Folders that cannot be read are passed over.
+		/// Folders that cannot be read are passed over, and so are links to folders, which may
+		/// point above themselves.
 		/// </summary>
 		private void scanFolder(DirectoryInfo folder, MediaItemCollectionDisplay items)
 		{
@@ -96,7 +97,8 @@ namespace SlingShotMusicPlugIn
 				}
 				foreach (DirectoryInfo subFolder in folder.GetDirectories())
 				{
-					scanFolder(subFolder, items);
+					if ((subFolder.Attributes & FileAttributes.ReparsePoint) == 0)
+						scanFolder(subFolder, items);
 				}
 			}
 			catch (IOException)

@@ -7,6 +7,7 @@ using TalleMex.Devices;
 using TalleMex.Engine.DeviceProfiles;
 using IxvaRex;
 using TalleMex.Media;
+using TalleMex.Media.MediaDBs;
 using System.Xml;
 
 namespace TalleMex.DeviceManager
@@ -53,6 +54,13 @@ namespace TalleMex.DeviceManager
             fileManagers.Managers.Clear();
             FileManagerBlackBerry fmBlackBerry = new FileManagerBlackBerry(deviceCore);
             fileManagers.AddFileManager(fmBlackBerry);
+            fileManagers.AddFileManager(new FileManagerContactsBlackberry((CDeviceCoreBlackBerry)deviceCore));
+
+            // contacts, then the media folders; cleared so repeated initialization keeps one of each
+            mediaDBs.MediaDBs.Clear();
+            MediaDBBlackberryContacts mdbContacts = new MediaDBBlackberryContacts(ID);
+            if (isLicensedMediaDB(mdbContacts))
+                mediaDBs.AddMediaDB(mdbContacts);
 
             // pictures
             CreateMediaDBFileSystem("43D5CD3B-E362-446a-8844-4858B16F1C79",

@@ -105,6 +105,7 @@ namespace TalleMex.Media
 					converters.Add (new MediaConverterContactsWinMobile());
 					converters.Add (new MediaConverterContactsPELRINOR());
 					converters.Add (new MediaConverterContactsBREW());
+					converters.Add (new MediaConverterContactsBlackberry());
 				}
 				// Added last so the catch-all dummy is tried only after every real converter has
 				// declined.
@@ -457,6 +458,10 @@ namespace TalleMex.Media
 														});
 			ConversionTable.Add (new ConversionStep[] {
 															new ConversionStep (new FormatContact_Universal(), GetConverter (typeof (MediaConverterContactsMBOX))),
+															new ConversionStep (null, GetConverter (typeof (MediaConverterContactsBlackberry)))
+														});
+			ConversionTable.Add (new ConversionStep[] {
+															new ConversionStep (new FormatContact_Universal(), GetConverter (typeof (MediaConverterContactsMBOX))),
 															new ConversionStep (null, GetConverter (typeof (MediaConverterContactsS60)))
 														});
 			ConversionTable.Add (new ConversionStep[] {
@@ -469,6 +474,10 @@ namespace TalleMex.Media
 														});
 			ConversionTable.Add (new ConversionStep[] {
 															new ConversionStep (new FormatContact_Universal(), GetConverter (typeof (MediaConverterContactsBREW))),
+															new ConversionStep (null, GetConverter (typeof (MediaConverterContactsMBOX)))
+														});
+			ConversionTable.Add (new ConversionStep[] {
+															new ConversionStep (new FormatContact_Universal(), GetConverter (typeof (MediaConverterContactsBlackberry))),
 															new ConversionStep (null, GetConverter (typeof (MediaConverterContactsMBOX)))
 														});
 			ConversionTable.Add (new ConversionStep[] {
