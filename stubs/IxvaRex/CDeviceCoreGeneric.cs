@@ -182,7 +182,7 @@ namespace IxvaRex
 			return File.Exists(Path.Combine(PhonePath("apps"), Path.GetFileName(packagePath)));
 		}
 
-		/// <summary>Makes a folder on the phone; fails, making nothing, once the phone is unplugged (its folder gone).</summary>
+		/// <summary>Makes a folder for a transfer with the phone; fails, making nothing, once the phone is unplugged (its folder gone).</summary>
 		protected bool MakeFolder(string folder)
 		{
 			if (!Directory.Exists(m_phoneFolder))
