@@ -57,9 +57,7 @@ namespace LorreRen.Tests
                 // not on the engine's thread, where a failure waits on a message box).
                 DeviceGeneric shown = AppEngine.instance.getDevice(device, ref error, false);
                 shown.initializeDevice();
-                bool contacts = false;
-                foreach (TalleMex.Media.MediaDBs.MediaDBGeneric db in shown.getMediaDBs().MediaDBs)
-                    contacts |= db.getSupportedMediaTypes() == TalleMex.Media.MediaTypeFlags.Contacts;
+                TalleMex.Media.MediaDBs.MediaDBGeneric contacts = MediaTests.PhoneLibrary(shown, TalleMex.Media.MediaTypeFlags.Contacts);
                 // Unplugged, the phone leaves the device list, which outlives the engine.
                 Directory.Delete(phone, true);
                 AppEngine.instance.listDevices(ref error, false, DeviceType.All);
@@ -67,7 +65,7 @@ namespace LorreRen.Tests
                 Assert.True(setUp);
                 Assert.True(installed);
                 Assert.True(reported);
-                Assert.True(contacts);
+                Assert.NotNull(contacts);
             }
         }
     }

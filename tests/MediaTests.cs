@@ -112,7 +112,7 @@ namespace LorreRen.Tests
             return AppEngine.instance.getDevice(phone, ref error, false);
         }
 
-        private static MediaDBGeneric PhoneLibrary(DeviceGeneric phone, MediaTypeFlags kind)
+        internal static MediaDBGeneric PhoneLibrary(DeviceGeneric phone, MediaTypeFlags kind)
         {
             foreach (MediaDBGeneric db in phone.getMediaDBs().MediaDBs)
                 if (db.getSupportedMediaTypes() == kind)
