@@ -8,6 +8,7 @@ using TalleMex.DeviceManager;
 using TalleMex.Engine;
 using TalleMex.Engine.DeviceProfiles;
 using TalleMex.Engine.MediaGroups;
+using TalleMex.Engine.Notifications;
 using TalleMex.Media;
 using TalleMex.Media.MediaDBs;
 using TalleMex.Util.CustomData;
@@ -27,6 +28,7 @@ namespace LorreRen.Tests
     {
         private static readonly string settings = Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid().ToString("N"));
         private static readonly string music = Path.Combine(settings, "music");
+        private static readonly string wave = Path.Combine(settings, "wave");
         private readonly string phones = Path.Combine(settings, "phones-" + Guid.NewGuid().ToString("N"));
         private const FeatureFlag Licensed = FeatureFlag.FULL_GUI | FeatureFlag.AUDIO | FeatureFlag.VIDEO | FeatureFlag.PICTURES | FeatureFlag.CONTACTS;
         private const DeviceType PhoneKinds = DeviceType.WinMobile | DeviceType.Symbian | DeviceType.PELRINOR | DeviceType.BREW | DeviceType.BlackBerry;
@@ -42,6 +44,8 @@ namespace LorreRen.Tests
             Directory.CreateDirectory(music);
             for (int i = 0; i < 12; i++)
                 Process.Start(new ProcessStartInfo("ffmpeg", "-loglevel error -y -f lavfi -i sine=frequency=" + (300 + i * 50) + ":duration=1 -b:a 64k song" + i + ".mp3") { WorkingDirectory = music, UseShellExecute = false }).WaitForExit();
+            Directory.CreateDirectory(wave);
+            Process.Start(new ProcessStartInfo("ffmpeg", "-loglevel error -y -f lavfi -i sine=duration=1 wave.wav") { WorkingDirectory = wave, UseShellExecute = false }).WaitForExit();
         }
 
         public EngineTests()
@@ -100,13 +104,13 @@ namespace LorreRen.Tests
             return profile;
         }
 
-        // The music folder as a library of the active profile, everything in it ticked, synced by
-        // a media group to the phone's music library.
-        private static void PlanSyncOfMusicTo(DeviceIdGeneric phone)
+        // The music folder (or another) as a library of the active profile, everything in it
+        // ticked, synced by a media group to the phone's music library.
+        private static void PlanSyncOfMusicTo(DeviceIdGeneric phone, string folder = null)
         {
             Exception error = null;
             ArrayList folders = new ArrayList();
-            folders.Add(music);
+            folders.Add(folder ?? music);
             MediaDBGeneric library = AppEngine.instance.createMediaDBFileSystemCustom(ref error, false, MediaTypeFlags.Audio, folders);
             AppEngine.instance.loadMediaCollections(ref error, false, library.ID, true);
             AppEngine.instance.initializeDevice(phone, ref error, false);
@@ -262,6 +266,36 @@ namespace LorreRen.Tests
 
             Assert.True(aborted.WaitOne(10000));
             Assert.True(PhoneMusic(phone).Length < 12);
+        }
+
+        [Fact]
+        public void ARunAfterOneAbortedAfterAConversionPutsTheConvertedSongOnItsOwnPhone()
+        {
+            Exception error = null;
+            DeviceIdWinMobile first = PlugPhone(), second = PlugPhone();
+            AppEngine.instance.listDevices(ref error, false, DeviceType.WinMobile);
+            ActivateNewProfile();
+            PlanSyncOfMusicTo(first, wave);
+            ManualResetEvent aborted = new ManualResetEvent(false), ended = new ManualResetEvent(false);
+            AppEngine.instance.onAbortSynchronization += delegate(DeviceProfile profile) { aborted.Set(); };
+            AppEngine.instance.onEndSynchronization += delegate(DeviceProfile profile, Exception e) { ended.Set(); };
+            // Cancel as soon as the WAV is made into an MP3, on the engine's thread while the
+            // converting task waits for the notice, so the run cannot reach its end first.
+            AppEngine.instance.onProgress += delegate(DeviceProfile profile, NotificationGeneric notification)
+            {
+                if (notification is NotificationItemConversionCompleted && !aborted.WaitOne(0))
+                    AppEngine.instance.abortSynchronizingAndWaitForActiveProfile();
+            };
+            AppEngine.instance.startSynchronizationForActiveProfileN();
+            Assert.True(aborted.WaitOne(30000));
+
+            ActivateNewProfile();
+            PlanSyncOfMusicTo(second, wave);
+            ended.Reset();
+            AppEngine.instance.startSynchronizationForActiveProfileN();
+
+            Assert.True(ended.WaitOne(60000));
+            Assert.Equal("wave.mp3", Path.GetFileName(Assert.Single(PhoneMusic(second))));
         }
 
         [Fact]

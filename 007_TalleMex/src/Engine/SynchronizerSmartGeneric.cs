@@ -482,6 +482,9 @@ namespace TalleMex.Engine
             bool res = true;
             SyncList listsToSync, itemsToSync;
             ExceptionList errorList;
+            // Path associations are reset where a run begins, so every copy in this run shares
+            // them and none is left from an earlier run that ended early.
+            TalleMex.FileManagers.FileManagersPool.Instance.PathAssociations = new PathAssociationCollection();
 
             // Filter lists and items of sync map
 
@@ -533,8 +536,6 @@ namespace TalleMex.Engine
             res &= TalleMex.FileManagers.FileManagersPool.Instance.flushAll(true, ref errorList);
             if (errorList != null)
                 SendNotification(new NotificationError(errorList));
-            // Path associations are reset only at the end, so every copy in this run shares them.
-            TalleMex.FileManagers.FileManagersPool.Instance.PathAssociations = new PathAssociationCollection();
             return res;
         }
 
