@@ -118,8 +118,8 @@ namespace BelnoTix
 		{
 			if(this.scrol.Value - step <= this.scrol.Minimum)
 			{
-                // Clamps to 0, not to Minimum.
-                this.scrol.Value = 0;
+                // Clamps to Minimum.
+                this.scrol.Value = this.scrol.Minimum;
 			}
 			else
 			{

@@ -100,9 +100,9 @@ namespace FennoRex
 
         public void MoveUp(int step)
         {
-            // Clamps to zero rather than to Minimum, so a nonzero Minimum is not honoured here.
+            // Clamps to Minimum.
             if (scrol.Value - step <= scrol.Minimum)
-                scrol.Value = 0;
+                scrol.Value = scrol.Minimum;
             else
                 scrol.Value -= step;
             position = calculetePosition(scrol.Value);
