@@ -327,7 +327,7 @@ namespace ButtonsEx
             }
             else
             {
-                Image = Checked ? ImageCheckedNormal : ImageUncheckedNormal;
+                Image = null;
             }
             Invalidate();
             base.OnCheckedChanged(e);
