@@ -592,7 +592,7 @@ namespace ButtonsEx
             }
             else
             {
-                Image = Checked ? ImageCheckedNormal : ImageUncheckedNormal;
+                Image = null;
             }
             Invalidate();
             base.OnCheckedChanged(e);
