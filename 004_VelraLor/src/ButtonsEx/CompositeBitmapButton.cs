@@ -35,7 +35,7 @@ namespace ButtonsEx
 			// With user painting, all painting in WM_PAINT and double buffering, each state change
 			// is drawn in one pass, and ResizeRedraw repaints the whole control after a resize.
 			SetStyle(ControlStyles.UserPaint|ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer
-				|ControlStyles.ResizeRedraw,true);
+				|ControlStyles.ResizeRedraw|ControlStyles.SupportsTransparentBackColor,true);
 			// Opaque is cleared so that the Transparent back colour set below takes effect.
 			SetStyle(ControlStyles.Opaque,false);
 			this.BackColor = Color.Transparent;
@@ -144,22 +144,26 @@ namespace ButtonsEx
 			switch(this.State)
 			{
 				case CompositeButtonStates.Default:
-					// Each state draws its image at the top-left corner at natural size; the image
-					// for the current state must be set before the first paint, as DrawImage does
-					// not accept a null image.
-					e.Graphics.DrawImage(this.ImageDefault,0,0);
+					// Each state draws its image at the top-left corner at natural size; a state
+					// whose image is not set draws no image.
+					if(this.ImageDefault != null)
+						e.Graphics.DrawImage(this.ImageDefault,0,0);
 					break;
 				case CompositeButtonStates.Pressed:
-					e.Graphics.DrawImage(this.ImagePressed,0,0);
+					if(this.ImagePressed != null)
+						e.Graphics.DrawImage(this.ImagePressed,0,0);
 					break;
 				case CompositeButtonStates.MouseMove:
-					e.Graphics.DrawImage(this.ImageOnMouseMove,0,0);
+					if(this.ImageOnMouseMove != null)
+						e.Graphics.DrawImage(this.ImageOnMouseMove,0,0);
 					break;
 				case CompositeButtonStates.Grayed:
-					e.Graphics.DrawImage(this.ImageGrayed,0,0);
+					if(this.ImageGrayed != null)
+						e.Graphics.DrawImage(this.ImageGrayed,0,0);
 					break;
 				default:
-					e.Graphics.DrawImage(this.ImageDefault,0,0);
+					if(this.ImageDefault != null)
+						e.Graphics.DrawImage(this.ImageDefault,0,0);
 					break;
 			}
 			// Centres the caption horizontally within a 70-pixel band that starts 62 pixels in,
