@@ -189,9 +189,9 @@ namespace CheckedTreeView
 					Grid.APILoader.SendMessage(this.Handle, message, pageCode, 0);
 				}
 				int rest = (int)(distance % page);
-				// The remainder loop counts by one, not by lineStep, so horizontal remainders send
-				// one line message per unit.
-				for(int i = 0 ; i < rest ; i++)
+				// The remainder loop counts by lineStep, so horizontal remainders send one line
+				// message per step.
+				for(int i = 0 ; i < rest ; i += lineStep)
 				{
 					Grid.APILoader.SendMessage(this.Handle, message, lineCode, 0);
 				}
