@@ -36,6 +36,7 @@ namespace CheckedTreeView
 			if ((object)node == null)
 			{
 				_toolTip.Active = false;
+				_oldNode = null;
 				return;
 			}
 			// Work happens only when the pointer moves onto a different node, so the tooltip is

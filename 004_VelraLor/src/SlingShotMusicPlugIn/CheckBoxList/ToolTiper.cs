@@ -38,6 +38,8 @@ namespace SlingShotMusicPlugIn.CheckBoxList
             if (cell.Row == -1)
             {
                 _toolTip.Active = false;
+                _oldRow = -1;
+                _oldCol = -1;
                 return;
             }
             if (_isNewValue(cell))
