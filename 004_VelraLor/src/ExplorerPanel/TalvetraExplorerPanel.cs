@@ -60,7 +60,7 @@ namespace ExplorerPanel
                 BitmapButton temp = null;
                 // Acts only on the button shown now; the hidden one keeps its own Enabled value,
                 // which appears after the next toggle.
-                if(visibleButton.Visible)
+                if(_explorerVisible)
                     temp = visibleButton;
                 else
                     temp = unVisibleButton;
@@ -70,7 +70,7 @@ namespace ExplorerPanel
             set 
             {
                 BitmapButton temp = null;
-                if(visibleButton.Visible)
+                if(_explorerVisible)
                     temp = visibleButton;
                 else
                     temp = unVisibleButton;
@@ -220,6 +220,8 @@ namespace ExplorerPanel
                     current_x += _backgroundTile.Width;
                 }
                 g.DrawImage(off, 0, 0);
+                workCanvas.Dispose();
+                off.Dispose();
 
             }
         }
