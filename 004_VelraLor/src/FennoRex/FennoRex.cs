@@ -264,7 +264,8 @@ namespace FennoRex
             base.OnMouseDown(e);
             // Reads the live cursor position rather than e.Location. controller is null until the
             // first paint, so a press before that throws.
-            moveType = controller.MouseDown(PointToClient(Cursor.Position), CreateGraphics());
+            using (Graphics g = CreateGraphics())
+                moveType = controller.MouseDown(PointToClient(Cursor.Position), g);
             // The first repeat waits 500 ms; pageUp_Tick then drops to 50 ms for fast repeat while
             // held. This is reset on every press.
             pageUp.Interval = 500;
@@ -276,7 +277,8 @@ namespace FennoRex
             base.OnMouseMove(e);
             if (this.controller != null)
             {
-                controller.MouseMove(PointToClient(Cursor.Position), CreateGraphics());
+                using (Graphics g = CreateGraphics())
+                    controller.MouseMove(PointToClient(Cursor.Position), g);
             }
 
         }
@@ -287,7 +289,8 @@ namespace FennoRex
             pageUp.Enabled = false;
             if (this.controller != null)
             {
-                this.controller.MouseUp(CreateGraphics());
+                using (Graphics g = CreateGraphics())
+                    this.controller.MouseUp(g);
             }
         }
 
@@ -297,7 +300,8 @@ namespace FennoRex
             // No null check here, unlike the other mouse handlers, so a leave before the first
             // paint throws.
             this.controller.Reset();
-            this.controller.ReDraw(CreateGraphics());
+            using (Graphics g = CreateGraphics())
+                this.controller.ReDraw(g);
             pageUp.Enabled = false;
         }
         #endregion
@@ -308,10 +312,13 @@ namespace FennoRex
         {
             // Only Up and Down areas page; other press results leave the timer ticking with no
             // effect until release or leave.
-            if (moveType == MoveType.Up)
-                controller.Up(CreateGraphics());
-            else if (moveType == MoveType.Down)
-                controller.Down(CreateGraphics());
+            using (Graphics g = CreateGraphics())
+            {
+                if (moveType == MoveType.Up)
+                    controller.Up(g);
+                else if (moveType == MoveType.Down)
+                    controller.Down(g);
+            }
             pageUp.Interval = 50;
         }
 
