@@ -146,7 +146,7 @@ namespace FenteVia
         #endregion
 		private void drawBluePart(Graphics g)
 		{
-			// ImageBarEnd is not checked here, but it is drawn for any Value from 2 to 99.
+			// ImageBarEnd is not checked here; it is checked where it is drawn, for any Value from 2 to 99.
 			if(ImageBarLeft!=null&&ImageBarCenter!=null&&ImageBarRight!=null)
 			{
 				if(Value > 0)
@@ -172,7 +172,7 @@ namespace FenteVia
 						{
 							g.DrawImage(ImageBarRight,(CursorEndX - ImageBarRight.Width),CursorY,ImageBarRight.Width,ImageBarRight.Height);
 						}
-						else
+						else if(ImageBarEnd != null)
 						{
 							g.DrawImage(ImageBarEnd,(CursorStartX + ImageBarLeft.Width + ImageBarCenter.Width* ((countCenter * (Value - 1)) / 98)),CursorY,ImageBarEnd.Width,ImageBarEnd.Height);
 						}
