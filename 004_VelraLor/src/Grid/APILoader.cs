@@ -103,6 +103,14 @@ namespace Grid
 		[DllImport("user32")]   public static extern int GetSystemMetrics(int index);  
 		[ DllImport("user32", SetLastError=true)]   public static extern Int32 GetScrollBarInfo( System.IntPtr hWnd, uint idObject, ref SCROLLBARINFO psbi) ;  
 		[DllImport("user32")]   public static extern bool SetScrollInfo( int handle, int barType, ref scrollInfo ScrollInfoStructPointer, bool fRedraw);  
-		[DllImport("user32")]   public static extern int SendMessage( IntPtr handle, uint msg, long wParams, long lParams);
+		[DllImport("user32", EntryPoint="SendMessage")]   private static extern int SendMessageNative( IntPtr handle, uint msg, IntPtr wParams, IntPtr lParams);
+		public static int SendMessage( IntPtr handle, uint msg, long wParams, long lParams)
+		{
+			return SendMessageNative(handle, msg, ToNativeParam(wParams), ToNativeParam(lParams));
+		}
+		private static IntPtr ToNativeParam(long value)
+		{
+			return IntPtr.Size == 4 ? new IntPtr(unchecked((int)value)) : new IntPtr(value);
+		}
 	}
 }
