@@ -108,6 +108,8 @@ namespace Grid
 		{
 			get
 			{
+				if(TopItem == null)
+					return 0;
 				return TopItem.Index;
 			}
 		}
@@ -251,7 +253,7 @@ namespace Grid
 					p.Scroll(this, EventArgs.Empty);
 					if (Wheel != null)
 					{
-						MouseEventArgs arg = new MouseEventArgs(MouseButtons.None,0,0,0,(int)m.WParam );
+						MouseEventArgs arg = new MouseEventArgs(MouseButtons.None,0,0,0,(short)((m.WParam.ToInt64() >> 16) & 0xFFFF) );
 						Wheel (this,arg);
 					}
 					return;
@@ -318,10 +320,10 @@ namespace Grid
 			Image newImage = TalvetraGridEx.RangingImage(img,LargeImageList.ImageSize.Width, BackColor);
 			Image newImageSmall = TalvetraGridEx.RangingImage(img,SmallImageList.ImageSize.Width, BackColor);
 			((ListViewElement)advanceItemCollections[Items[elementIndex].GetHashCode()]).Image = newImage;
-			// Uses elementIndex as both the image index and the item position. This matches
-			// AddItem, where each new item's image is the last one added.
-			LargeImageList.Images[elementIndex] = newImage;
-			SmallImageList.Images[elementIndex] = newImageSmall;
+			// Uses the item's own image index, which AddItem set to the image added with it.
+			int imageIndex = Items[elementIndex].ImageIndex;
+			LargeImageList.Images[imageIndex] = newImage;
+			SmallImageList.Images[imageIndex] = newImageSmall;
 			// Repaints only the icon area, and Update paints it immediately.
 			Invalidate(Items[elementIndex].GetBounds(ItemBoundsPortion.Icon));
 			Update();
