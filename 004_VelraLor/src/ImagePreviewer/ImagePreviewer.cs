@@ -45,15 +45,30 @@ namespace ImagePreviewer
 		}
 		public static Guid IID_IExtractImage = new Guid("{BB2E617C-0920-11d1-9A0B-00C04FC2D6C1}");
 
+		[DllImport("gdi32.dll")]
+		private static extern bool DeleteObject(IntPtr hObject);
+
+		private static void ReleasePreview(IShellFolder folder, IEnumIDList enumObject, IntPtr folderPidl)
+		{
+			if (enumObject != null)
+				Marshal.ReleaseComObject(enumObject);
+			if (folder != null)
+				Marshal.ReleaseComObject(folder);
+			if (folderPidl != IntPtr.Zero)
+				Marshal.FreeCoTaskMem(folderPidl);
+		}
+
 		/// <summary>
 		/// Closes folder
 		/// </summary>
 		public void CloseFolder()
 		{
-			// Run after enumeration ends and this throws, because GetNextImageNamePair nulls both
-			// fields without releasing them.
-			Marshal.ReleaseComObject (openedFolder);
-			Marshal.ReleaseComObject (currentEnum);
+			// After enumeration ends both fields may be null, because GetNextImageNamePair clears
+			// them without releasing them.
+			if (openedFolder != null)
+				Marshal.ReleaseComObject (openedFolder);
+			if (currentEnum != null)
+				Marshal.ReleaseComObject (currentEnum);
 			openedFolder = null;
 			currentEnum = null;
 		}
@@ -149,9 +164,10 @@ namespace ImagePreviewer
 
 				Marshal.ReleaseComObject(ExtractImage);
 
-				// Copies the GDI bitmap into a managed Image; the returned HBITMAP is not deleted
-				// here.
-				return Image.FromHbitmap(phBMpImage);
+				// Copies the GDI bitmap into a managed Image, then deletes the returned HBITMAP.
+				Image img = Image.FromHbitmap(phBMpImage);
+				DeleteObject(phBMpImage);
+				return img;
 			}
 			else
 				return null;
@@ -243,6 +259,7 @@ namespace ImagePreviewer
 			ShellAPI.SHGetDesktopFolder(out pFolder);
 			//Create shell folder of desktop object
 			IShellFolder iFolder = (IShellFolder)Marshal.GetObjectForIUnknown(pFolder);
+			Marshal.Release(pFolder);
 			//Eaten
 			uint eaten = 0;
 			ShellAPI.SFGAO isDir = ShellAPI.SFGAO.FOLDER;
@@ -267,8 +284,15 @@ namespace ImagePreviewer
 				ref ShellAPI.IID_IShellFolder,//request IShellFolder pointer
 				out folderPointer);//result 
 
+			if (folderPointer == IntPtr.Zero)
+			{
+				ReleasePreview(null, null, childPidl);
+				return null;
+			}
+
 			//saving shell folder
 			IShellFolder openedFolder= (IShellFolder)Marshal.GetObjectForIUnknown(folderPointer);
+			Marshal.Release(folderPointer);
 
 			//EnumIDList
 			IntPtr pEnum = IntPtr.Zero;
@@ -281,6 +305,7 @@ namespace ImagePreviewer
 			//we will return list of pidls to store them in cache-list
 			//but first we should convert COM pointer to real one
 			IEnumIDList enumObject = (IEnumIDList)Marshal.GetObjectForIUnknown(pEnum);
+			Marshal.Release(pEnum);
 
 			// Walks the folder until a display name matches fileName without regard to case, and
 			// returns the first match.
@@ -346,18 +371,26 @@ namespace ImagePreviewer
 						if (pExtract != IntPtr.Zero)
 						{
 							IExtractImage ExtractImage = (IExtractImage)Marshal.GetObjectForIUnknown(pExtract);
+							Marshal.Release(pExtract);
 
 							ExtractImage.GetLocation(pszPathBuffer, 255, ref Priority, ref sz, 32, ref dwFlags);
 
 							ExtractImage.Extract(out phBMpImage);
 
-							return Image.FromHbitmap(phBMpImage);
+							Marshal.ReleaseComObject(ExtractImage);
+							Image img = Image.FromHbitmap(phBMpImage);
+							DeleteObject(phBMpImage);
+							Marshal.FreeCoTaskMem(pidl);
+							ReleasePreview(openedFolder, enumObject, childPidl);
+							return img;
 						}
 					} //if name ok
+					Marshal.FreeCoTaskMem(pidl);
 				}//if next ok
 			}//while got to end
 
 			// Reached when no item matches or none of the matches has a thumbnail.
+			ReleasePreview(openedFolder, enumObject, childPidl);
 			return null;
 		}//functon 
 
