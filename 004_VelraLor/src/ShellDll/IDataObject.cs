@@ -54,8 +54,8 @@ namespace ShellDll
         [MethodImpl(MethodImplOptions.PreserveSig)]
         int DAdvise(
             ref ShellAPI.FORMATETC pformatetc,
-            ref ShellAPI.ADVF advf,
-            ref IAdviseSink pAdvSink,
+            ShellAPI.ADVF advf,
+            IAdviseSink pAdvSink,
             ref int pdwConnection);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         int DUnadvise(int dwConnection);
