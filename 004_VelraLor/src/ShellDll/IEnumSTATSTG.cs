@@ -30,7 +30,7 @@ namespace ShellDll
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig)]
         uint Next(uint celt,
-            [MarshalAs(UnmanagedType.LPArray), Out] out ShellAPI.STATSTG[] rgelt,
+            [MarshalAs(UnmanagedType.LPArray), Out] ShellAPI.STATSTG[] rgelt,
             out uint pceltFetched);
 
         [MethodImpl(MethodImplOptions.PreserveSig)]
@@ -39,7 +39,6 @@ namespace ShellDll
         [MethodImpl(MethodImplOptions.PreserveSig)]
         void Reset();
 
-        [MethodImpl(MethodImplOptions.PreserveSig)]
         IEnumSTATSTG Clone();
     }
 }
