@@ -193,10 +193,10 @@ namespace SlingShotMusicPlugIn.CheckBoxList
             // so such clicks do nothing.
             if (test.Row == this.CurrentCell.RowNumber)
             {
-                // Compares client coordinates with Location.X, so the test only matches the column
-                // edge when the grid sits near its parent's origin.
-                if (dataGridCoord.X < this.TableStyles[0].GridColumnStyles[0].Width +
-                    Location.X - 1)
+                // Compares client coordinates with the column width, so the test matches the
+                // column edge wherever the grid sits in its parent.
+                if (dataGridCoord.X < this.TableStyles[0].GridColumnStyles[0].Width -
+                    1)
                 {
                     this[this.CurrentCell.RowNumber, 0] =
                         !Convert.ToBoolean((this[this.CurrentCell.RowNumber, 0]));
