@@ -478,9 +478,12 @@ namespace TreeContainer {
             Item[] newItems;
 
             lock (this) {
-                // The array cast needs a real Item array; an IItem array holding Items still
+                // Each element is cast to Item; an element of another IItem implementation
                 // throws.
-                newItems = (Item[])items;
+                newItems = new Item[items.Length];
+                for (int i = 0; i < items.Length; i++) {
+                    newItems[i] = (Item)items[i];
+                }
                 this.SuspendLayout();
 
                 for (int i = 0; i < newItems.Length; i++) {
