@@ -472,15 +472,14 @@ namespace VelraLor.Preview.CustomControls
         Image _stdFolderImage;
 
         /// <summary>
-        /// Adds widths rather than heights, so the result is a height only when the element sizes
-        /// are square.
+        /// Height of the folder row, plus the preview height when expanded.
         /// </summary>
         public int TrueHeight
         {
             get 
             {
-                if (!isExpanded) return _size.Width;
-                return _size.Width + _previewCanvas.Size.Width;
+                if (!isExpanded) return _size.Height;
+                return _size.Height + _previewCanvas.Size.Height;
                 
             }
         }
@@ -519,8 +518,7 @@ namespace VelraLor.Preview.CustomControls
 
         /// <summary>
         /// The checkbox takes the click first; the expander and then the preview are tried only if
-        /// the checkbox missed. The preview is tried even when collapsed, and a null preview throws
-        /// here.
+        /// the checkbox missed. The preview is tried only when expanded and set.
         /// </summary>
         public bool ProcessMouseClick(Point mousePosition)
         {
@@ -543,7 +541,7 @@ namespace VelraLor.Preview.CustomControls
                 _expander.Click();
             }
             else
-                if (_previewCanvas.ProcessMouseClick(mousePosition))
+                if (isExpanded && _previewCanvas != null && _previewCanvas.ProcessMouseClick(mousePosition))
                     isClicked = true;
             if (_expander.NeedRedrawing)
                 _expander.Paint();
