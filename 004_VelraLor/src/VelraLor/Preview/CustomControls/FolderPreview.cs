@@ -17,9 +17,9 @@ namespace VelraLor.Preview.CustomControls
         /// </summary>
         private void CalculateTrueSize()
         {
-            // Allows one row per 7 items plus a spare row; each row is 109 high and 10 is added
+            // Allows one row per 6 items plus a spare row; each row is 109 high and 10 is added
             // for padding, so 14 items give (2 + 1) * 109 + 10 = 337.
-            int height = ((_photoItems.Count / 7) + 1) * 109 + 10;
+            int height = ((_photoItems.Count / 6) + 1) * 109 + 10;
             int width = 738;
 
             this.Size = new Size(width, height);
@@ -38,8 +38,7 @@ namespace VelraLor.Preview.CustomControls
             for (int i = 0; i < _photoItems.Count; i++)
             {
                 item = (PhotoPreview)_photoItems[i];
-                // Wraps after 6 items per row, while CalculateTrueSize counts 7 per row, so the
-                // height can hold more rows than are laid out.
+                // Wraps after 6 items per row, matching the row count used by CalculateTrueSize.
                 if (n >= 6)
                 {
                     n = 0;
