@@ -202,7 +202,8 @@ namespace VelraLor.Preview
             {
                 _isSelected = true;
                 _initialize();
-                return MouseMove(mousePosition);
+                MouseMove(mousePosition);
+                return true;
             }
             return false;
         }
