@@ -2906,6 +2906,7 @@ internal partial class Module
             case 6: return 6;
             case 7: return 15;
             case 10: return 26;
+            case 13: return 14;
             case 16: return 7;
             case 17: return 22;
             case 18: return 17;
