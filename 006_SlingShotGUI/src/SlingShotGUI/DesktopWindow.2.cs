@@ -719,10 +719,11 @@ namespace SlingShotGUI
             disabler.MakeFormImage();
 
             DeviceGeneric activeDevice = (DeviceGeneric)deviceSelector.ActiveDevice;
-            if (activeDevice != null)
+            if (activeDevice == null)
             {
-                uploadDeviceClient(activeDevice.ID);
+                return;
             }
+            uploadDeviceClient(activeDevice.ID);
 
             Exception error = null;
             // A non-Symbian device without its client ends the sync silently. The form has not
