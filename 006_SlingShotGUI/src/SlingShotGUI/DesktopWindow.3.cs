@@ -449,6 +449,8 @@ namespace SlingShotGUI
 			return result;
 		}
 		
+		private int selectChangedGeneration;
+
 		/// <summary>
 		/// Shows the selected tree node's media items in the list grid. Image loading is stopped
 		/// first so it does not keep filling rows that are about to be deleted, and it is restarted
@@ -456,6 +458,7 @@ namespace SlingShotGUI
 		/// </summary>
 		private void talvetraTreeGrid_SelectChanged(object sender, ChangedEventArgs args)
 		{
+			int generation = ++this.selectChangedGeneration;
 			MediaTypeFlags mediaType = this.getSelectedMediaType();
 			//stop loading media items for grid
 			this.stopLoadingImagesForProfilesGrid();
@@ -519,6 +522,11 @@ namespace SlingShotGUI
 							// this loop.
 							Application.DoEvents();
 							Application.DoEvents();
+							if ( generation != this.selectChangedGeneration )
+							{
+								gridEx.ResumeLayout();
+								return;
+							}
 						}
 						gridEx.ResumeLayout();
 						Application.DoEvents();

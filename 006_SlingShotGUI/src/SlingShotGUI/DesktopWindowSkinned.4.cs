@@ -27,6 +27,8 @@ namespace SlingShotGUI
 
 		#region Contents Generation
 
+		private int selectChangedGeneration;
+
 		/// <summary>
 		/// method for filling the profile contents grid
 		/// </summary>
@@ -34,6 +36,7 @@ namespace SlingShotGUI
 		/// <param name="args">used for getting the selected node</param>
 		private void talvetraTreeGrid_SelectChanged(object sender, TreeContainer.ChangedEventArgs args)
 		{
+			int generation = ++this.selectChangedGeneration;
 			MediaTypeFlags selectedMediaType = getSelectedMediaType();
 			// The image thread reads this same grid, so it is stopped before the grid is emptied
 			// and refilled.
@@ -98,6 +101,11 @@ namespace SlingShotGUI
 							// row at a time.
 							Application.DoEvents();
 							Application.DoEvents();
+							if ( generation != this.selectChangedGeneration )
+							{
+								talvetraGridEx.ResumeLayout();
+								return;
+							}
 						}
 						talvetraGridEx.ResumeLayout();
 						Application.DoEvents();
