@@ -735,10 +735,10 @@ namespace SlingShotGUI
                                         grid.AddItem(item);
                                     }
                                 }
+                                // An inserted item skips the preference and check-state block
+                                // below.
+                                continue;
                             }
-                            // Inserted or not, an item whose collection node exists skips the
-                            // preference and check-state block below.
-                            continue;
                         }
 
                         // get item preferences
