@@ -732,10 +732,21 @@ BOOL BitBlt(intptr_t dst, int32_t x, int32_t y, int32_t w, int32_t h, intptr_t s
 	return 1;
 }
 
-/* DCs are not GDI objects: as on Windows, DeleteObject leaves them (DeleteDC would free them). */
+/* DCs are not GDI objects: as on Windows, DeleteObject leaves them (DeleteDC frees them). */
 BOOL DeleteObject(void *object)
 {
 	return object && !mem_dc((intptr_t)object) && !X.DisposeImage(object);
+}
+
+/* Frees a memory DC; the bitmap selected into it is left for DeleteObject. */
+BOOL DeleteDC(intptr_t hdc)
+{
+	MEMDC *dc = mem_dc(hdc);
+	if (!dc)
+		return 0;
+	dc->magic = 0;
+	free(dc);
+	return 1;
 }
 
 /* ---------- user32: Windows Forms windows, through Mono ---------- */

@@ -28,5 +28,8 @@ namespace SlingShotGUI
 
 		[DllImport("gdi32.dll")]
 		public static extern bool DeleteObject(IntPtr hObject);
+
+		[DllImport("gdi32.dll")]
+		public static extern bool DeleteDC(IntPtr hdc);
 	}
 }

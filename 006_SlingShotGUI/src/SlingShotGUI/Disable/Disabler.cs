@@ -116,7 +116,7 @@ namespace SlingShotGUI.Disable
 
 					formImage = Image.FromHbitmap(hBitmap);
 
-					Win32.DeleteObject(MemHDC);
+					Win32.DeleteDC(MemHDC);
 					Win32.DeleteObject(hBitmap);
 					gp.ReleaseHdc(ParenthDC);
 				}
