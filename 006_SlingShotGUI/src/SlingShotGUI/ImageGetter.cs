@@ -16,6 +16,9 @@ namespace SlingShotGUI
 		[DllImport("ExplorerWork.dll", EntryPoint="GetThumbnailBitmap")]
 		public static extern IntPtr GetThumbnailBitmap(IntPtr path, IntPtr fileName, int width, int height);
 
+		[DllImport("gdi32.dll")]
+		private static extern bool DeleteObject(IntPtr hObject);
+
 		unsafe private static IntPtr StringToWChar(string st)  
 		{ 
 			return (IntPtr)Marshal.StringToHGlobalUni(st).ToPointer(); 
@@ -128,7 +131,14 @@ namespace SlingShotGUI
 			IntPtr hBitmap = GetThumbnailBitmap(fullPath, fileName, 120, 120);
 
 			//if DLL has an error - executes CATCH statment in on-level upper
-			return Image.FromHbitmap(hBitmap);
+			try
+			{
+				return Image.FromHbitmap(hBitmap);
+			}
+			finally
+			{
+				DeleteObject(hBitmap);
+			}
 		}
 	}
 }
