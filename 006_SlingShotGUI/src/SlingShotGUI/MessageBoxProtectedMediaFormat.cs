@@ -62,7 +62,7 @@ namespace SlingShotGUI
 		}
 
 		/// <summary>
-		/// Once the remember box has been ticked, later calls skip the dialog and return Yes.
+		/// Once the remember box has been ticked and Yes chosen, later calls skip the dialog and return Yes.
 		/// </summary>
 		public static DialogResult Show(IWin32Window owner, string itemDisplayName)
 		{
@@ -81,9 +81,9 @@ namespace SlingShotGUI
 				// Cancel.
 				retVal = form.ShowDialog(owner);
 
-				// Stored whichever button was chosen; the store keeps it only for the process
+				// Stored only when Yes was chosen; the store keeps it only for the process
 				// lifetime.
-				SettingsStore.Instance.SetValue(DialogID, form.checkBox.Checked);
+				SettingsStore.Instance.SetValue(DialogID, form.checkBox.Checked && retVal == DialogResult.Yes);
 			}
 
 			return retVal;

@@ -6,8 +6,8 @@ namespace SlingShotGUI
 {
 	/// <summary>
 	/// Asks whether to skip an item that cannot go to the device and go on. Like
-	/// MessageBoxProtectedMediaFormat, a ticked "apply to all" answers Yes from then on; each
-	/// kind of question keeps its own answer under its dialog id.
+	/// MessageBoxProtectedMediaFormat, a ticked "apply to all" given with Yes answers Yes from then
+	/// on; each kind of question keeps its own answer under its dialog id.
 	/// </summary>
 	public class MessageBoxSkipItem : Form
 	{
@@ -57,7 +57,7 @@ namespace SlingShotGUI
 
 			MessageBoxSkipItem form = create();
 			DialogResult retVal = form.ShowDialog(owner);
-			SettingsStore.Instance.SetValue(dialogID, form.checkBox.Checked);
+			SettingsStore.Instance.SetValue(dialogID, form.checkBox.Checked && retVal == DialogResult.Yes);
 			return retVal;
 		}
 	}
