@@ -699,8 +699,10 @@ namespace SlingShotGUI.SlingShotGUIWizardPages
 		}
 
 		private int indexCombo = 0;
+		private int indexComboTarget = 0;
 		private void comboBoxX_SelectedIndexChanged(TalvetraDropDownList comboBox)
 		{
+			int lastIndex = (comboBox == selectedTarget) ? indexComboTarget : indexCombo;
 			if (comboBox.Text == BrowseFolder)
 			{
 				string path = GlobalUtil.BrowseFolder(string.Empty,CustomFolder);
@@ -713,8 +715,8 @@ namespace SlingShotGUI.SlingShotGUIWizardPages
 						if(MessageBox.Show(ScanRootFolderMessageText, ScanRootFolderMessageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
 						{
 							// The user declined to scan a drive root, so the selection goes back
-							// to the last one kept in indexCombo.
-							comboBox.SelectedIndex = indexCombo;
+							// to the last one kept for this list.
+							comboBox.SelectedIndex = lastIndex;
 							return;
 						}
 					}
@@ -770,12 +772,15 @@ namespace SlingShotGUI.SlingShotGUIWizardPages
 				{
 					// An empty path means the browse was cancelled, so the previous selection
 					// comes back.
-					comboBox.SelectedIndex = indexCombo;
+					comboBox.SelectedIndex = lastIndex;
 				}
 			}
-			// One field holds the last index for both drop-downs, and every restore above reads
-			// it.
-			indexCombo = comboBox.SelectedIndex;
+			// Each drop-down keeps its own last index, and every restore above reads the one for
+			// this list.
+			if (comboBox == selectedTarget)
+				indexComboTarget = comboBox.SelectedIndex;
+			else
+				indexCombo = comboBox.SelectedIndex;
 
 		}
 
