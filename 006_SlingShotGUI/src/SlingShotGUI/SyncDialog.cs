@@ -287,11 +287,16 @@ namespace SlingShotGUI
 		/// </summary>
 		private void Sync()
 		{
-			calculationTimer.Stop();
+			this.Invoke(new TimerControlDelegate(stopTimer));
 			showStatusInvoke(SynchronizationStatus.Syncing);
-			updateProgressValue( 0 );
-			setCancelButtonVisible( true );
+			this.Invoke(new TimerControlDelegate(resetProgress));
+			setCancelButtonVisibleInvoke( true );
 			appEngine.startSynchronizationForActiveProfileN();
+		}
+
+		private void resetProgress()
+		{
+			updateProgressValue( 0 );
 		}
 
 		public enum SynchronizationStatus {Calculation, Syncing, Aborted, Complete}
@@ -419,7 +424,11 @@ namespace SlingShotGUI
 					timeSpan.Seconds);
 			if(calculationResult != null)
 			{
-				CheckErrorsAfterCalculation(null, CalculationResult);
+				if(!CheckErrorsAfterCalculation(null, CalculationResult))
+				{
+					this.Invoke(new KillDelegate(kill));
+					return;
+				}
 			}
 			// The Stop button sets this flag. It is checked only after the whole summary, so a
 			// cancel takes effect between steps.
@@ -1259,7 +1268,7 @@ namespace SlingShotGUI
 				{
 					// The thread is resumed only when it is actually suspended, because Resume on
 					// a thread in another state throws.
-					if(this.calculationThread.ThreadState == System.Threading.ThreadState.Suspended)
+					if((this.calculationThread.ThreadState & (System.Threading.ThreadState.Suspended | System.Threading.ThreadState.SuspendRequested)) != 0)
 					{
 						this.calculationThread.Resume();
 					}
