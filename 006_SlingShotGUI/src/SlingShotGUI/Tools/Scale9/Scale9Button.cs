@@ -323,7 +323,8 @@ namespace SlingShotGUI.Tools.Scale9
 				if (!sFile.Equals(""))
 				{
 					System.IO.FileStream fp = new System.IO.FileStream(System.IO.Path.Combine(TempPath, sFile), System.IO.FileMode.Open);
-					RetImage = Image.FromStream(fp);
+					using (Image StreamImage = Image.FromStream(fp))
+						RetImage = new Bitmap(StreamImage);
 					fp.Close();
 				}
 			}
