@@ -77,15 +77,15 @@ namespace SlingShotGUI.Tools.Scale9
 			{
 				// First, extract the Cab into Temp folder
 
-				_tempPath = Path.GetTempPath ();
-				DirectoryInfo dir = new DirectoryInfo (_tempPath);
+				string tempRoot = Path.GetTempPath ();
+				DirectoryInfo dir = new DirectoryInfo (tempRoot);
 				
 				string filename = Path.GetFileNameWithoutExtension (SkinFile);
 				// The folder is named after the skin file, so skins sharing a name share and
 				// overwrite one folder.
 				dir.CreateSubdirectory(Path.GetFileNameWithoutExtension (SkinFile));
 				
-				_tempPath = Path.Combine (_tempPath, Path.GetFileNameWithoutExtension (SkinFile));
+				_tempPath = Path.Combine (tempRoot, Path.GetFileNameWithoutExtension (SkinFile));
 				ExtractFiles (SkinFile, _tempPath);
 
 				dir = new DirectoryInfo (_tempPath);
