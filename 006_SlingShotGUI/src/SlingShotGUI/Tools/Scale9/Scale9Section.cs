@@ -200,7 +200,10 @@ namespace SlingShotGUI.Tools.Scale9
 
 					// The image is decoded from a stream that is closed right after decoding.
 					FileStream fs = new FileStream(imagePath, FileMode.Open);
-					_bkgnd_image = Image.FromStream (fs);
+					using (Image decoded = Image.FromStream (fs))
+					{
+						_bkgnd_image = new Bitmap (decoded);
+					}
 					fs.Close ();
 				}
 			}
@@ -259,7 +262,7 @@ namespace SlingShotGUI.Tools.Scale9
 				}
 
 			}
-
+			g.Dispose();
 			
 			return b;
 		}
@@ -278,8 +281,10 @@ namespace SlingShotGUI.Tools.Scale9
 				{
 					// The tiled bitmap is rebuilt on every paint, so its cost grows with section
 					// size.
-					Bitmap tiled_bkgnd = TileIntoRect (_bkgnd_image, ClientRectangle);
-					g.DrawImage (tiled_bkgnd, 0,0);
+					using (Bitmap tiled_bkgnd = TileIntoRect (_bkgnd_image, ClientRectangle))
+					{
+						g.DrawImage (tiled_bkgnd, 0,0);
+					}
 				}
 				else
 				{
