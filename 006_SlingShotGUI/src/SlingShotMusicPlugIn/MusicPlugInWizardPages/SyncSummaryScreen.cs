@@ -51,6 +51,8 @@ namespace SlingShotMusicPlugIn.MusicPlugInWizardPages
             Init();
             // This placeholder has noMemoryCard still true, so the first added card replaces it.
             deviceComboBox.AddItem(Localizer.GetString("SyncSummaryNoDevice"));
+            deviceComboBox.Enabled = false;
+            bitmapButtonSync.Enabled = false;
         }
 
         public void Init()
