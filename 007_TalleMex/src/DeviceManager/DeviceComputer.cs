@@ -302,10 +302,10 @@ namespace TalleMex.DeviceManager
                 foreach (MediaDBGeneric mediaDB in mediaDBs.MediaDBs)
                 {
                     MediaDBFileSystemCustom mdbfs = mediaDB as MediaDBFileSystemCustom;
-                    // Two custom DBs count as the same when they have the same number of locations
-                    // and every existing location is found in the new sorted list. Order does not
-                    // matter, so {A,B} matches {B,A}.
-                    if (mdbfs != null && mdbfs.locations.Count == locationResults.Count)
+                    // Two custom DBs count as the same when they have the same media types, the same
+                    // number of locations and every existing location is found in the new sorted
+                    // list. Order does not matter, so {A,B} matches {B,A}.
+                    if (mdbfs != null && mdbfs.getSupportedMediaTypes() == _mediaTypeFlags && mdbfs.locations.Count == locationResults.Count)
                     {
                         Boolean isEqual = true;
                         foreach (UniversalLocation loc in mdbfs.locations)
