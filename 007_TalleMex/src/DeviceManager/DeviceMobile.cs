@@ -78,12 +78,14 @@ namespace TalleMex.DeviceManager
         /// <summary>
         /// Storage is chosen by size, then the first listed location on that storage is returned.
         /// The space is still reserved under "" when no location matches, and String.Empty is
-        /// returned.
+        /// returned; null when no storage has room.
         /// </summary>
         protected virtual String AddItem(UInt64 itemSize, ArrayList list)
         {
             DeviceStorage storage=m_deviceSpace.GetStorage(itemSize);
             String location= String.Empty;
+            if (storage == null)
+                return null;
             foreach(String tempLocation in list)
             {
                 if (IsValidLocation(tempLocation, storage.StoragePath))
