@@ -282,8 +282,7 @@ namespace TalleMex.Engine.EngineParts
         }
 
         /// <summary>
-        /// Returns null when the profile is null. It would throw if the id is missing, because the
-        /// context is not checked for null.
+        /// Returns null when the profile is null or its id is missing from the list.
         /// </summary>
         public IALTSerializable _requestProfileCustomData(DeviceProfile profile, ref Exception error, bool sendNotification)
         {
@@ -291,7 +290,10 @@ namespace TalleMex.Engine.EngineParts
             if (checkProfile(profile, ref error))
             {
                 DeviceProfileContext profileCtx = m_profiles.GetProfile(profile.profileId);
-                result = profileCtx.customData;
+                if (profileCtx != null)
+                    result = profileCtx.customData;
+                else
+                    error = new ProfileException(ProfileException.ExceptionType.ProfileNotExists);
             }
             return result;
         }
@@ -327,8 +329,13 @@ namespace TalleMex.Engine.EngineParts
             if (checkProfile(profile, ref error))
             {
                 DeviceProfileContext profileCtx = m_profiles.GetProfile(profile.profileId);
-                profileCtx.customData = customData;
-                result = true;
+                if (profileCtx != null)
+                {
+                    profileCtx.customData = customData;
+                    result = true;
+                }
+                else
+                    error = new ProfileException(ProfileException.ExceptionType.ProfileNotExists);
             }
             return result;
         }
