@@ -83,22 +83,22 @@ namespace TalleMex.Engine.MediaLists
                 return 1;
             
             
-            // If the other id has no database, this returns -1 without looking at whether this id
-            // has one. A null mediaDBId on this side is passed on to MediaDBId.CompareTo.
-            if( mi.mediaDBId == null )
+            // If the other id has no database while this id has one, this returns -1.
+            // A null mediaDBId on this side is passed on to MediaDBId.CompareTo.
+            if( mi.mediaDBId == null && mediaDBId != null )
                 return -1;
 
             {
-                int retVal = mi.mediaDBId.CompareTo( mediaDBId );
+                int retVal = mi.mediaDBId == null ? 0 : mi.mediaDBId.CompareTo( mediaDBId );
 
                 if( retVal == 0 )
                 {
-                    // If the other id has no list while the databases are equal, this id sorts
-                    // first.
+                    // If the other id has no list while the databases are equal and this id has
+                    // one, this id sorts first.
                     if( mi.mediaListId != null )
                         retVal = mi.mediaListId.CompareTo( mediaListId );
                     else
-                        retVal = -1;
+                        retVal = mediaListId == null ? 0 : -1;
                 }
                 return retVal;
             }
