@@ -389,28 +389,39 @@ namespace TalleMex.Engine.MegaMultiMaps
         }
 
 
+        private static SortedList CloneKeys( SortedList src )
+        {
+            SortedList copy = ( SortedList )src.Clone();
+            for( int i = 0; i < copy.Count; i++ )
+            {
+                objectWithTag objWtag = ( objectWithTag )copy.GetByIndex( i );
+                objWtag._object = ( ( SortedList )objWtag._object ).Clone();
+                copy.SetByIndex( i, objWtag );
+            }
+            return copy;
+        }
+
         /// <summary>
-        /// SortedList.Clone is shallow. The new top-level lists still hold objectWithTag values
-        /// whose inner sorted lists are the same objects as the source's, so changing counts in one
-        /// map affects the other.
+        /// SortedList.Clone is shallow, so the inner sorted list of every key is copied as well,
+        /// and changing counts in one map does not affect the other.
         /// </summary>
         public object Clone()
         {
             MegaMultiMap retVal = ( MegaMultiMap )this.MemberwiseClone();
 
-            retVal.m_leftKeys = ( SortedList )this.leftKeys.Clone();
-            retVal.m_rightKeys = ( SortedList )this.rightKeys.Clone();
+            retVal.m_leftKeys = CloneKeys( this.leftKeys );
+            retVal.m_rightKeys = CloneKeys( this.rightKeys );
 
             return retVal;
         }
 
         /// <summary>
-        /// Shares the inner sorted lists with src in the same way as Clone.
+        /// Copies the inner sorted lists of src in the same way as Clone.
         /// </summary>
         public virtual void Assign( MegaMultiMap src )
         {
-            m_leftKeys = ( SortedList )src.leftKeys.Clone();
-            m_rightKeys = ( SortedList )src.rightKeys.Clone();
+            m_leftKeys = CloneKeys( src.leftKeys );
+            m_rightKeys = CloneKeys( src.rightKeys );
             m_count = src.m_count;
         }
 
