@@ -671,20 +671,22 @@ namespace TalleMex.Engine
 
             switch (resolverType)
             {
-                // With Update_None, neither pair is added, so this conflict is dropped from the
-                // list.
+                // With Update_None, the reverse pair is removed and the item is not added, so
+                // this conflict is dropped from the list.
                 case ConflictResolvingType.Update_None:
+                    list.deletePair(reverseItem);
                     break;
                 case ConflictResolvingType.Update_Left:
+                    list.deletePair(reverseItem);
                     list.addPair(item);
                     break;
                 case ConflictResolvingType.Update_Right:
-                    list.addPair(reverseItem);
                     break;
                 // Both sides are kept: each right id is reset to a new item in the same list, and
                 // RightExists and LeftSynced are cleared, so both copies are made as new items.
                 case ConflictResolvingType.Create_Both_Copy:
                     // both dest has sense
+                    list.deletePair(reverseItem);
                     item.right = new CompleteMediaItemId(
                         (item.right as CompleteMediaItemId).mediaListId, null);
                     reverseItem.right = new CompleteMediaItemId(
