@@ -145,12 +145,15 @@ namespace TalleMex.FileManagers
         #region Utils
 
         /// <summary>
-        /// Reads without taking the lock; returns null when the location is absent or the stored
+        /// Reads under the lock; returns null when the location is absent or the stored
         /// value is not a FileAssociations.
         /// </summary>
         public FileAssociations getFileAssociations(PathGeneric nativeLocation)
         {
-            return m_associations[nativeLocation] as FileAssociations;
+            lock (m_associations)
+            {
+                return m_associations[nativeLocation] as FileAssociations;
+            }
         }
 
         #endregion
