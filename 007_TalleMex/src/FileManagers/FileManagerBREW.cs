@@ -63,9 +63,9 @@ namespace TalleMex.FileManagers
                     // Because res starts at true, the result is the AND of the copy and the
                     // delete.
                     res &= deviceCore.copyDeviceFileToDevice(fromPath.devicePath, toPath.devicePath);
-                    // The delete is attempted even if the copy failed, because &= evaluates its
-                    // right side regardless.
-                    res &= deviceCore.deleteFileOnDevice(fromPath.devicePath);
+                    // The delete is attempted only if the copy succeeded.
+                    if (res)
+                        res &= deviceCore.deleteFileOnDevice(fromPath.devicePath);
                     return res;
                 }
             }
