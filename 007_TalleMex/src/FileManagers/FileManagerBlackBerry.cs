@@ -35,10 +35,10 @@ namespace TalleMex.FileManagers
                 {
                     return deviceCore.copyPCFileToDevice(fromPath.devicePath, toPath.devicePath);
                 }
-                //device<->Windows Mobile device
-				else if ((toPath.deviceID == deviceID && ((fromPath.deviceID as DeviceIdWinMobile) != null)) 
+                //device<->BlackBerry device
+				else if ((toPath.deviceID == deviceID && ((fromPath.deviceID as DeviceIdBlackBerry) != null)) 
 					 ||
-						 (fromPath.deviceID == deviceID && ((toPath.deviceID as DeviceIdWinMobile ) != null)))
+						 (fromPath.deviceID == deviceID && ((toPath.deviceID as DeviceIdBlackBerry ) != null)))
 				{
 					return deviceCore.copyDeviceFileToDevice(fromPath.devicePath, toPath.devicePath);
 				}
@@ -56,9 +56,9 @@ namespace TalleMex.FileManagers
                 if (fromPath.deviceID == deviceID && toPath.deviceID == deviceID)
                 {
                     bool res = deviceCore.copyDeviceFileToDevice(fromPath.devicePath, toPath.devicePath);
-                    // The delete runs whatever the copy returned, because the right side of &= is
-                    // always evaluated. The result is true only if both steps succeed.
-                    res &= deviceCore.deleteFileOnDevice(fromPath.devicePath);
+                    // The delete runs only if the copy succeeded.
+                    // The result is true only if both steps succeed.
+                    res = res && deviceCore.deleteFileOnDevice(fromPath.devicePath);
                     return res;
                 }
             }
