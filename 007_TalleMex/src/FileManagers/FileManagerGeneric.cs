@@ -841,9 +841,9 @@ namespace TalleMex.FileManagers
 		{
 			if( isValidDeleteOperation( nativePath ) )
 			{
-				// Temporary copies are cleared first through the command queue, then addFile
+				// Temporary copies are cleared first within the caller's wait, then addFile
 				// creates a fresh association for the delete itself.
-				CleanFile( nativePath, ref errorList ); //delete all temporary accessible copies of the nativePath, if present
+				cleanFile( nativePath, false, waitFor, ref errorList ); //delete all temporary accessible copies of the nativePath, if present
 
 				FileAssociations fileAssoc = m_FileAssociationCollection.addFile(nativePath);
                 
@@ -948,7 +948,7 @@ namespace TalleMex.FileManagers
 		{
 			if( isValidDeleteOperation( nativePath ) )
 			{
-				CleanFile( nativePath, ref errorList ); //delete all temporary accessible copies of the nativePath, if present
+				cleanFile( nativePath, true, 0, ref errorList ); //delete all temporary accessible copies of the nativePath, if present
 
 				FileAssociations fileAssoc = m_FileAssociationCollection.addFile(nativePath);
                 
@@ -1008,15 +1008,20 @@ namespace TalleMex.FileManagers
 		/// <returns></returns>
 		public bool t_CleanFile( PathGeneric nativePath, ref ExceptionList	errorList	)
 		{
+			return( cleanFile( nativePath, false, Int32.MaxValue, ref errorList ) );
+		}
+
+		private bool cleanFile( PathGeneric nativePath, bool tryOnly, int waitFor, ref ExceptionList errorList )
+		{
 			bool	ok = true;
 
 			if( isValidDeleteOperation( nativePath ) )
 			{
 				FileAssociations fileAssoc = m_FileAssociationCollection.addFile(nativePath);
 
-				// Int32.MaxValue as the wait makes cleaning block until the delete state is
-				// granted.
-				if (fileAssoc != null && fileAssoc.delete(Int32.MaxValue))
+				// The wait given by the caller bounds how long cleaning blocks until the delete
+				// state is granted.
+				if (fileAssoc != null && ( tryOnly ? fileAssoc.tryDelete() : fileAssoc.delete(waitFor) ))
 				{
 					lock( fileAssoc )
 					{
