@@ -77,9 +77,9 @@ namespace TalleMex.FileManagers
                     PathFileSystem tempPath = PathGenerator.GetTempFileName();
                     ret = deviceCore.copyDeviceFileToPC(pathFrom.devicePath, tempPath.devicePath);
                     ret &= deviceCore.copyPCFileToDevice(tempPath.devicePath, pathTo.devicePath);
-                    // The source is deleted even if either copy step failed, so a failed transfer
-                    // can still lose the original; the result only reports the failure.
-                    ret &= deviceCore.deleteFileOnDevice(pathFrom.devicePath);
+                    // The source is deleted only when both copy steps succeeded.
+                    if (ret)
+                        ret = deviceCore.deleteFileOnDevice(pathFrom.devicePath);
 
                     System.IO.File.Delete(tempPath.devicePath);
                 }
