@@ -69,8 +69,9 @@ namespace TalleMex.FileManagers {
 			{
 				//move file means copy and delete
 				bool retVal = deviceCore.copyDeviceFileToDevice(from.devicePath, to.devicePath);
-				// The delete runs even when the copy failed, and its result is combined with &=,
+				// The delete runs only when the copy succeeded, and its result is combined with &=,
 				// so true means both steps succeeded.
+				if(retVal)
 				retVal &= deviceCore.deleteFileOnDevice(from.devicePath);				
 
 				return retVal; 
