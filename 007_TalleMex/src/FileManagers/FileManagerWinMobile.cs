@@ -60,10 +60,9 @@ namespace TalleMex.FileManagers
             {
 
 
-                // A move is copy, then delete. The delete runs even when the copy failed, so the
-                // source can be lost while false is returned.
+                // A move is copy, then delete. The delete runs only when the copy succeeded.
                 bool ret = deviceCore.copyDeviceFileToDevice(pathFrom.devicePath, pathTo.devicePath);
-                ret &= deviceCore.deleteFileOnDevice(pathFrom.devicePath);
+                ret = ret && deviceCore.deleteFileOnDevice(pathFrom.devicePath);
                 return ret;
             }
             return false;
