@@ -99,10 +99,10 @@ namespace TalleMex.FileManagers
         private bool Copy(PathMAPIItem from, PathUniversalContact to)
         {
             ContactItemMBOX item = MAPIManager.Mapi.LoadContact(from.GetItemInfo());
+            // A contact that could not be loaded is not stored, and the copy reports failure.
+            if (item == null) return false;
             VirtualSpace.SetAt(to.FileID, item);
 
-            // Success depends only on the target having a FileID; the loaded contact is not
-            // checked.
             return to.FileID != null;
         }
 
@@ -184,7 +184,7 @@ namespace TalleMex.FileManagers
                 if (checkOutForRead(path, ref universalPath, false, 0, ref exceptionList))
                 {
                     object obj = VirtualSpace.GetObject(((PathUniversalContact)universalPath).FileID);
-                    strReturn = obj.ToString();
+                    if (obj != null) strReturn = obj.ToString();
 
                     checkIn(path);
                 }

@@ -94,9 +94,9 @@ namespace TalleMex.FileManagers
 
         private bool Copy(PathWABItem from, PathUniversalContact to)
         {
-            // The loaded contact is stored as is, even when it is null, and the result only tells
-            // whether the target has an id.
+            // A contact that could not be loaded is not stored, and the copy reports failure.
             ContactItemMBOX contact = WABManager.Wab.LoadContact(from.GetItemInfo());
+            if (contact == null) return false;
             VirtualSpace.SetAt(to.FileID, contact);
             return to.FileID != null;
         }
@@ -170,12 +170,12 @@ namespace TalleMex.FileManagers
                 ExceptionList errorList = null;
                 PathGeneric tempPath = new PathUniversalContact(path.deviceID);
                 // The item is checked out into a temporary contact path for reading, turned into
-                // text with ToString, then checked back in. A failed checkout returns null, but a
-                // null loaded contact would throw.
+                // text with ToString, then checked back in. A failed checkout or a missing contact
+                // returns null.
                 if (checkOutForRead(path, ref tempPath, false, 0, ref errorList))
                 {
                     object contact = VirtualSpace.GetObject(((PathUniversalContact)tempPath).FileID);
-                    ret = contact.ToString();
+                    if (contact != null) ret = contact.ToString();
                     checkIn(path);
                 }
             }

@@ -92,8 +92,8 @@ namespace TalleMex.FileManagers
         private bool Copy(PathWindowsContactItem from, PathUniversalContact to)
         {
             // Errors from the native contact store, including SEH faults and non-CLR exceptions,
-            // are logged and swallowed. The null contact is still stored, so the copy reports
-            // success whenever the target has an id.
+            // are logged and swallowed. If no contact was loaded, nothing is stored and the copy
+            // reports failure.
             ContactItemMBOX xps = null;
             try
             {
@@ -113,6 +113,7 @@ namespace TalleMex.FileManagers
             {
                 Logger.Write("Unknown exception while loading a contact {0} from WindowsContacts", Logger.LogStyle.Red, from.ItemName);
             }
+            if (xps == null) return false;
             VirtualSpace.SetAt(to.FileID, xps);
             return to.FileID != null;
         }
@@ -194,12 +195,11 @@ namespace TalleMex.FileManagers
                 ExceptionList errorList = null;
                 PathGeneric tempPath = new PathUniversalContact(path.deviceID);
                 // The loaded contact is read through a checkout into a temporary contact path and
-                // checked back in afterwards. If the load failed, the stored null makes ToString
-                // throw here.
+                // checked back in afterwards. If no contact is found, no data string is returned.
                 if (checkOutForRead(path, ref tempPath, false, 0, ref errorList))
                 {
                     object contact=VirtualSpace.GetObject(((PathUniversalContact)tempPath).FileID);
-                    ret = contact.ToString();
+                    if (contact != null) ret = contact.ToString();
                     checkIn(path);
                 }
             }
