@@ -180,6 +180,7 @@ namespace TalleMex.Media.ApiManagers
             // Runs off the caller's thread because the polling sleeps for minutes.
             Thread hThread = new Thread(new ThreadStart(MinimizeItunesWindowProc));
             hThread.Name = "Minimizing Itunes Window Thread";
+            hThread.IsBackground = true;
             hThread.Start();
         }
 
