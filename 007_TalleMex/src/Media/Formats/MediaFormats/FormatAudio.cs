@@ -143,7 +143,7 @@ namespace TalleMex.Media.Formats.MediaFormats
 		}
 		public override int GetHashCode()
 		{
-			return (this.GetType().GetHashCode() ^ (this.iCodecAudio != null ? this.iCodecAudio.GetHashCode() : 0));
+			return (this.GetType().GetHashCode() ^ (this.iCodecAudio != null ? this.iCodecAudio.GetType().GetHashCode() : 0));
 		}
 		#endregion
 		#endregion

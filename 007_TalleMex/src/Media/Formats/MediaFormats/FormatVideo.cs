@@ -240,11 +240,10 @@ namespace TalleMex.Media.Formats.MediaFormats
 
 		public override int GetHashCode()
 		{
-			// Codec hash codes are combined here while CompareTo compares codec types, so the two
-			// rules line up only if codecs of one type share a hash code.
+			// Codec types are combined here, as CompareTo compares codec types.
 			return GetType().GetHashCode()
-				^ (iCodecAudio != null ? iCodecAudio.GetHashCode() : 0)
-				^ (iCodecVideo != null ? iCodecVideo.GetHashCode() : 0);
+				^ (iCodecAudio != null ? iCodecAudio.GetType().GetHashCode() : 0)
+				^ (iCodecVideo != null ? iCodecVideo.GetType().GetHashCode() : 0);
 		}
 	}
 
