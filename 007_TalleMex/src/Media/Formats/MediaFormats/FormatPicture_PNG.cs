@@ -116,15 +116,14 @@ namespace TalleMex.Media.Formats.MediaFormats
 
         public override bool Equals(object obj)
         {
-            // Equality goes by type only, while the hash below also mixes in the codec.
+            // Equality goes by type only, as does the hash below.
             return CompareTo(obj) == 0;
         }
 
         public override int GetHashCode()
         {
-            // Depends on the codec's hash as well as the type.
-            return this.GetType().GetHashCode() ^
-                iCodecPicture.GetHashCode();
+            // Depends on the type only.
+            return this.GetType().GetHashCode();
         }
     }
 }
