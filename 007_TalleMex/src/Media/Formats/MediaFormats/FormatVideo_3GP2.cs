@@ -24,7 +24,7 @@ namespace TalleMex.Media.Formats.MediaFormats
 
         public string getNameForFFMPEG()
         {
-            return "3g2\t";
+            return "3g2";
         }
     }
 }
