@@ -61,13 +61,14 @@ namespace TalleMex.Media.Formats.MediaFormats
                             convertedAudioCapabilities = devCap.AudioCapabilities;
                         }
                         convertedAudioCapabilities = codecAudio.getAudioCapabilities() * convertedAudioCapabilities;
+                        var sourceAudioProps = sourcePropsVideo.AudioProps;
 
-                        // Audio settings are cleared first, so they stay empty unless the device
-                        // has audio capabilities and they combine with the codec's.
+                        // Audio settings are cleared first, so they stay empty unless the device's
+                        // audio limits combine with the codec's.
                         retVal.AudioProps = null;
-                        if ((convertedAudioCapabilities != null) && (devCap.AudioCapabilities != null))
+                        if (convertedAudioCapabilities != null)
                         {
-                            retVal.AudioProps = codecAudio.getSettings(sourcePropsVideo.AudioProps, convertedAudioCapabilities);
+                            retVal.AudioProps = codecAudio.getSettings(sourceAudioProps, convertedAudioCapabilities);
                         }
                     }
                 }
