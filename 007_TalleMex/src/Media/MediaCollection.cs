@@ -277,11 +277,11 @@ namespace TalleMex.Media
             {
                 return m_location;
             }
-            // The cached ID is rebuilt only when replacing an earlier location; the first
-            // assignment leaves it to the lazy getter.
+            // The cached ID is rebuilt whenever one has already been built; otherwise it is
+            // left to the lazy getter.
             set
             {
-                if (m_location != null)
+                if (m_ID != null)
                 {
                     m_ID = new MediaListId(value);
                 }
