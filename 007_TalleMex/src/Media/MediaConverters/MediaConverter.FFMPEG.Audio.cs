@@ -53,8 +53,8 @@ namespace TalleMex.Media.MediaConverters
                 new FormatAudio_MP3(null),
                 new FormatAudio_WAV(null),
                 new FormatAudio_RA(null),
+                new FormatAudio_M4A(null),
                 new FormatAudio_AAC(null),
-                new FormatAudio_OGG(null),
                 new FormatAudio_OGG(null)
             };
 
