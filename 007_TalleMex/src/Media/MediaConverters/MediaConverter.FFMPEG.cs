@@ -83,11 +83,11 @@ namespace TalleMex.Media.MediaConverters
                         retval = TranscoderWrapper.GetMediaInfo(((PathFileSystem)pathTemp).devicePath, ref mediaInfo);
 
                         //if transcoer does not returns correct bitrate than calculate
-                        if (mediaInfo.audioStreamInfo.bitRate == 0 && mediaInfo.audioStreamInfo.codecId != 0)
+                        if (mediaInfo.audioStreamInfo.bitRate == 0 && mediaInfo.audioStreamInfo.codecId != 0 && mediaInfo.audioStreamInfo.duration != 0)
                         {
                             FileInfo fiS = new FileInfo(((PathFileSystem)pathTemp).devicePath);
-                            mediaInfo.audioStreamInfo.bitRate = (int)(mediaInfo.audioStreamInfo.duration /
-                                fiS.Length * 8 * 1000);
+                            mediaInfo.audioStreamInfo.bitRate = (int)(fiS.Length * 8 * 1000000 /
+                                mediaInfo.audioStreamInfo.duration);
                         }
 
 
@@ -257,9 +257,12 @@ namespace TalleMex.Media.MediaConverters
              itemLoaded = getMediaInfo(item, getSupportedInputFormats(), out mInfo, out item.MediaProps.SizeInBytes);
             // Props that existed before the call are kept after a failed probe; only props made in
             // this call are cleared.
-            if (!itemLoaded && formatCreated != false)
+            if (!itemLoaded)
             {
-                item.MediaProps = null;
+                if (formatCreated)
+                {
+                    item.MediaProps = null;
+                }
             }
             else
             {
