@@ -55,8 +55,7 @@ namespace TalleMex.Media.MediaConverters
     };
 
     /// <summary>
-    /// PELRINOR indices 8 and 9 both map to universal 10, but the table above writes universal 10 only
-    /// to PELRINOR 8, so PELRINOR 9 is lost on the way back.
+    /// Each PELRINOR index maps back to the universal index that the table above writes it from.
     /// </summary>
     private int[][] mapToUniversalFromPELRINOR = new int[][]
     {
@@ -68,7 +67,7 @@ namespace TalleMex.Media.MediaConverters
       new int[] {  6, -2,  6, -2},
       new int[] {  7, -2, 16, -2},
       new int[] {  8, -2, 10, -2},
-      new int[] {  9, -2, 10, -2},
+      new int[] { 22, -2, 17, -2},
       new int[] { 10, -2,  5, -2},
       new int[] { 16, -2, 19, -2},
       new int[] { 17, -2, 18, -2},
