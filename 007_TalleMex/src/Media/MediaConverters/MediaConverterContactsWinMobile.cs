@@ -66,6 +66,7 @@ namespace TalleMex.Media.MediaConverters
     /// </summary>
     private int[][] mapToUniversalFromWinMobile = new int[][]
     {
+      new int[] {  0, -2, 14, -1},
       new int[] {  1, -2,  0, -1},
       new int[] {  2, -2,  1, -1},
       new int[] {  3, -2,  2, -1},
