@@ -163,6 +163,9 @@ namespace TalleMex.Media.MediaConverters
                         // check-out.
                         File.Copy( ((PathFileSystem)pathIn).devicePath, ((PathFileSystem)pathOut).devicePath, /*overwrite?*/true);
                         result = true;
+
+                        //checkin out output
+                        to.location.checkIn();
                     }
                 }
 
