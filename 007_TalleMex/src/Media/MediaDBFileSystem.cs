@@ -235,7 +235,7 @@ namespace TalleMex.Media
 					// With a default directory, a fresh root collection is built at that folder.
 					// It is only registered if no equal ID exists yet, and even then not by this
 					// method.
-					if (defaultDirectory != null)
+					if (defaultDirectory != null && device != null)
 					{
 						PathFileSystem fileSystem = device.GetPathFileSystem (deviceId, defaultDirectory);
 						UniversalLocation fileSystemLocation = new UniversalLocation (fileSystem);
@@ -247,7 +247,7 @@ namespace TalleMex.Media
 						result.parentCollection = null;
 						result.mediaType = getSupportedMediaTypes ();
 					}
-					else
+					else if (defaultDirectory == null)
 					{
 						result = mediaLists.GetByIndex (0) as MediaCollection;
 						// Climbs from the first list to its topmost ancestor. Requires at least
@@ -281,7 +281,7 @@ namespace TalleMex.Media
 				}
 				// ... check if already exsists
 
-				if (mediaLists.Contains (result.ID))
+				if (result != null && mediaLists.Contains (result.ID))
 				{
 					result = (MediaCollection) mediaLists[result.ID];
 				}
