@@ -162,13 +162,13 @@ namespace TalleMex.Media
 				protected string checkForFileNameConstraints (string itemFolder, string itemFile)
 				{
 					string itemFilename = Path.GetFileNameWithoutExtension (itemFile);
-					// Budget left for the file name after the folder. Example: a 40-character
-					// folder leaves 24. The test compares the full name, extension included.
-					int maxLength = MAX_PATH_LENGTH - itemFolder.Length;
+					// Budget left for the file name after the folder and its "/". Example: a
+					// 40-character folder leaves 23. The test compares the full name, extension included.
+					int maxLength = MAX_PATH_LENGTH - itemFolder.Length - 1;
 					string itemExtension = Path.GetExtension (itemFile);
 					if (itemFile.Length > maxLength)
 					{
-						itemFilename = itemFilename.Substring (0, Math.Min (maxLength, itemFilename.Length));
+						itemFilename = itemFilename.Substring (0, Math.Min (maxLength - itemExtension.Length, itemFilename.Length));
 					}
 	
 					DeviceGeneric device = DeviceManager.DeviceManager.Instance.GetDevice (deviceId);
@@ -190,7 +190,7 @@ namespace TalleMex.Media
 					string tmpDisplayName = itemFilename;
 					int count = 0;
 					// Probes the device until a free name is found. The stem is cut to leave room
-					// for "~n" and the extension. Example: a budget of 24 with ".mp3" keeps 18
+					// for "~n" and the extension. Example: a budget of 23 with ".mp3" keeps 17
 					// stem characters before "~0".
 					while (fileManager.Exists (file))
 					{
