@@ -351,8 +351,8 @@ namespace TalleMex.Media.MediaDBs
 				string device1SourceFolder	=	device.removeRootFromPath(sourceFolderPath);
 				string device1Path				=	device.removeRootFromPath(folderPath);
 
-				// Strips the device root from both paths and keeps the tail by which the longer
-				// one extends the shorter, so the source's folder structure can carry over to the
+				// Strips the device root from both paths and keeps the tail by which the source
+				// extends the target, so the source's folder structure can carry over to the
 				// target. Example: source "Music\Rock\Live" and target "Music" give "\Rock\Live".
 				string device1CommonPath = string.Empty;
 				if (device1SourceFolder.Length > device1Path.Length)
@@ -366,12 +366,12 @@ namespace TalleMex.Media.MediaDBs
 				{
 					if (device1Path.StartsWith(device1SourceFolder))
 					{
-						device1CommonPath = device1Path.Substring(device1SourceFolder.Length);
+						device1CommonPath = string.Empty;
 					}
 				}
 
-				// When neither path starts with the other, or both are the same length, the tail
-				// stays empty and folderPath is left as is.
+				// When the source does not extend the target, the tail stays empty and
+				// folderPath is left as is.
 				if (device1CommonPath.Length > 0) // We got a common directory structure;
 				{
 					folderPath	+= device1CommonPath;
