@@ -317,7 +317,7 @@ namespace TalleMex.Media.MediaDBs
 			RegistryKey mediaMonkeyKey = Registry.ClassesRoot.OpenSubKey(mediaMonkeyKeyName);
 			if (mediaMonkeyKey != null)
 			{
-				string mediaMonkeyCmd = mediaMonkeyKey.GetValue(string.Empty).ToString();
+				string mediaMonkeyCmd = mediaMonkeyKey.GetValue(string.Empty, string.Empty).ToString();
 				// The leading quote is stripped, and the text is cut at the next quote, which
 				// drops the arguments that follow a quoted executable path.
 				mediaMonkeyCmd = mediaMonkeyCmd.TrimStart('"');

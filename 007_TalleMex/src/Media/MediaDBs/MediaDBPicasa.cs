@@ -258,9 +258,8 @@ namespace TalleMex.Media.MediaDBs {
             m_bInstalled = false;
             RegistryKey key = Registry.CurrentUser.OpenSubKey(PICASA_USER_REG_KEY);
             if (key != null) {
-                // A present key without an AppPath value makes GetValue return null, and ToString
-                // then throws out of the constructor.
-                string path = key.GetValue("AppPath").ToString();
+                // A missing AppPath value reads as an empty path, which does not exist.
+                string path = key.GetValue("AppPath", string.Empty).ToString();
                 m_bInstalled = SafeIO.FileExists(path);
                 // A path is taken to be version 3 when a "3" appears anywhere after its first
                 // character, so a "3" elsewhere in the install path also selects the db3 folder
@@ -270,7 +269,7 @@ namespace TalleMex.Media.MediaDBs {
             if (!m_bInstalled) {
                 key = Registry.LocalMachine.OpenSubKey(PICASA_LOCAL_REG_KEY);
                 if (key != null) {
-                    string path = key.GetValue("RunPicasa").ToString();
+                    string path = key.GetValue("RunPicasa", string.Empty).ToString();
                     m_bInstalled = SafeIO.FileExists(path);
                     m_bIsPicasa3 = (path.ToLower().LastIndexOf("3") > 0);
                 }
