@@ -129,9 +129,8 @@ namespace TalleMex.Media.MediaDBs
                 }
                 else
                 {
-                    // The "recent" save writes the entry stored under key 1 rather than the
-                    // collection being iterated.
-                    result &= saveMediaList(recentPlaylistLocation  , (MediaCollection) mediaLists[1]  , ref errorList);
+                    // The "recent" save writes the collection being iterated.
+                    result &= saveMediaList(recentPlaylistLocation  , collection  , ref errorList);
                 }
             }
 
@@ -156,7 +155,7 @@ namespace TalleMex.Media.MediaDBs
                                 "favorite")
                             {
                                 MediaCollectionItem item = (MediaCollectionItem) collection.mediaCollectionItems.GetByIndex(i);
-                                ((MediaCollection) mediaLists[0]).AddItem(item);
+                                mCollection.AddItem(item);
                             }
                         }
                     }
