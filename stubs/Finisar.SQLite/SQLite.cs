@@ -90,6 +90,11 @@ namespace Finisar.SQLite
 			return reader.GetString(i);
 		}
 
+		public bool IsDBNull(int i)
+		{
+			return reader.IsDBNull(i);
+		}
+
 		public void Close()
 		{
 			reader.Close();

@@ -63,8 +63,8 @@ namespace TalleMex.Media.MediaDBs
 		private const string get_all_playlists_query		= "SELECT id , keyword FROM keywords";
 		private const string playlist_exists_query			= @"SELECT id FROM keywords WHERE id = {0}";
 		/// <summary>
-		/// Returns NULL on an empty keywords table. GetInt32 then fails, so the first new id is not
-		/// derived from an empty table.
+		/// Returns NULL on an empty keywords table. The cache then stays at zero, so the first new id
+		/// is 1.
 		/// </summary>
 		private const string get_free_playlist_id_query		= "SELECT (max(id)+1) as freeid FROM keywords";
 		private const string create_new_playlist_command	= @"INSERT INTO keywords (id, keyword) VALUES ({0} ,""{1}"")";
@@ -108,7 +108,7 @@ namespace TalleMex.Media.MediaDBs
 			{
 				SQLiteCommand sqlComm = new SQLiteCommand(get_free_playlist_id_query , m_sqliteConnection);
 				SQLiteDataReader reader = sqlComm.ExecuteReader();
-				if (reader.Read())
+				if (reader.Read() && !reader.IsDBNull(0))
 				{
 					LastFreeID = reader.GetInt32(0);
 				}
