@@ -100,9 +100,8 @@ namespace TalleMex.Media.MediaDBs
 
         public override MediaCollection createNewMediaCollection(MediaCollection oldCollection, MediaCollection parentCollection, ref ExceptionList errorList)
         {
-            // All incoming collections map onto the single existing list. If mediaLists is empty,
-            // GetByIndex(0) throws ArgumentOutOfRangeException.
-            MediaCollection result = mediaLists.GetByIndex(0) as MediaCollection;
+            // All incoming collections map onto the single existing list; null when none is loaded.
+            MediaCollection result = mediaLists.Count > 0 ? mediaLists.GetByIndex(0) as MediaCollection : null;
             return result;
         }
 

@@ -167,7 +167,7 @@ namespace TalleMex.Media.MediaDBs
 		{
 			// Every new collection maps onto the one existing address-book list. This returns null
 			// when no list has been loaded yet.
-			return this.mediaLists.GetByIndex(0) as MediaCollection;
+			return this.mediaLists.Count > 0 ? this.mediaLists.GetByIndex(0) as MediaCollection : null;
 		}
 
 		/// <inheritdoc />
