@@ -112,7 +112,7 @@ namespace TalleMex.Media.MediaDBs
 		/// </summary>
 		public override MediaCollection createNewMediaCollection(MediaCollection oldCollection, MediaCollection parentCollection, ref ExceptionList errorList) 
 		{
-			return mediaLists.GetByIndex(0) as MediaCollection;
+			return mediaLists.Count > 0 ? mediaLists.GetByIndex(0) as MediaCollection : null;
 		}
 
 		public override MediaTypeFlags getSupportedMediaTypes()
