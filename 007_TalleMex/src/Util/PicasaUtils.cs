@@ -194,7 +194,15 @@ namespace TalleMex.Util
 				
 				// Read and validate the XML document.
 				XmlDocument doc = new XmlDocument();
-				doc.Load(vr);
+				try
+				{
+					doc.Load(vr);
+				}
+				finally
+				{
+					vr.Close();
+					xtr.Close();
+				}
 
 				// gathar AlbumID
 				XmlNodeList nodeList = doc.GetElementsByTagName("AlbumID");

@@ -157,9 +157,18 @@ namespace TalleMex.Media.MediaDBs
 				xmlValidator.XmlResolver = null;
 
 				XmlDocument xmlDoc = new XmlDocument();
-				xmlDoc.Load(xmlValidator);
+				try
+				{
+					xmlDoc.Load(xmlValidator);
+				}
+				finally
+				{
+					xmlValidator.Close();
+					xmlReader.Close();
+				}
 
 				XmlNodeList playlists = xmlDoc.GetElementsByTagName("playlist");
+				bRet = true;
 				for (int pl = 0; pl < playlists.Count; pl++)
 				{
 					try
@@ -513,7 +522,15 @@ namespace TalleMex.Media.MediaDBs
 				xmlValidator.XmlResolver = null;
 
 				XmlDocument xmlDoc = new XmlDocument();
-				xmlDoc.Load(xmlValidator);
+				try
+				{
+					xmlDoc.Load(xmlValidator);
+				}
+				finally
+				{
+					xmlValidator.Close();
+					xmlReader.Close();
+				}
 
 				XmlNodeList playlists = xmlDoc.GetElementsByTagName("playlist");
 				bRet = true;
