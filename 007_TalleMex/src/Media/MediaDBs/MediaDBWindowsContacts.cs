@@ -229,7 +229,7 @@ namespace TalleMex.Media.MediaDBs
         {
             // No new list is created; the existing single list is returned, and the result is null
             // when no list has been loaded or added yet.
-            return mediaLists.GetByIndex(0) as MediaCollection;
+            return (mediaLists.Count > 0) ? mediaLists.GetByIndex(0) as MediaCollection : null;
         }
 
         /// <summary>
