@@ -92,7 +92,8 @@ namespace TalleMex.Media.MediaListManagers
                             Match m = Regex.Match(textLine, pattern, RegexOptions.ExplicitCapture);
                             if (m.Success)
                             {
-                                int duration = int.Parse(m.Groups["duration"].Value);
+                                int duration;
+                                int.TryParse(m.Groups["duration"].Value, out duration);
                                 // validate duration value
                                 if (duration >= 0)
                                 {
