@@ -44,12 +44,14 @@ namespace TalleMex.Media.MediaListManagers
 
 			if (from.checkOutForRead(ref tempFileName, false, ref errorList))
 			{
+				StreamReader	f				= null;
+				XmlTextReader	xr				= null;
 				try 
 				{
 					string			fn				= ((PathFileSystem)tempFileName).devicePath;
-					StreamReader	f				= new StreamReader(fn, System.Text.Encoding.Default);
+					f								= new StreamReader(fn, System.Text.Encoding.Default);
 
-					XmlTextReader	xr				= new XmlTextReader(f);
+					xr								= new XmlTextReader(f);
 					xr.WhitespaceHandling			= WhitespaceHandling.None;
 					// DTDs are ignored and no resolver is set, so the parser never fetches
 					// external entities.
@@ -141,6 +143,8 @@ namespace TalleMex.Media.MediaListManagers
 				}
 				finally 
 				{
+					if (xr != null) xr.Close();
+					if (f != null) f.Close();
 					from.checkIn();
 				}
 			}

@@ -60,9 +60,10 @@ namespace TalleMex.Media.MediaListManagers
 			TalleMex.Media.Pathes.PathGeneric tempwpl = TalleMex.Util.PathGenerator.GetTempFileName (from.nativePath as Media.Pathes.PathFileSystem);
 			
 			if(from.checkOutForRead(ref tempwpl, false, ref errorList)){
+				XmlTextReader reader = null;
 				try {
 					string wplFileName = ((TalleMex.Media.Pathes.PathFileSystem)tempwpl).devicePath;
-					XmlTextReader reader = new XmlTextReader(wplFileName);
+					reader = new XmlTextReader(wplFileName);
 					reader.WhitespaceHandling = WhitespaceHandling.None;
 					// No resolver, so external entities and DTDs in the file are not fetched.
 					reader.XmlResolver = null;
@@ -78,6 +79,7 @@ namespace TalleMex.Media.MediaListManagers
 					
 					// A file without the wpl processing instruction is not taken as a playlist.
 					if(reader.EOF){
+						reader.Close();
 						from.checkIn();
 						return false;
 					}
@@ -101,6 +103,7 @@ namespace TalleMex.Media.MediaListManagers
 					
 					// A playlist with a head but no body counts as loaded and empty.
 					if(reader.NodeType == XmlNodeType.EndElement && reader.Name.ToLower () == "smil"){
+						reader.Close();
 						return from.checkIn();
 					}
 					
@@ -181,6 +184,7 @@ namespace TalleMex.Media.MediaListManagers
 				}finally{
 					// The checkout is released on every path, and a failed check-in also fails the
 					// load.
+					if(reader != null) reader.Close();
 					success &= from.checkIn();
 				}
 			}
