@@ -131,9 +131,10 @@ namespace TalleMex.Media.MediaListManagers
                                 {
                                     // Only the first library track with a matching path is
                                     // deleted.
-                                    foreach (IITFileOrCDTrack track in iTunesApp.LibraryPlaylist.Tracks)
+                                    foreach (IITTrack iTrack in iTunesApp.LibraryPlaylist.Tracks)
                                     {
-                                        if (track.Location.ToUpper() == filePath)
+                                        IITFileOrCDTrack track = iTrack as IITFileOrCDTrack;
+                                        if (track != null && track.Location != null && track.Location.ToUpper() == filePath)
                                         {
                                             track.Delete();
                                             break;
