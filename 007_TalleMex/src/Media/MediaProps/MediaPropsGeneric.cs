@@ -82,7 +82,14 @@ namespace TalleMex.Media.MediaProps
                     compareValue = this.MediaType.CompareTo(rhs.MediaType);
                     if (compareValue == 0)
                     {
-                        compareValue = ((IComparable)this.MediaFormat).CompareTo(rhs.MediaFormat);
+                        if (this.MediaFormat == null || rhs.MediaFormat == null)
+                        {
+                            compareValue = (this.MediaFormat == null ? 0 : 1) - (rhs.MediaFormat == null ? 0 : 1);
+                        }
+                        else
+                        {
+                            compareValue = ((IComparable)this.MediaFormat).CompareTo(rhs.MediaFormat);
+                        }
                     }
                 }
             }
