@@ -62,7 +62,7 @@ namespace TalleMex.Media.MediaLocations {
             if (obj != null) {
                 UniversalLocation _obj = obj as UniversalLocation;
                 if (_obj == null) {
-                    result = this.GetType().FullName.GetHashCode() - obj.GetType().FullName.GetHashCode();
+                    result = this.GetType().FullName.GetHashCode().CompareTo(obj.GetType().FullName.GetHashCode());
                 } else {
                     result = nativePath.CompareTo(_obj.nativePath);
                 }

@@ -72,7 +72,7 @@ namespace TalleMex.Media.MediaProps
                 return 1;
             }
 
-            int compareValue = this.ClassID - ((MediaPropsGeneric)obj).ClassID;
+            int compareValue = this.ClassID.CompareTo(((MediaPropsGeneric)obj).ClassID);
             if (compareValue == 0)
             {
                 MediaPropsGeneric rhs = obj as MediaPropsGeneric;

@@ -46,12 +46,12 @@ namespace TalleMex.Media.Pathes
 			if (obj==null) return 1;
 			int ret=m_deviceID.CompareTo((obj as PathGeneric).m_deviceID);
 			if (ret!=0) return ret;
-			ret= ClassID-((PathGeneric)obj).ClassID;
+			ret= ClassID.CompareTo(((PathGeneric)obj).ClassID);
 			return ret;
 		}
 		public override int GetHashCode()
 		{		
-			return ToString().GetHashCode();
+			return ClassID ^ (m_deviceID==null ? 0 : m_deviceID.GetHashCode());
 		}
 		#endregion
 
