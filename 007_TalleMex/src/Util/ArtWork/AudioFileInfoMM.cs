@@ -95,12 +95,11 @@ namespace TalleMex.Util.ArtWork
 			{
 				try
 				{
-					// A null CoverPath throws an InvalidCastException here, not a COMException, so
-					// it is not caught.
-					string fileName = (string) coverRS.Fields["CoverPath"].Value;
+					// A null CoverPath gives a null fileName here, and the row is skipped below.
+					string fileName = coverRS.Fields["CoverPath"].Value as string;
 					
 					// Listed cover files may have been moved or deleted since they were recorded.
-					if (fileName.Length > 0 && File.Exists(fileName))
+					if (fileName != null && fileName.Length > 0 && File.Exists(fileName))
 					{
 						Image image = new Bitmap(fileName);
 						list.Add(image);
