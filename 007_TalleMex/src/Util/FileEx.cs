@@ -30,7 +30,7 @@ namespace TalleMex.Util
         public static void Copy(string src, string dst)
         {
             string dstPath = Path.GetDirectoryName(dst);
-            if (!Directory.Exists(dstPath))
+            if (!string.IsNullOrEmpty(dstPath) && !Directory.Exists(dstPath))
             {
                 Directory.CreateDirectory(dstPath);
             }
@@ -48,7 +48,7 @@ namespace TalleMex.Util
             try
             {
                 string dstPath = Path.GetDirectoryName(dst);
-                if (!Directory.Exists(dstPath))
+                if (!string.IsNullOrEmpty(dstPath) && !Directory.Exists(dstPath))
                 {
                     Directory.CreateDirectory(dstPath);
                 }
@@ -94,7 +94,7 @@ namespace TalleMex.Util
             try
             {
                 string dstPath = Path.GetDirectoryName(dst);
-                if (!Directory.Exists(dstPath))
+                if (!string.IsNullOrEmpty(dstPath) && !Directory.Exists(dstPath))
                 {
                     Directory.CreateDirectory(dstPath);
                 }
