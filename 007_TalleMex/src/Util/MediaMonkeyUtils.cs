@@ -389,6 +389,7 @@ namespace TalleMex.Util
 					values.Add(readPlaylistReader[limitName]);
 					allPaths.Add(translatePath((short)readPlaylistReader[DriveLetter], readPlaylistReader[SongPath].ToString()));
 				}
+				readPlaylistReader.Close();
 				// Each call uses a new time-seeded Random, so calls close together can pick the
 				// same order.
 				Random rnd = new Random();
@@ -409,7 +410,6 @@ namespace TalleMex.Util
 					allPaths.RemoveAt(i);
 					values.RemoveAt(i);
 				}
-				readPlaylistReader.Close();
 				result = true;
 			}
 			return result;
@@ -423,6 +423,8 @@ namespace TalleMex.Util
 				OleDbCommand readPlaylistCommand = new OleDbCommand(autoPlaylistSqlQuery, connection);
 				OleDbDataReader readPlaylistReader = readPlaylistCommand.ExecuteReader();
 				long limitSum = 0;
+				try
+				{
 				while(readPlaylistReader.Read())
 				{
 					// Follows the query's order, least recently played first, and stops at the
@@ -434,7 +436,11 @@ namespace TalleMex.Util
 					}
 					paths.Add(translatePath((short)readPlaylistReader[DriveLetter], readPlaylistReader[SongPath].ToString()));
 				}
-				readPlaylistReader.Close();
+				}
+				finally
+				{
+					readPlaylistReader.Close();
+				}
 				result = true;
 			}
 			return result;
