@@ -10,7 +10,7 @@ namespace TalleMex.Util
 	public class ProcUtil
 	{
 		/// <summary>
-		/// Tracks running children so KillAll can end them; not every access below locks it.
+		/// Tracks running children so KillAll can end them; every access locks its SyncRoot.
 		/// </summary>
 		private static ArrayList processes = new ArrayList();
 
@@ -75,16 +75,23 @@ namespace TalleMex.Util
 				process.StartInfo.RedirectStandardOutput = true;
 				process.StartInfo.UseShellExecute		=	false;
 				
-				processes.Add(process);
-				// Standard output is redirected but only read after exit, so a child that fills
-				// the pipe buffer can block forever.
+				lock(processes.SyncRoot)
+				{
+					processes.Add(process);
+				}
+				// Standard output is read to the end before waiting, so the pipe buffer cannot
+				// fill and block the child.
 				if(process.Start())
 				{
+					string output = process.StandardOutput.ReadToEnd();
 					process.WaitForExit();
-					processes.Remove(process);
-					// The reader belongs to the process, and Close in finally runs before the
-					// caller can read it.
-					outputText = process.StandardOutput;
+					lock(processes.SyncRoot)
+					{
+						processes.Remove(process);
+					}
+					// The output is copied into a new reader so it stays readable after Close
+					// in finally.
+					outputText = new StreamReader(new MemoryStream(process.StandardOutput.CurrentEncoding.GetBytes(output)), process.StandardOutput.CurrentEncoding);
 				
 					if(process.ExitCode == 0)
 					{
@@ -101,7 +108,10 @@ namespace TalleMex.Util
 				// If Thread aborted then ResetAbort!
 				try
 				{
-					processes.Remove(process);
+					lock(processes.SyncRoot)
+					{
+						processes.Remove(process);
+					}
 					// Kill after exit throws and is ignored; it matters only when the wait was
 					// interrupted.
 					process.Kill();
