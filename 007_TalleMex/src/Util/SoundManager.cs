@@ -59,6 +59,10 @@ namespace TalleMex.Util
 		{
 		}
 
+		// keeps the buffer of the sound being played from memory pinned
+		private static GCHandle wavHandle;
+		private static readonly object wavLock = new object();
+
 		/// <summary>
 		/// wavFileName must match the embedded resource name after the assembly name, e.g.
 		/// "Beep.wav" resolves to "AppName.Beep.wav".
@@ -85,7 +89,14 @@ namespace TalleMex.Util
 			str.Read (wavData, 0, (int)str.Length);
 
 			//вызываем play
-			PlaySound(wavData, IntPtr.Zero, (uint)(SoundFlags.SND_MEMORY | SoundFlags.SND_ASYNC));
+			lock (wavLock)
+			{
+				PlaySound((string)null, IntPtr.Zero, 0);
+				if (wavHandle.IsAllocated)
+					wavHandle.Free();
+				wavHandle = GCHandle.Alloc(wavData, GCHandleType.Pinned);
+				PlaySound(wavData, IntPtr.Zero, (uint)(SoundFlags.SND_MEMORY | SoundFlags.SND_ASYNC));
+			}
 		}
 
 		public static void PlayCriticalStop()
