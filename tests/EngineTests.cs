@@ -201,6 +201,8 @@ namespace LorreRen.Tests
             folders.Add(music);
             MediaDBGeneric library = AppEngine.instance.createMediaDBFileSystemCustom(ref error, false, MediaTypeFlags.Audio, folders);
             Assert.Contains(AppEngine.instance.listComputerMediaDBs(ref error, false).MediaDBs.ToArray(), db => ((MediaDBGeneric)db).ID.CompareTo(library.ID) == 0);
+            // The same folder chosen for pictures is a library of pictures, not the music one.
+            Assert.Equal(MediaTypeFlags.Pictures, AppEngine.instance.createMediaDBFileSystemCustom(ref error, false, MediaTypeFlags.Pictures, folders).getSupportedMediaTypes());
 
             Assert.NotNull(AppEngine.instance.addIndividualItem(ref error, false, Path.Combine(music, "song0.mp3")));
             MediaDBDisplay individual = null;

@@ -170,6 +170,12 @@ namespace LorreRen.Tests
                 files.Sort();
                 Assert.Equal(new List<string> { one, two }, files);
             }
+
+            // A song whose #EXTINF line gives no length is read all the same.
+            File.WriteAllText(Path.Combine(folder, "untimed.m3u"), "#EXTM3U\n#EXTINF:,One\none.mp3\n");
+            MediaCollection untimed = new MediaCollection(null);
+            Assert.True(new MediaListManagerM3UAnsi().tryLoad(new UniversalLocation(new PathFileSystem(pc, Path.Combine(folder, "untimed.m3u"))), untimed, ref errors, false));
+            Assert.Single(untimed.mediaCollectionItems.Values);
         }
 
         [Fact]
@@ -249,6 +255,7 @@ namespace LorreRen.Tests
             ann.setField((int)ContactItemMBOX.FieldTypes.FIRST_NAME, "Ann");
             ann.setField((int)ContactItemMBOX.FieldTypes.LAST_NAME, "Lee");
             ann.setField((int)ContactItemMBOX.FieldTypes.CELLULAR_TELEPHONE_NUMBER, "555 0101");
+            ann.setField((int)ContactItemMBOX.FieldTypes.DISPLAY_NAME, "Lee, Ann");
             Assert.True(desktop.location.checkIn() && desktop.location.flush(ref errors));
 
             DeviceGeneric phone = PlugWinMobilePhone();
@@ -273,9 +280,9 @@ namespace LorreRen.Tests
                 Assert.True(back.location.checkOutForRead(ref copy, false, int.MaxValue, ref errors));
                 ContactItemMBOX again = (ContactItemMBOX)VirtualSpace.GetObject(((PathUniversalContact)copy).FileID);
                 back.location.checkIn();
-                Assert.Equal(new object[] { "Ann", "Lee", "555 0101" }, new object[] {
+                Assert.Equal(new object[] { "Ann", "Lee", "555 0101", "Lee, Ann" }, new object[] {
                     again.getField((int)ContactItemMBOX.FieldTypes.FIRST_NAME), again.getField((int)ContactItemMBOX.FieldTypes.LAST_NAME),
-                    again.getField((int)ContactItemMBOX.FieldTypes.CELLULAR_TELEPHONE_NUMBER) });
+                    again.getField((int)ContactItemMBOX.FieldTypes.CELLULAR_TELEPHONE_NUMBER), again.getField((int)ContactItemMBOX.FieldTypes.DISPLAY_NAME) });
             }
         }
 

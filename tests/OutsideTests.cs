@@ -196,6 +196,11 @@ namespace LorreRen.Tests
 
                 Assert.True(db.loadMediaCollections(ref errors));
                 Assert.Equal(new List<string> { "Holidays", "Family" }, Names(db));
+
+                // With every album gone, a new album takes the first id.
+                Sql(Path.Combine(folder, "config", "Shutterfly", "Studio", "mm_1_1.odb"), "DELETE FROM keywords;");
+                MediaCollection album = new MediaDBShutterFly(pc).createNewMediaCollection(new MediaCollection(null), null, ref errors);
+                Assert.Equal(1, ((PathShutterFlyPlayList)album.location.nativePath).shutterFlyPlayListID);
             }
             finally
             {
