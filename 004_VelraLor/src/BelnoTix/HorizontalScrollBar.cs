@@ -40,8 +40,9 @@ namespace BelnoTix
 		private void init()
 		{
 			// Opaque skips background erasing, so every paint must cover the whole client area or
-			// old pixels show through.
-			this.SetStyle(ControlStyles.DoubleBuffer | ControlStyles.Opaque,true);
+			// old pixels show through. No double buffer: the parts draw through the Graphics kept
+			// below, straight onto the window, and a paint buffer would be copied over them.
+			this.SetStyle(ControlStyles.Opaque,true);
 			// This Graphics is created once and kept; it is bound to the control's handle at the
 			// time init runs.
 			graphics = this.CreateGraphics();
