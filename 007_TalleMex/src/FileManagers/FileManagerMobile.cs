@@ -118,7 +118,7 @@ namespace TalleMex.FileManagers
                 // existing without asking the device.
                 if (isRootDir(PathFiSy.devicePath) || PathFiSy.NotNeedCheckExistence == true)
                 {
-                    return true;  //issue 33
+                    return true;
                 }
                 // Only paths that are neither roots nor marked as listed reach the device.
                 return deviceCore.fileExists(PathFiSy.devicePath);
