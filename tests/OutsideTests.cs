@@ -188,7 +188,8 @@ namespace LorreRen.Tests
             {
                 // The program names the database with backslashes, which are folders here as on Windows.
                 Directory.CreateDirectory(Path.Combine(folder, "config", "Shutterfly", "Studio"));
-                Sql(Path.Combine(folder, "config", "Shutterfly", "Studio", "mm_1_1.odb"), "CREATE TABLE keywords (id INTEGER PRIMARY KEY, keyword TEXT);" +
+                string database = Path.Combine(folder, "config", "Shutterfly", "Studio", "mm_1_1.odb");
+                Sql(database, "CREATE TABLE keywords (id INTEGER PRIMARY KEY, keyword TEXT);" +
                     "CREATE TABLE keyword_images (keyword_id INT, path TEXT);" +
                     "INSERT INTO keywords VALUES (1, 'Holidays'), (2, 'Family');");
                 FileManagersPool.Instance.addFileManager(new FileManagerShutterFlyPlaylist(pc));
@@ -198,7 +199,7 @@ namespace LorreRen.Tests
                 Assert.Equal(new List<string> { "Holidays", "Family" }, Names(db));
 
                 // With every album gone, a new album takes the first id.
-                Sql(Path.Combine(folder, "config", "Shutterfly", "Studio", "mm_1_1.odb"), "DELETE FROM keywords;");
+                Sql(database, "DELETE FROM keywords;");
                 MediaCollection album = new MediaDBShutterFly(pc).createNewMediaCollection(new MediaCollection(null), null, ref errors);
                 Assert.Equal(1, ((PathShutterFlyPlayList)album.location.nativePath).shutterFlyPlayListID);
             }
