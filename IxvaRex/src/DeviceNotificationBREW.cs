@@ -55,8 +55,8 @@ namespace IxvaRex
 			}
 			else
 			{
-				// When fewer ports remain, vanished ports are dropped without a removal event; the
-				// index advances only when nothing is removed, so no entry is skipped.
+				// When fewer ports remain, each vanished port is dropped and reported as a removal;
+				// the index advances only when nothing is removed, so no entry is skipped.
 				if (a < m_BREWPorts.Count)
 				{
 					i = 0;
@@ -68,6 +68,7 @@ namespace IxvaRex
 							if (PortList.IndexOf(tmpString) == -1)
 							{
 								m_BREWPorts.RemoveAt(i);
+								devEvents.BREWNotify(DeviceEventType.DeviceInactive, tmpString);
 							}
 							else
 							{

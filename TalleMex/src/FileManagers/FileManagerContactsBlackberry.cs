@@ -145,6 +145,7 @@ namespace TalleMex.FileManagers
                 contactID = (int)iiContactID;
             }
             PathBlackberryContactsItem rv = new PathBlackberryContactsItem(deviceID, contactID);
+            rv.AddressBookPath.ID = addrBookID;
             return rv;
         }
 

@@ -94,11 +94,12 @@ namespace TalleMex.FileManagers
             PathUniversalContact path = nativePath as PathUniversalContact;
             if (path != null)
             {
-                // The new empty contact is stored under the given path's id, but the returned path
-                // is newly built for the same device and does not reuse that id.
+                // The new empty contact is stored under the id of a newly built path for the same
+                // device, so the contact under the given path's id stays.
                 UniversalContactItem contact = new UniversalContactItem();
-                VirtualSpace.SetAt(path.FileID, contact);
-                return new PathUniversalContact(path.deviceID);
+                PathUniversalContact newPath = new PathUniversalContact(path.deviceID);
+                VirtualSpace.SetAt(newPath.FileID, contact);
+                return newPath;
             }
             return null;
         }

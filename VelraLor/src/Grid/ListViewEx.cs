@@ -70,6 +70,11 @@ namespace Grid
 		/// </summary>
 		public Hashtable advanceItemCollections = new Hashtable();
 
+		/// <summary>
+		/// The number given to the last item added; each item keeps its own in its Tag.
+		/// </summary>
+		private int lastItemID = 0;
+
 
 		private System.ComponentModel.Container components = null;
 		
@@ -319,7 +324,7 @@ namespace Grid
 			// Both copies are made from the same source, sized to each list's width: 80 and 15.
 			Image newImage = TalvetraGridEx.RangingImage(img,LargeImageList.ImageSize.Width, BackColor);
 			Image newImageSmall = TalvetraGridEx.RangingImage(img,SmallImageList.ImageSize.Width, BackColor);
-			((ListViewElement)advanceItemCollections[Items[elementIndex].GetHashCode()]).Image = newImage;
+			((ListViewElement)advanceItemCollections[Items[elementIndex].Tag]).Image = newImage;
 			// Uses the item's own image index, which AddItem set to the image added with it.
 			int imageIndex = Items[elementIndex].ImageIndex;
 			LargeImageList.Images[imageIndex] = newImage;
@@ -347,15 +352,16 @@ namespace Grid
 			}
 
 			Items.Add(item);
-			// The item's hash code serves as the table key, the element ID and the return value.
-			// Hashtable.Add throws if the key is already present.
-			advanceItemCollections.Add(item.GetHashCode(),element);
+			// The item's own number, kept in its Tag, serves as the table key, the element ID and
+			// the return value; two items can share a hash code, but never a number.
+			item.Tag = ++lastItemID;
+			advanceItemCollections.Add(item.Tag,element);
 
-			element.ID = item.GetHashCode();
+			element.ID = (int)item.Tag;
 			// Records the position at insertion. Later sorting changes Index but not BaseIndex.
 			element.BaseIndex = item.Index;
 
-			return item.GetHashCode();
+			return (int)item.Tag;
 		}
 
 		/// <summary>
@@ -369,7 +375,7 @@ namespace Grid
 			// Removes the first matching item only, and does nothing when no item matches.
 			for(int i = 0; i < Items.Count; i++)
 			{
-				if (Items[i].GetHashCode() == element.ID)
+				if ((int)Items[i].Tag == element.ID)
 				{
 					Items[i].Remove();
 					advanceItemCollections.Remove(element.ID);
@@ -397,7 +403,7 @@ namespace Grid
 			// copy-only file drop.
 			string [] files = new string[this.SelectedItems.Count];
 			for(int i = 0; i < SelectedItems.Count; i++)
-				files[i] = GetItemByID(SelectedItems[i].GetHashCode()).FullPath;
+				files[i] = GetItemByID((int)SelectedItems[i].Tag).FullPath;
 			DataObject data = new DataObject(DataFormats.FileDrop, files);
 			DoDragDrop(data, DragDropEffects.Copy);
 		}

@@ -358,7 +358,7 @@ namespace Grid
 		/// </summary>
 		public ListViewElement GetItem(int index)
 		{
-			return _listView.GetItemByID(_listView.Items[index].GetHashCode());
+			return _listView.GetItemByID((int)_listView.Items[index].Tag);
 		}
 
 		public string[] GetSelectedItemsPath()
@@ -366,7 +366,7 @@ namespace Grid
 			string[] paths = new string[_listView.SelectedItems.Count];
 			for (int i = 0; i < paths.Length; i++)
 			{
-				paths[i] = _listView.GetItemByID(_listView.SelectedItems[i].GetHashCode()).FullPath;
+				paths[i] = _listView.GetItemByID((int)_listView.SelectedItems[i].Tag).FullPath;
 			}
 			return paths;
 		}
@@ -402,7 +402,7 @@ namespace Grid
 		{
 			if (GridItemClick != null && _listView.SelectedItems.Count > 0)
 			{
-				GridItemClick(this, e, _listView.GetItemByID(_listView.SelectedItems[0].GetHashCode()));
+				GridItemClick(this, e, _listView.GetItemByID((int)_listView.SelectedItems[0].Tag));
 			}
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 using ShellDll;
 
 namespace ImagePreviewer
@@ -14,7 +15,7 @@ namespace ImagePreviewer
     interface IExtractImage
     {
         int GetLocation(
-            [Out(), MarshalAs(UnmanagedType.LPWStr)] String pszPathBuffer,
+            [Out(), MarshalAs(UnmanagedType.LPWStr)] StringBuilder pszPathBuffer,
             Int32 cch,
             ref Int32 pdwPriority,
             ref ShellAPI.SIZE prgSize,

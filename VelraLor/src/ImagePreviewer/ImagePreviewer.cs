@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
+using System.Text;
 
 using ShellDll;
 namespace ImagePreviewer 
@@ -152,7 +153,7 @@ namespace ImagePreviewer
 				IntPtr phBMpImage = IntPtr.Zero;
 
 				int dwFlags = 0;
-				string pszPathBuffer = "";
+				StringBuilder pszPathBuffer = new StringBuilder(256);
 				
 				ExtractImage.GetLocation(pszPathBuffer, 255, ref Priority, ref sz, 32, ref dwFlags);
 
@@ -364,7 +365,7 @@ namespace ImagePreviewer
 						IntPtr phBMpImage = IntPtr.Zero;
 
 						int dwFlags = 0;
-						string pszPathBuffer = "";
+						StringBuilder pszPathBuffer = new StringBuilder(256);
 				
 						// A matching file with no thumbnail handler does not end the search; later
 						// items are still checked.

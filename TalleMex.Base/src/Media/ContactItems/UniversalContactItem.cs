@@ -116,9 +116,10 @@ namespace TalleMex.Media.ContactItems
         #region ICloneable
         public object Clone()
         {
-            // Shallow copy: the clone shares the same SortedList, so setField on either item
-            // changes both.
-            return this.MemberwiseClone();
+            // The clone gets its own field list, so setField on either item leaves the other alone.
+            UniversalContactItem item = (UniversalContactItem)this.MemberwiseClone();
+            item.fields = (SortedList)fields.Clone();
+            return item;
         }
         #endregion
         

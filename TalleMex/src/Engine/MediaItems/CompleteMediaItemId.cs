@@ -112,14 +112,13 @@ namespace TalleMex.Engine.MediaItems
 
                 if( retVal == 0 )
                 {
-                    // Null item ids are only checked once the devices are equal. If the devices
-                    // differ, the result is decided before the item ids are looked at.
-                    if( mediaItemId == null || mi.mediaItemId == null)
-                        return  (mi.mediaItemId == null ? 1: 0) + (mediaItemId == null ? -1: 0);
-
                     retVal = mi.mediaListId.CompareTo( mediaListId );
                     if( retVal == 0 )
                     {
+                        // Null item ids are only checked once the devices and lists are equal.
+                        if( mediaItemId == null || mi.mediaItemId == null)
+                            return  (mi.mediaItemId == null ? 1: 0) + (mediaItemId == null ? -1: 0);
+
                         retVal =  mi.mediaItemId.CompareTo(mediaItemId);
                     }
     

@@ -39,6 +39,10 @@ namespace TalleMex.Engine.MediaItems
             {
                 return m_Id;
             }
+            set
+            {
+                m_Id = (DisplayMediaItemId)value;
+            }
         }
         
         public CheckInfo checkInfo
@@ -67,8 +71,7 @@ namespace TalleMex.Engine.MediaItems
 
         public DisplayMediaListId GetPlayListId()
         {
-            // Throws if m_Id is null, and nothing in this class ever sets it. Takes the list part
-            // from both the left and the right item ids.
+            // Takes the list part from both the left and the right item ids.
             return new DisplayMediaListId( m_Id.left.mediaListId, m_Id.right.mediaListId );
         }
     }  

@@ -238,11 +238,8 @@ namespace TalleMex.Media.MediaDBs {
         public override MediaCollection createNewMediaCollection(MediaCollection oldCollection, MediaCollection parentCollection, ref ExceptionList errorList) {
             return null;
         }
-        /// <summary>
-        /// The flags report audio and image even though the format list holds pictures and videos.
-        /// </summary>
         public override MediaTypeFlags getSupportedMediaTypes() {
-            return (MediaTypeFlags.Audio |
+            return (MediaTypeFlags.Video |
                     MediaTypeFlags.Pictures);
         }
         public override MediaDBEnvironment getEnvironment() {

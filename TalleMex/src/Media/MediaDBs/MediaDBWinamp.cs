@@ -259,10 +259,13 @@ namespace TalleMex.Media.MediaDBs
 							bool bSaved = saveMediaList(playlistMC.location, playlistMC, ref errorList);
 							if (bSaved)
 							{
-								string playlistFileName = Path.GetFileName(((PathFileSystem)playlistMC.location.nativePath).devicePath);
+								string playlistPath = ((PathFileSystem)playlistMC.location.nativePath).devicePath;
+								string playlistFileName = Path.GetFileName(playlistPath);
 								// The main playlist file is saved but not listed in the index,
-								// because the player finds it by its fixed name.
-								if (String.Compare(playlistFileName, DEFAULT_PLAYLIST_FILE)!=0)
+								// because the player finds it by its fixed name. A list from the
+								// per-user folder is listed in that folder's own index, not here.
+								if (String.Compare(playlistFileName, DEFAULT_PLAYLIST_FILE)!=0 &&
+									String.Compare(Path.GetDirectoryName(playlistPath), Path.Combine(WinampPath, PLAYLIST_FOLDER), true)==0)
 								{
 									XmlNode xmlElem = xmlDoc.CreateElement("playlist");
 

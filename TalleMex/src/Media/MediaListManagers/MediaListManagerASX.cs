@@ -204,22 +204,6 @@ namespace TalleMex.Media.MediaListManagers
 
 				w.Close();
 
-				// The writer escapes '&' in paths and titles; this pass turns "&amp;" back into
-				// "&" in every line, so "A &amp; B" is read back as "A & B".
-				StreamReader sr = new StreamReader(fn, System.Text.Encoding.Default);
-				StringWriter sw = new StringWriter();
-				string inputData;
-				while ((inputData = sr.ReadLine()) != null)
-				{
-					inputData = inputData.Replace("&amp;", "&");
-					sw.WriteLine(inputData);
-				}
-				sr.Close();
-
-				StreamWriter fsw = new StreamWriter(fn, false, System.Text.Encoding.Default);
-				fsw.Write(sw.ToString());
-				fsw.Close();
-
 				res = to.checkIn();
 			}
 

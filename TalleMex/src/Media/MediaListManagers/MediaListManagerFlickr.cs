@@ -156,12 +156,9 @@ namespace TalleMex.Media.MediaListManagers
             return false;
         }
 
-        /// <summary>
-        /// The format is ignored here, so this accepts any requested format.
-        /// </summary>
         public override bool trySave(UniversalLocation to, MediaCollection items, MediaListFormat format, ref ExceptionList errorList)
         {
-            return save(to, items, ref errorList);
+            return format == getSupportedFormat() && save(to, items, ref errorList);
         }
     }
 }

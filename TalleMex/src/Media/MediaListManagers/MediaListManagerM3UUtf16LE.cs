@@ -15,7 +15,7 @@ namespace TalleMex.Media.MediaListManagers
 
         public override MediaListFormat getSupportedFormat()
         {
-            return MediaListFormat.m3uU8;
+            return MediaListFormat.m3uU16LE;
         }
 
         public override Encoding GetEncoding()

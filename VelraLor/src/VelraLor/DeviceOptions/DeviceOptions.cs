@@ -201,10 +201,9 @@ namespace VelraLor.DeviceOptions
         }
 
         /// <summary>
-        /// Last confirmed selection index of whichever list changed most recently; all three folder
-        /// lists share this single value.
+        /// Last confirmed selection index of each folder list, keyed by the list.
         /// </summary>
-        int indexCombo = 0;
+        Hashtable indexCombo = new Hashtable();
 
         public DeviceOptions()
         {
@@ -746,6 +745,8 @@ namespace VelraLor.DeviceOptions
             {
                 selectedTarget.Items.Add(BrowseFolderText);
             }
+
+            indexCombo[selectedTarget] = selectedTarget.SelectedIndex;
         }
 
         private void ddlPhotos_Click(object sender, System.EventArgs e)
@@ -763,12 +764,9 @@ namespace VelraLor.DeviceOptions
             comboBoxX_SelectedIndexChanged(ddlMusic, MediaTypeFlags.Audio);
         }
 
-        /// <summary>
-        /// Left empty, so changing the contacts target is not recorded until its checkbox is
-        /// toggled.
-        /// </summary>
         private void ddlContacts_Click(object sender, System.EventArgs e)
         {
+            comboBoxX_SelectedIndexChanged(ddlContacts, MediaTypeFlags.Contacts);
         }
 
         private void chbPhotos_CheckedChanged(object sender, System.EventArgs e)
@@ -891,10 +889,10 @@ namespace VelraLor.DeviceOptions
                 {
                     // Path.GetPathRoot returns the path itself only for a drive root such as
                     // "C:\", so a root folder needs explicit confirmation; answering No restores
-                    // the previous selection and keeps indexCombo unchanged.
+                    // the previous selection of this list.
                     if (folder == Path.GetPathRoot(folder) && MessageBox.Show(ScanRootFolderMessageText, ScanRootFolderMessageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
                     {
-                        selectedTarget.SelectedIndex = indexCombo;
+                        selectedTarget.SelectedIndex = (int)indexCombo[selectedTarget];
                         return;
                     }
 
@@ -953,13 +951,21 @@ namespace VelraLor.DeviceOptions
                 }
                 else
                 {
-                    selectedTarget.SelectedIndex = indexCombo;
+                    selectedTarget.SelectedIndex = (int)indexCombo[selectedTarget];
                 }
             }
 
-            // Remembers the index reached so a later cancelled browse or declined root folder can
-            // fall back to it; the early return for a declined root skips this.
-            indexCombo = selectedTarget.SelectedIndex;
+            // Remembers the index reached so a later cancelled browse or declined root folder in
+            // this list can fall back to it; the early return for a declined root skips this.
+            indexCombo[selectedTarget] = selectedTarget.SelectedIndex;
+
+            // A ticked media type follows the new selection, so its target in the profile changes.
+            global::SlingShotMusicPlugIn.CheckBoxList.CheckBoxBlue chb = getCheckBoxByMediaType(mediaType);
+            if (profileCustomData != null && chb.Checked)
+            {
+                profileCustomData.TargetData.Items.Remove(profileCustomData.TargetData.FindItemByMediaType(mediaType));
+                chb_CheckedChanged(chb, mediaType);
+            }
         }
 
         private Label labelOptions;

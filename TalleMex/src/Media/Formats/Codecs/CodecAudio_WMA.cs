@@ -88,8 +88,8 @@ namespace TalleMex.Media.Formats.Codecs
         }
 
         /// <summary>
-        /// Returns the first allowed rate above the requested one, or the row's last entry. For
-        /// 32000 bit/s, a request of 22050 gives 32000 and 8000 gives 22050.
+        /// Returns the first allowed rate at or above the requested one, or the row's last entry.
+        /// For 32000 bit/s, a request of 22050 gives 22050 and 8000 gives 22050.
         /// </summary>
         private uint getSampleRate(uint bitrate, uint sampleRate, AudioCapabilities caps)
         {
@@ -101,7 +101,7 @@ namespace TalleMex.Media.Formats.Codecs
                 {
                     for (int y = 1; y < bitrates[x].Length; y++)
                     {
-                        if (sampleRate < bitrates[x][y] || y == bitrates[x].Length - 1)
+                        if (sampleRate <= bitrates[x][y] || y == bitrates[x].Length - 1)
                         {
                             return bitrates[x][y];
                         }
