@@ -48,6 +48,11 @@ namespace LorreRen.Tests
             Assert.Equal("Lyon", copied.City);
             Assert.Equal(PostalAddress.PostalAddressType.HomeAddress, copied.AddressType);
             Assert.Equal("ann@example.org", ((EmailAddress)((ArrayList)universal.getField((int)U.FieldTypes.EMAIL))[0]).Address);
+
+            // A clone, as a contact conversion makes, has fields of its own.
+            UniversalContactItem clone = (UniversalContactItem)universal.Clone();
+            clone.setField((int)U.FieldTypes.FIRST_NAME, "Bob");
+            Assert.Equal("Ann", universal.getField((int)U.FieldTypes.FIRST_NAME));
         }
 
         [Fact]

@@ -7,9 +7,11 @@ using System.Threading;
 using TalleMex.DeviceManager;
 using TalleMex.Engine;
 using TalleMex.Engine.DeviceProfiles;
+using TalleMex.Engine.MediaItems;
 using TalleMex.Engine.MediaGroups;
 using TalleMex.Engine.Notifications;
 using TalleMex.Media;
+using TalleMex.Media.IDS;
 using TalleMex.Media.MediaDBs;
 using TalleMex.Util.CustomData;
 using TalleMex.Util.Licensing;
@@ -214,6 +216,15 @@ namespace LorreRen.Tests
                 foreach (MediaCollectionItemDisplay item in collection.items)
                     items.Add(item.displayName);
             Assert.Equal(new object[] { Path.Combine(music, "song0.mp3") }, items.ToArray());
+        }
+
+        [Fact]
+        public void TheTargetsOfTwoLibrariesOnOneDeviceAreTwoIds()
+        {
+            // Named as the sync names a target library that has no list or item yet.
+            DeviceIdComputer computer = new DeviceIdComputer("engine-pc");
+            CompleteMediaItemId music = new CompleteMediaItemId(new MediaDBId(computer), null, null);
+            Assert.NotEqual(0, music.CompareTo(new CompleteMediaItemId(new MediaDBId(computer), null, null)));
         }
 
         // Runs the planned sync of the music folder and finds every song among the target's files.

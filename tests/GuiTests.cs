@@ -15,6 +15,7 @@ using TalleMex.Engine;
 using TalleMex.Media;
 using TalleMex.Media.MediaDBs;
 using TalleMex.Engine.DeviceProfiles.Preferences;
+using TalleMex.Util.CustomData;
 using TalleMex.Util.Licensing;
 using TreeContainer;
 using Xunit;
@@ -300,6 +301,45 @@ namespace LorreRen.Tests
                 GuiSetup.Click(setup.Profiles.SyncButton);
 
                 Assert.Single(Directory.GetFiles(Path.Combine(setup.Phone, "files"), "Song One.mp3", SearchOption.AllDirectories));
+            });
+        }
+
+        [Fact]
+        public void DeviceOptionsKeepTheFolderChosenForATickedMediaType()
+        {
+            GuiSetup.OnUi(() =>
+            {
+                setup.MusicProfile();
+                setup.Devices.SelectDevice(0);
+                VelraLor.DeviceOptions.DeviceOptions options = GuiSetup.Field<VelraLor.DeviceOptions.DeviceOptions>(setup.Window, "deviceOptions");
+                DropDownList.TalvetraDropDownList music = GuiSetup.Field<DropDownList.TalvetraDropDownList>(options, "ddlMusic");
+                DropDownList.TalvetraDropDownList photos = GuiSetup.Field<DropDownList.TalvetraDropDownList>(options, "ddlPhotos");
+                GuiSetup.Field<CheckBoxBlue>(options, "chbMusic").Checked = true;
+                int photo = photos.SelectedIndex;
+
+                // Another folder chosen while music is ticked: the profile syncs music there.
+                music.SelectedIndex = music.SelectedIndex == 0 ? 1 : 0;
+                Exception error = null;
+                ProfileCustomData data = (ProfileCustomData)AppEngine.instance.requestActiveProfileCustomData(ref error, false);
+                Assert.Equal(0, ((MediaDBGeneric)music.SelectedItem).ID.CompareTo(data.TargetData.FindItemByMediaType(MediaTypeFlags.Audio).MediaDBId));
+
+                // With the music list changed last, a folder browse cancelled in the photo list goes
+                // back to the photo list's own choice.
+                music.SelectedIndex = music.Items.Count - 2;
+                System.Windows.Forms.Timer cancel = new System.Windows.Forms.Timer { Interval = 100 };
+                cancel.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                        if (form.Modal)
+                        {
+                            cancel.Stop();
+                            form.Close();
+                            return;
+                        }
+                };
+                cancel.Start();
+                photos.SelectedIndex = photos.Items.Count - 1;
+                Assert.Equal(photo, photos.SelectedIndex);
             });
         }
 

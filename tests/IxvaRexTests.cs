@@ -49,7 +49,16 @@ namespace LorreRen.Tests
             Directory.Delete(phone, true);
             WaitFor(events, 2);
 
-            Assert.Equal(new object[] { "DeviceActive 3543210", "DeviceInactive 3543210" }, events.ToArray());
+            // A BREW phone is found by the poll of the port list, and so is its leaving.
+            DeviceNotificationBREW.brewDelegate = (type, id) => events.Add(type + " " + id);
+            DeviceNotificationBREW.RegDeviceNotification();
+            Directory.CreateDirectory(Path.Combine(phones, "brew", "5550101"));
+            WaitFor(events, 3);
+            Directory.Delete(Path.Combine(phones, "brew", "5550101"));
+            WaitFor(events, 4);
+            DeviceNotificationBREW.DeRegDeviceNotification();
+
+            Assert.Equal(new object[] { "DeviceActive 3543210", "DeviceInactive 3543210", "DeviceActive 5550101", "DeviceInactive 5550101" }, events.ToArray());
             Assert.Equal(new object[] { "3543210" }, ids.ToArray());
             Assert.Equal("3543210", core.getSerialNumber());
             Assert.Equal("Nokia N95", core.getDisplayName());

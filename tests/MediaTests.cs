@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using TalleMex.DeviceManager;
 using TalleMex.Engine;
@@ -154,7 +155,7 @@ namespace LorreRen.Tests
             string one = Make("one.mp3", "sine=duration=1"), two = Make("two.mp3", "sine=duration=1");
             File.WriteAllText(Path.Combine(folder, "list.m3u"), "#EXTM3U\none.mp3\n" + two + "\n");
             File.WriteAllText(Path.Combine(folder, "list.wpl"), "<?wpl version=\"1.0\"?><smil><head><title>list</title></head><body><seq><media src=\"one.mp3\"/><media src=\"" + two + "\"/></seq></body></smil>");
-            File.WriteAllText(Path.Combine(folder, "list.asx"), "<asx version=\"3.0\"><entry><ref href=\"" + one + "\"/></entry><entry><ref href=\"" + two + "\"/></entry></asx>");
+            File.WriteAllText(Path.Combine(folder, "list.asx"), "<asx version=\"3.0\"><entry><title>Rock &amp; Roll</title><ref href=\"" + one + "\"/></entry><entry><ref href=\"" + two + "\"/></entry></asx>");
             foreach (MediaListManagerGeneric manager in new MediaListManagerGeneric[] { new MediaListManagerM3UAnsi(), new MediaListManagerWPL(), new MediaListManagerASX() })
             {
                 string extension = manager is MediaListManagerM3U ? "m3u" : manager is MediaListManagerWPL ? "wpl" : "asx";
@@ -170,6 +171,12 @@ namespace LorreRen.Tests
                 files.Sort();
                 Assert.Equal(new List<string> { one, two }, files);
             }
+
+            // A list asked for in little-endian UTF-16 is written so.
+            MediaCollection list = new MediaCollection(null);
+            Assert.True(new MediaListManagerM3UAnsi().tryLoad(new UniversalLocation(new PathFileSystem(pc, Path.Combine(folder, "list.m3u"))), list, ref errors, false));
+            Assert.True(new MediaListManagerM3UUtf16LE().trySave(new UniversalLocation(new PathFileSystem(pc, Path.Combine(folder, "wide.m3u"))), list, MediaListFormat.m3uU16LE, ref errors));
+            Assert.Equal(new byte[] { 0xFF, 0xFE }, File.ReadAllBytes(Path.Combine(folder, "wide.m3u")).Take(2).ToArray());
 
             // A song whose #EXTINF line gives no length is read all the same.
             File.WriteAllText(Path.Combine(folder, "untimed.m3u"), "#EXTM3U\n#EXTINF:,One\none.mp3\n");
@@ -257,6 +264,10 @@ namespace LorreRen.Tests
             ann.setField((int)ContactItemMBOX.FieldTypes.CELLULAR_TELEPHONE_NUMBER, "555 0101");
             ann.setField((int)ContactItemMBOX.FieldTypes.DISPLAY_NAME, "Lee, Ann");
             Assert.True(desktop.location.checkIn() && desktop.location.flush(ref errors));
+            // A new name for a contact leaves the contact under the given name as it is.
+            PathGeneric fresh = new UniversalLocation(copy).createUniqueFileName();
+            Assert.Same(ann, VirtualSpace.GetObject(((PathUniversalContact)copy).FileID));
+            Assert.NotNull(VirtualSpace.GetObject(((PathUniversalContact)fresh).FileID));
 
             DeviceGeneric phone = PlugWinMobilePhone();
             // A BlackBerry beside it, made as the README says: its address book has no contacts yet.

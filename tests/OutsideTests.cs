@@ -317,6 +317,10 @@ namespace LorreRen.Tests
                 Assert.True(new MediaConverterWM8Audio().convert(wav, wma, ref errors));
                 Assert.True(wma.location.flush(ref errors));
                 Assert.Equal("wmav2|22050|2 asf", Probe(Path.Combine(folder, "out.wma")));
+                // A sample rate that the bit rate allows is kept as asked.
+                MediaCollectionItem asked = Item(computer, Path.Combine(folder, "asked.wma"), new FormatAudio_WMA(), 128000, 44100, 2);
+                Assert.True(new MediaConverterWM8Audio().fillTargetItemProperties(wav, asked, ref errors));
+                Assert.Equal(44100u, ((MediaPropsAudio)asked.MediaProps).SampleRate);
             }
             finally
             {
