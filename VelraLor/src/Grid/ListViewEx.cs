@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 namespace Grid
 {
 	/// <summary>
-	/// ListView that maps item hash codes to ListViewElement objects and mirrors each item's image
+	/// ListView that maps item numbers to ListViewElement objects and mirrors each item's image
 	/// into the large and small image lists. It also reports its scroll state to the parent
 	/// TalvetraGridEx.
 	/// </summary>
