@@ -354,14 +354,15 @@ namespace Grid
 			Items.Add(item);
 			// The item's own number, kept in its Tag, serves as the table key, the element ID and
 			// the return value; two items can share a hash code, but never a number.
-			item.Tag = ++lastItemID;
-			advanceItemCollections.Add(item.Tag,element);
+			int id = ++lastItemID;
+			item.Tag = id;
+			advanceItemCollections.Add(id,element);
 
-			element.ID = (int)item.Tag;
+			element.ID = id;
 			// Records the position at insertion. Later sorting changes Index but not BaseIndex.
 			element.BaseIndex = item.Index;
 
-			return (int)item.Tag;
+			return id;
 		}
 
 		/// <summary>

@@ -246,6 +246,7 @@ namespace TalleMex.Media.MediaDBs
 				// append the node to document (and get a reference back)
 				plistsNode = xmlDoc.AppendChild(plistsNode);
 		
+				string playlistsFolderPath = Path.Combine(WinampPath, PLAYLIST_FOLDER);
 				for (int plistIdx = 0; plistIdx<this.mediaLists.Values.Count; plistIdx++)
 				{
 					try
@@ -265,7 +266,7 @@ namespace TalleMex.Media.MediaDBs
 								// because the player finds it by its fixed name. A list from the
 								// per-user folder is listed in that folder's own index, not here.
 								if (String.Compare(playlistFileName, DEFAULT_PLAYLIST_FILE)!=0 &&
-									String.Compare(Path.GetDirectoryName(playlistPath), Path.Combine(WinampPath, PLAYLIST_FOLDER), true)==0)
+									String.Compare(Path.GetDirectoryName(playlistPath), playlistsFolderPath, true)==0)
 								{
 									XmlNode xmlElem = xmlDoc.CreateElement("playlist");
 
@@ -325,7 +326,6 @@ namespace TalleMex.Media.MediaDBs
 				}
 
 				// create a playlistsxml-file
-				string playlistsFolderPath = Path.Combine(WinampPath, PLAYLIST_FOLDER);
 				if (!SafeIO.DirectoryExists(playlistsFolderPath))
 				{
 					// The folder may not exist yet when no media-library playlist has been saved
